@@ -14,7 +14,6 @@ using System.Security;
 using System.Security.AccessControl;
 using System.Security.Cryptography;
 using Drarivel;
-using MyTools;
 using System.Data.SqlClient;
 using System.Runtime.Remoting.Messaging;
 using System.Security.Authentication.ExtendedProtection;
@@ -25,11 +24,9 @@ using MySql.Data;
 using MySql.Data.MySqlClient;
 using MySql.Data.Types;
 
-using GMap;
 using GMap.NET;
 using GMap.NET.MapProviders;
 using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
 
 using Newtonsoft.Json;
 using System.Windows.Forms.DataVisualization.Charting;

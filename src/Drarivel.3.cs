@@ -6,15 +6,10 @@ using System.Linq;
 using System.Management;
 using System.Windows.Forms;
 using MonthCalendar;
-using MonthCalendar.DaysOfTheWeek;
-using MonthCalendar.ScrollButtons;
-using MyTools;
 using MySql.Data.MySqlClient;
 using GMap.NET;
 using GMap.NET.MapProviders;
 using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
-using GMap.NET.WindowsForms.ToolTips;
 using System.Windows.Forms.DataVisualization.Charting;
 using Newtonsoft.Json;
 

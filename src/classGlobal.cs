@@ -15,6 +15,7 @@ namespace Drarivel
 
         public static void CreateRamDisk()
         {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
               
                 classDiskOperations.CreatePath();
                 classDiskOperations.RemoveCurrentUserProtecion(classDiskOperations.TempPath);
@@ -24,6 +25,7 @@ namespace Drarivel
         }
         public static void DeleteRamDisk()
         {             
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
                 classDiskOperations.CreatePath();
                 classDiskOperations.UnmapDrive(Disk);
                 classDiskOperations.AddCurrentUserProtecion(classDiskOperations.TempPath);
@@ -360,7 +362,7 @@ namespace Drarivel
         {
             System.Net.NetworkInformation.Ping pingSender = new System.Net.NetworkInformation.Ping();
             string _strAddress = "";
-            _strAddress = "192.168.1.12";
+            _strAddress = Environment.GetEnvironmentVariable("DRARIVEL_SERVER") ?? "192.168.1.12";
             System.Net.NetworkInformation.PingReply reply = pingSender.Send(_strAddress);        
 
             if (reply.Status.ToString() == "Success")
@@ -369,7 +371,7 @@ namespace Drarivel
             }
             else
             {
-                _strAddress = "192.168.1.13";
+                _strAddress = Environment.GetEnvironmentVariable("DRARIVEL_SERVER") ?? "192.168.1.13";
                 reply = pingSender.Send(_strAddress);
                 if (reply.Status.ToString() == "Success")
                 {
@@ -377,7 +379,7 @@ namespace Drarivel
                 }
                 else
                 {
-                    _strAddress = "203.0.113.10";
+                    _strAddress = Environment.GetEnvironmentVariable("DRARIVEL_SERVER") ?? "203.0.113.10";
                     reply = pingSender.Send(_strAddress);
 
                         if (reply.Status.ToString() == "Success")

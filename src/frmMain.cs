@@ -9,10 +9,8 @@ using MySql.Data.MySqlClient;
 using System.Management;
 
 
-using MyTools;
 
 using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
 using GMap.NET;
 using Newtonsoft.Json;
 using Microsoft.VisualBasic;

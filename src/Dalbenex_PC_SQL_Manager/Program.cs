@@ -15,10 +15,6 @@ using MySql.Data.MySqlClient;
 
 
 
-using MyTools;
-using Dalbenex_PC_SQL_Manager;
-using Dalbenex_PC_SQL_Manager.Sklad;
-using MyTools.Tab;
 
 namespace Drarivel
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Management;
 using System.Data;
-using MonthCalendar.DateTimePickerEx;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -19,8 +18,6 @@ using System.Data.SqlClient;
 using GMap.NET;
 using GMap.NET.MapProviders;
 using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
-using MyTools;
 using System.Drawing.Drawing2D;
 using MySql.Data.MySqlClient;
 

@@ -9,14 +9,12 @@ using System.Security.Cryptography;
 using System.Linq;
 using GMap.NET;
 using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
 using MonthCalendar;
 using System.Data.OleDb;
 using System.Drawing.Text;
 using System.Net.Mail;
 using System.Net.NetworkInformation;
 using Newtonsoft.Json;
-using GMap.NET.WindowsForms.ToolTips;
 using GMap.NET.MapProviders;
 using Drarivel.Properties;
 using Microsoft.VisualBasic;
@@ -40,7 +38,7 @@ namespace Drarivel
                 else if (label159.BackColor == Color.Coral) limitText = "limit 12";
                 else limitText = "";
 
-                string sqll = "select distinct `Obdobie` from `pohladzmetkovitost-export` where `Obdobie` >= '" + MySqlHelper.EscapeString(comboBox17.Text) + "' order by `Obdobie`" + limitText + ";";
+                string sqll = "(select distinct `Obdobie` from `pohladzmetkovitost-export` where `Obdobie` >= '" + MySqlHelper.EscapeString(comboBox17.Text) + "' order by `Obdobie` " + limitText + ");";
                 DataTable dtt = new DataTable();
                 classSQL.SQL(sqll, out dtt);
                 comboBox18.Items.Clear();

@@ -9,11 +9,9 @@ using System.Data.Odbc;
 
 using MonthCalendar;
 
-using BraratoDLLs;
 
 using GMap.NET;
 using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
 
 //graf
 using System.Windows.Forms.DataVisualization.Charting;

@@ -10,13 +10,11 @@ using MySql.Data.MySqlClient;
 using GMap.NET;
 using GMap.NET.MapProviders;
 using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
 using MonthCalendar;
 using System.Data.SqlClient;
 using System.Drawing.Drawing2D;
 using Newtonsoft.Json;
 using System.Security.Policy;
-using MyTools;
 
 namespace Drarivel
 {

@@ -8,7 +8,6 @@ using System.Net.NetworkInformation;
 using System.Net;
 using System.Net.Sockets;
 using System.Media;
-using MonthCalendarExtend;
 using Microsoft.VisualBasic;
 using System.IO;
 using System.Management;
@@ -218,7 +217,7 @@ namespace Drarivel
 
         private void ZistiNovuSpravu(Object sender, EventArgs e)
         {
-            if (refreshZistiNovuSpravu.Interval == 20000)
+            if (refreshZistiNovuSpravu.Interval == 10000)
             {
                 panel4.Visible = false;
                 string prikaz = "SELECT COUNT(*) FROM `Drarivel`.`tabchat` WHERE `Status`= 'Neprečítaná' AND `Komu`= " + classUser.ID.ToString() + ";";

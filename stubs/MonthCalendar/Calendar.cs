@@ -1,0 +1,74 @@
+// Stand-in for the MonthCalendar control library (namespace MonthCalendar: Calendar, DateItem, ...),
+// which cannot be had here. Built on System.Windows.Forms.MonthCalendar: clicking a day raises SelectDay,
+// moving to another month or year raises MonthChanged or YearChanged; added Dates are shown bold.
+using System;
+using System.Drawing;
+
+namespace MonthCalendar
+{
+    public enum EStyle { Solid, Gradient }
+    public enum GradientStyle { LeftRight, TopBottom }
+
+    public class DateItemBackground { public EStyle Style; public Color StartColor, EndColor; public GradientStyle Gradient; }
+    public class DateItemBorder { public Color BorderColor; public bool Visible; }
+
+    public class DateItem
+    {
+        public DateTime Date;
+        public DateItemBackground Background = new DateItemBackground();
+        public DateItemBorder Border = new DateItemBorder();
+        public ContentAlignment DayAlign;
+    }
+
+    public class DateItemCollection
+    {
+        readonly Calendar owner;
+        internal DateItemCollection(Calendar owner) { this.owner = owner; }
+        public void Add(DateItem item) { owner.AddBoldedDate(item.Date); owner.UpdateBoldedDates(); }
+    }
+
+    public class SelectDayEventArgs : EventArgs
+    {
+        public SelectDayEventArgs(DateTime date) { Date = date; }
+        public DateTime Date { get; }
+    }
+    public class ChangeMonthEventArgs : EventArgs { }
+    public class ChangeYearEventArgs : EventArgs { }
+    public delegate void SelectDayEventHandler(object sender, SelectDayEventArgs e);
+    public delegate void ChangeMonthEventHandler(object sender, ChangeMonthEventArgs e);
+    public delegate void ChangeYearEventHandler(object sender, ChangeYearEventArgs e);
+
+    public class Calendar : System.Windows.Forms.MonthCalendar
+    {
+        DateTime shown = DateTime.Today;
+
+        public Calendar() { MaxSelectionCount = 1; Dates = new DateItemCollection(this); }
+
+        public event SelectDayEventHandler SelectDay;
+        public event ChangeMonthEventHandler MonthChanged;
+        public event ChangeYearEventHandler YearChanged;
+
+        public DateItemCollection Dates { get; }
+
+        public DateTime SelectedDate
+        {
+            get { return SelectionStart; }
+            set { shown = value; SetDate(value); }
+        }
+
+        protected override void OnDateChanged(System.Windows.Forms.DateRangeEventArgs e)
+        {
+            base.OnDateChanged(e);
+            DateTime d = e.Start;
+            if (d.Year != shown.Year) YearChanged?.Invoke(this, new ChangeYearEventArgs());
+            else if (d.Month != shown.Month) MonthChanged?.Invoke(this, new ChangeMonthEventArgs());
+            shown = d;
+        }
+
+        protected override void OnDateSelected(System.Windows.Forms.DateRangeEventArgs e)
+        {
+            base.OnDateSelected(e);
+            SelectDay?.Invoke(this, new SelectDayEventArgs(e.Start));
+        }
+    }
+}

@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Drarivel.Tests
+{
+    /// <summary>Shared helpers: the database as the program reaches it, and one UI thread for all forms.</summary>
+    public static class T
+    {
+        public const string Connection = "server=127.0.0.1;database=drarivel;user id=drarivel;password=<password>;pooling=false;";
+        static Thread uiThread;
+        static readonly AutoResetEvent work = new AutoResetEvent(false);
+        static Action pending;
+        static Exception failure;
+        static readonly ManualResetEvent done = new ManualResetEvent(false);
+
+        /// <summary>The program's state after a login of the seed administrator, against the local server.</summary>
+        public static void Init()
+        {
+            classUser.MariaDBServerIPAddress = "127.0.0.1";
+            classUser.LimitSqlPrikazu = 1000;
+            classUser.mainWindowState = FormWindowState.Normal;
+            classUser.boolComputerAsleep = false;
+            classUser.ID = 1;
+            classUser.Titul = ""; classUser.Meno = "Admin"; classUser.Priezvisko = "Drarivel"; classUser.Zaradenie = "Administratíva";
+            classUser.Tab = (1 << 20) - 1;
+        }
+
+        /// <summary>Runs the action on the one UI thread (STA) that every test shares, and rethrows what it threw.</summary>
+        public static void Ui(Action action)
+        {
+            Init();
+            if (uiThread == null)
+            {
+                uiThread = new Thread(() =>
+                {
+                    while (true)
+                    {
+                        work.WaitOne();
+                        try { pending(); failure = null; } catch (Exception e) { failure = e; }
+                        done.Set();
+                    }
+                }) { IsBackground = true };
+                uiThread.SetApartmentState(ApartmentState.STA);
+                uiThread.Start();
+            }
+            done.Reset();
+            pending = action;
+            work.Set();
+            done.WaitOne();
+            if (failure != null) throw new Exception("UI: " + failure.Message, failure);
+        }
+
+        /// <summary>Lets the message loop run for a while (on the UI thread).</summary>
+        public static void Pump(int ms = 100)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            do { Application.DoEvents(); Thread.Sleep(10); } while (DateTime.Now < end);
+        }
+
+        /// <summary>Shows a form as the user would see it and lets it load.</summary>
+        public static T1 Show<T1>(T1 form) where T1 : Form
+        {
+            form.Show();
+            Pump();
+            return form;
+        }
+
+        /// <summary>
+        /// Runs the action (on the UI thread); every modal form that opens meanwhile (a dialog or a MessageBox)
+        /// is handed to onModal, which may fill it and click; a modal form still open afterwards is closed.
+        /// Returns the texts of the modal forms seen (caption and, for a MessageBox, its message).
+        /// </summary>
+        public static List<string> Modal(Action action, Action<Form> onModal = null)
+        {
+            var seen = new List<string>();
+            var handled = new HashSet<Form>();
+            var open = Application.OpenForms.Cast<Form>().ToList();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (open.Contains(f) || !f.Visible || !f.Modal) continue;
+                    if (!handled.Contains(f))
+                    {
+                        handled.Add(f);
+                        seen.Add(f.Text + "|" + MessageText(f));
+                        if (onModal != null) { onModal(f); return; }
+                    }
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); Pump(200); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        /// <summary>The message of Mono's MessageBox form (empty for other forms).</summary>
+        public static string MessageText(Form f)
+        {
+            var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            return field == null ? "" : Convert.ToString(field.GetValue(f));
+        }
+
+        /// <summary>The control of that name anywhere inside the form.</summary>
+        public static TC C<TC>(Control form, string name) where TC : Control
+        {
+            return (TC)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>A query straight to the server (no LIMIT added), for checking what the program wrote.</summary>
+        public static DataTable Q(string sql)
+        {
+            using (var c = new MySqlConnection(Connection))
+            {
+                var t = new DataTable();
+                new MySqlDataAdapter(sql, c).Fill(t);
+                return t;
+            }
+        }
+
+        public static object Scalar(string sql)
+        {
+            using (var c = new MySqlConnection(Connection))
+            {
+                c.Open();
+                object o = new MySqlCommand(sql, c).ExecuteScalar();
+                c.Close();
+                return o;
+            }
+        }
+
+        /// <summary>Executes a statement and returns LAST_INSERT_ID().</summary>
+        public static int Exec(string sql)
+        {
+            using (var c = new MySqlConnection(Connection))
+            {
+                c.Open();
+                new MySqlCommand(sql, c).ExecuteNonQuery();
+                int id = Convert.ToInt32(new MySqlCommand("SELECT LAST_INSERT_ID();", c).ExecuteScalar());
+                c.Close();
+                return id;
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+#!/usr/bin/env bash
+# Installs what is missing, starts MariaDB, the PDF printer (CUPS) and Xvfb, builds Drarivel and runs its tests.
+set -e
+cd "$(dirname "$0")/.."
+need=""
+for p in mono-complete xvfb xauth mariadb-server cups printer-driver-cups-pdf poppler-utils; do
+    dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
+done
+if [ -n "$need" ]; then
+    apt-get update -qq
+    DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
+fi
+bash db/start-mariadb.sh
+pgrep -x cupsd >/dev/null || cupsd
+lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -E
+lpadmin -d PDF
+if [ -z "$DISPLAY" ]; then
+    [ -e /tmp/.X99-lock ] || { Xvfb :99 -screen 0 1600x1000x24 >/dev/null 2>&1 & sleep 2; }
+    export DISPLAY=:99
+fi
+dotnet build Drarivel.sln
+dotnet test tests/Drarivel.Tests/Drarivel.Tests.csproj --no-build
