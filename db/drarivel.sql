@@ -297,7 +297,7 @@ CREATE VIEW pohladvyrobok AS SELECT v.IDVyrobok, v.NazovVyrobku, v.RozmerTvar, v
   v.InyNazov, v.RozlisZnakKonecnaOp, v.Alias, v.PocetSegmentov,
   (SELECT COUNT(*) FROM `tab-nacenovanie` n WHERE n.IDVyrobokNac = v.IDVyrobok) AS `Počet naceňovaní`
   FROM tabvyrobok v;
-CREATE VIEW pohladexpedicia AS SELECT d.IDCPOBJ, d.IDVyrobok, d.StatusDopytu, d.TypDopytu AS `Typ Dopytu`, d.DatumPotvrdeny AS `Potvrdený dátum`,
+CREATE VIEW pohladexpedicia AS SELECT d.IDCPOBJ, d.IDVyrobok, d.StatusDopytu, d.TypDopytu AS `Typ dopytu`, d.DatumPotvrdeny AS `Potvrdený dátum`,
   v.Zakaznik AS `Zákazník`, d.CisloOBJ AS `Číslo objednávky`, v.NazovVyrobku AS `Názov výrobku`, v.SpojeneRozmery AS `Rozmery`,
   d.ZakCislo AS `Zákazkové číslo`, d.NazovKontraktu AS `Kontrakt`, d.PocetKusov AS `Objednaný počet kusov`, d.CenaOBJ AS `Cena za kus`,
   d.Material AS `Materiál`, d.UpravaMaterialu AS `Úprava materiálu`, d.PocetDoVyroby AS `Počet kusov do výroby`, d.PocetZoSkladu AS `Počet zo skladu`,

@@ -56,6 +56,28 @@ namespace MonthCalendar
             set { shown = value; SetDate(value); }
         }
 
+        // Mono's MonthCalendar leaves the day cells blank here: write the day numbers into the cells it hit-tests
+        protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var cells = new System.Collections.Generic.Dictionary<DateTime, Rectangle>();
+            for (int y = 0; y < Height; y += 3)
+                for (int x = 0; x < Width; x += 3)
+                {
+                    HitTestInfo h = HitTest(x, y);
+                    if (h.HitArea != HitArea.Date && h.HitArea != HitArea.PrevMonthDate && h.HitArea != HitArea.NextMonthDate) continue;
+                    Rectangle r;
+                    cells[h.Time.Date] = cells.TryGetValue(h.Time.Date, out r) ? Rectangle.Union(r, new Rectangle(x, y, 1, 1)) : new Rectangle(x, y, 1, 1);
+                }
+            var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
+            foreach (var c in cells)
+            {
+                bool bold = Array.IndexOf(BoldedDates, c.Key) >= 0;
+                using (var font = new Font(Font, bold ? FontStyle.Bold : FontStyle.Regular))
+                    e.Graphics.DrawString(c.Key.Day.ToString(), font, c.Key.Month == SelectionStart.Month ? Brushes.Black : Brushes.Gray, c.Value, format);
+            }
+        }
+
         protected override void OnDateChanged(System.Windows.Forms.DateRangeEventArgs e)
         {
             base.OnDateChanged(e);
