@@ -580,7 +580,7 @@ namespace Drarivel
                 numericUpDown4.Maximum = intMaxZazNastranku;
 
                 dataGVSetColumnSortMode(dGVZoznamVyrobkov, DataGridViewColumnSortMode.NotSortable);
-                setDGV(dGVZoznamVyrobkov, classUser.IndexExpedicia, textBox6);
+                setDGV(dGVZoznamVyrobkov, classUser.IndexZoznamVyrobkov, textBox6);
             }
         }
 

@@ -58,6 +58,8 @@ namespace Drarivel
                 }
             dgv.ClearSelection();
             dgv.Rows[row].Selected = true;
+            if (dgv == dataGridView1)
+                classUser.IndexDopyt = row; // button63 reads it as the row index that dataGridView1_CellClick sets
         }
 
         private void dataGVSetColumnSortMode(DataGridView dgv, DataGridViewColumnSortMode mode)
