@@ -12,11 +12,12 @@ if [ -n "$need" ]; then
 fi
 bash db/start-mariadb.sh
 pgrep -x cupsd >/dev/null || cupsd
+for i in $(seq 1 20); do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
 lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -E
 lpadmin -d PDF
-if [ -z "$DISPLAY" ]; then
-    [ -e /tmp/.X99-lock ] || { Xvfb :99 -screen 0 1600x1000x24 >/dev/null 2>&1 & sleep 2; }
-    export DISPLAY=:99
-fi
 dotnet build Drarivel.sln
-dotnet test tests/Drarivel.Tests/Drarivel.Tests.csproj --no-build
+if [ -n "$DISPLAY" ]; then
+    dotnet test tests/Drarivel.Tests/Drarivel.Tests.csproj --no-build
+else
+    xvfb-run -a -s "-screen 0 1600x1000x24" dotnet test tests/Drarivel.Tests/Drarivel.Tests.csproj --no-build
+fi
