@@ -17,7 +17,7 @@ namespace Drarivel.Tests
         static string Pdf(DateTime od, string hladat)
         {
             string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-            for (int i = 0; i < 60; i++, Thread.Sleep(500))
+            for (int i = 0; i < 60; i++, T.Ui(() => T.Pump(500))) // the UI thread keeps pumping: Mono may hand the job to CUPS from it
                 foreach (string f in Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf") : new string[0])
                 {
                     if (File.GetLastWriteTime(f) < od) continue;
