@@ -283,14 +283,15 @@ CREATE TABLE tabzmatky (
   UNIQUE KEY (IDDopyt)
 );
 
-CREATE VIEW pohladdopyty AS SELECT d.TypDopytu, d.StatusDopytu, d.ZakCislo, d.NazovKontraktu, d.CisloOBJ, d.Material, d.UpravaMaterialu,
-  d.DatumPrijatiaOBJ, d.DatumPotvrdeny, v.Zakaznik, d.IDVyrobok, r.DatumOdosNaKontr, d.IDCPOBJ, d.PocetDoVyroby, d.PocetZoSkladu, d.CenaOBJ,
+-- the key column first: the grids hide it, and their column search skips column 0
+CREATE VIEW pohladdopyty AS SELECT d.IDCPOBJ, d.TypDopytu, d.StatusDopytu, d.ZakCislo, d.NazovKontraktu, d.CisloOBJ, d.Material, d.UpravaMaterialu,
+  d.DatumPrijatiaOBJ, d.DatumPotvrdeny, v.Zakaznik, d.IDVyrobok, r.DatumOdosNaKontr, d.PocetDoVyroby, d.PocetZoSkladu, d.CenaOBJ,
   d.PociatStavKontraktu, d.PocetKusov, d.PoznamkaOBJ, v.NazovVyrobku, v.SpojeneRozmery, v.RozlisZnakKonecnaOp, v.Alias, v.InyNazov,
   d.`VytlacenyKL-PS`, d.`VytlacenyKL-ZS`, n.Status, d.IDNacenovanie
   FROM tabdopyt d LEFT JOIN tabvyrobok v ON v.IDVyrobok = d.IDVyrobok LEFT JOIN tabvyroba r ON r.IDDopyt = d.IDCPOBJ
   LEFT JOIN `tab-nacenovanie` n ON n.IDNacenovanie = d.IDNacenovanie;
-CREATE VIEW pohladvyroba AS SELECT d.TypDopytu, d.StatusDopytu, d.ZakCislo, d.NazovKontraktu, d.CisloOBJ, d.Material, d.UpravaMaterialu,
-  d.DatumPrijatiaOBJ, d.DatumPotvrdeny, v.Zakaznik, d.IDVyrobok, d.PoznamkaOBJ, d.PocetDoVyroby, d.CenaOBJ, r.IDUsers, d.IDCPOBJ,
+CREATE VIEW pohladvyroba AS SELECT d.IDCPOBJ, d.TypDopytu, d.StatusDopytu, d.ZakCislo, d.NazovKontraktu, d.CisloOBJ, d.Material, d.UpravaMaterialu,
+  d.DatumPrijatiaOBJ, d.DatumPotvrdeny, v.Zakaznik, d.IDVyrobok, d.PoznamkaOBJ, d.PocetDoVyroby, d.CenaOBJ, r.IDUsers,
   r.DatumPrijatiaDoVyr, r.DatumVydMat, r.PocetVydKusov, r.DatumOdosNaKontr, r.IDDopyt, r.IDVyroba, v.NazovVyrobku, v.SpojeneRozmery
   FROM tabvyroba r JOIN tabdopyt d ON d.IDCPOBJ = r.IDDopyt LEFT JOIN tabvyrobok v ON v.IDVyrobok = d.IDVyrobok;
 CREATE VIEW pohladvyrobok AS SELECT v.IDVyrobok, v.NazovVyrobku, v.RozmerTvar, v.Rozmer1, v.Rozmer2, v.Rozmer3, v.SpojeneRozmery, v.Zakaznik,

@@ -359,6 +359,7 @@ namespace Drarivel
             Form frmNewSting = new frmAddPomUdaje();
             frmNewSting.Text = "Pridať operáciu";
             DialogResult dialogResult = frmNewSting.ShowDialog();
+            frmNewSting.Dispose();
             if (dialogResult == DialogResult.OK)
             {
                 //class globalne sa pouziva tu, kvôli zápisu do pomocných údajov
@@ -372,6 +373,7 @@ namespace Drarivel
             Form frmNewSting = new frmAddPomUdaje();
             frmNewSting.Text = "Pridať firmu";
             DialogResult dialogResult = frmNewSting.ShowDialog();
+            frmNewSting.Dispose();
             if (dialogResult == DialogResult.OK)
             {
                 //class globalne sa pouziva tu, kvôli zápisu do pomocných údajov

@@ -92,6 +92,7 @@ namespace Drarivel
             DataGridViewSelectedRowCollection rows = dataGridView16.SelectedRows;
             Form frm = new frmZiadankaDoplnujuceInfo(rows, btn.Tag.ToString(), label113.Text);
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void button169_Click(object sender, EventArgs e)
@@ -132,6 +133,7 @@ namespace Drarivel
             Form frm = new frmAddFirma(Convert.ToInt32(dataGridView11.SelectedRows[0].Cells["IDFirma"].Value.ToString()));
             frm.Location = new Point(trackBar1.Location.X + 20, trackBar1.Location.Y + 116);
             frm.ShowDialog();
+            frm.Dispose();
             RefreshFirmy();
         }
 
@@ -140,6 +142,7 @@ namespace Drarivel
             Form frm = new frmAddFirma(Convert.ToInt32(dataGridView11.SelectedRows[0].Cells["IDFirma"].Value.ToString()), true);
             frm.Location = new Point(trackBar1.Location.X + 20, trackBar1.Location.Y + 116);
             frm.ShowDialog();
+            frm.Dispose();
             RefreshFirmy();
         }
 
@@ -565,7 +568,6 @@ namespace Drarivel
                 if (MessageBox.Show("Naozaj zrušiť cenovú ponuku?", "Zrušiť cenovú ponuku", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     classSQL.SQL(sql);
-                    this.Close();
                 }
             }
             else MessageBox.Show("Cenová ponuka bola nacenená a nedá sa zrušiť.");

@@ -12,7 +12,7 @@ namespace Drarivel
         static void Main()
         {
             Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
+            Application.SetCompatibleTextRenderingDefault(true); // Mono draws no text in labels with a border made in code otherwise
             Application.Run(new frmMain());
         }
     }

@@ -623,9 +623,10 @@ namespace Drarivel
         private void button50_Click(object sender, EventArgs e)
         {
             panelPridatVyrobok.Visible = false;
-            cBPridajvyrobok.SelectedItem = -1;
             Form f2 = new frmPridatVyrobok(cBPridajvyrobok.Text.ToString());
+            cBPridajvyrobok.SelectedItem = -1;
             f2.ShowDialog();
+            f2.Dispose();
             refreshZoznamVyrobkov();
         }
 
@@ -640,6 +641,7 @@ namespace Drarivel
             Form f1 = new frmAddPomUdaje();
             f1.Text = "Pridať zákazníka";
             DialogResult r = f1.ShowDialog();
+            f1.Dispose();
             if (r == DialogResult.OK)
             {
                 cBPridajvyrobok.Items.Clear();
@@ -672,6 +674,7 @@ namespace Drarivel
         {
             Form f = new frmEditVyrobok(dGVZoznamVyrobkov.CurrentRow.Cells["IDVyrobok"].Value.ToString());
             f.ShowDialog();
+            f.Dispose();
             refreshZoznamVyrobkov();
         }
         #endregion

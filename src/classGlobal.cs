@@ -86,7 +86,7 @@ namespace Drarivel
         //#################################### R O W ##############################################
         public static void SetRowColor(DataGridView dgv, int eColumnIndex, int eRowIndex, string eValue)
         {
-            if(dgv.DataSource != null)
+            if(dgv.DataSource != null && dgv.Columns["StatusDopytu"] != null)
             {
                 if (eColumnIndex == dgv.Columns["StatusDopytu"].Index)
                     switch (eValue.ToString())

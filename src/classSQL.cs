@@ -42,7 +42,7 @@ namespace Drarivel
             FileData = new byte[Convert.ToInt32(myData[1])];
             Array.Copy((byte[])myData[0], FileData, Convert.ToInt32(myData[1]));
 
-            FileStream fs = new FileStream(_filepath, FileMode.CreateNew, FileAccess.Write);
+            FileStream fs = new FileStream(_filepath, FileMode.Create, FileAccess.Write);
             fs.Write(FileData, 0, FileData.Length); 
             MyConnection.Close();
             fs.Close();

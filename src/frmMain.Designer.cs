@@ -886,7 +886,11 @@ namespace Drarivel
 			this.tabControl1.Name = "tabControl1";
 			this.tabControl1.Size = new Size(1534, 911);
 			this.tabControl1.SizeMode = TabSizeMode.Fixed;
+			this.tabControl1.Visible = false;
 			this.tabControl1.SelectedIndexChanged += new EventHandler(this.tabControl1_SelectedIndexChanged);
+			this.tabControl1.SelectedIndexChanged += new EventHandler(this.tabControl1_LoadSelectedPage);
+			this.tabControl1.VisibleChanged += new EventHandler(this.tabControl1_SelectedIndexChanged);
+			this.tabControl1.VisibleChanged += new EventHandler(this.tabControl1_LoadSelectedPage);
 			this.toolStripStatusLabel1.Name = "toolStripStatusLabel1";
 			this.toolStripStatusLabel1.Text = "Prihlásený užívateľ:";
 			this.toolStripStatusLabel2.Name = "toolStripStatusLabel2";
@@ -1207,7 +1211,6 @@ namespace Drarivel
 			this.tabPage1.Name = "tabPage1";
 			this.tabPage1.Size = new Size(1527, 835);
 			this.tabPage1.Text = "Dopyty";
-			this.tabPage1.Enter += new EventHandler(this.tabPage1_Enter);
 			this.tabPage2.Controls.Add(this.panelPridatVyrobok);
 			this.tabPage2.Controls.Add(this.textBox6);
 			this.tabPage2.Controls.Add(this.panel10);
@@ -1223,7 +1226,6 @@ namespace Drarivel
 			this.tabPage2.Name = "tabPage2";
 			this.tabPage2.Size = new Size(1527, 835);
 			this.tabPage2.Text = "Zoznam výrobkov";
-			this.tabPage2.Enter += new EventHandler(this.tabPage2_Enter);
 			this.tabPage3.Controls.Add(this.panel19);
 			this.tabPage3.Controls.Add(this.numericUpDown14);
 			this.tabPage3.Controls.Add(this.label22);
@@ -1237,7 +1239,6 @@ namespace Drarivel
 			this.tabPage3.Name = "tabPage3";
 			this.tabPage3.Size = new Size(1527, 835);
 			this.tabPage3.Text = "Výdaj materiálu";
-			this.tabPage3.Enter += new EventHandler(this.tabPage3_Enter);
 			this.tabPage3.Leave += new EventHandler(this.tabPage3_Leave);
 			this.tabPage4.Controls.Add(this.panel9);
 			this.tabPage4.Controls.Add(this.panel17);
@@ -1253,14 +1254,12 @@ namespace Drarivel
 			this.tabPage4.Name = "tabPage4";
 			this.tabPage4.Size = new Size(1527, 835);
 			this.tabPage4.Text = "Riadenie výroby";
-			this.tabPage4.Enter += new EventHandler(this.tabPage4_Enter);
 			this.tabPage5.Controls.Add(this.button180);
 			this.tabPage5.Controls.Add(this.splitContainer1);
 			this.tabPage5.Location = new Point(4, 72);
 			this.tabPage5.Name = "tabPage5";
 			this.tabPage5.Size = new Size(1527, 835);
 			this.tabPage5.Text = "Skladové operácie";
-			this.tabPage5.Enter += new EventHandler(this.tabPage5_Enter);
 			this.tabPage6.Controls.Add(this.panel15);
 			this.tabPage6.Controls.Add(this.numericUpDown10);
 			this.tabPage6.Controls.Add(this.label18);
@@ -1276,7 +1275,6 @@ namespace Drarivel
 			this.tabPage6.Name = "tabPage6";
 			this.tabPage6.Size = new Size(1527, 835);
 			this.tabPage6.Text = "Expedícia";
-			this.tabPage6.Enter += new EventHandler(this.tabPage6_Enter);
 			this.tabPage7.Controls.Add(this.numericUpDown24);
 			this.tabPage7.Controls.Add(this.label48);
 			this.tabPage7.Controls.Add(this.textBox30);
@@ -1292,7 +1290,6 @@ namespace Drarivel
 			this.tabPage7.Name = "tabPage7";
 			this.tabPage7.Size = new Size(1527, 835);
 			this.tabPage7.Text = "Kategorizácia zmätkovitosti";
-			this.tabPage7.Enter += new EventHandler(this.tabPage7_Enter);
 			this.tabPage8.Controls.Add(this.comboBox17);
 			this.tabPage8.Controls.Add(this.label121);
 			this.tabPage8.Controls.Add(this.comboBox18);
@@ -1347,7 +1344,6 @@ namespace Drarivel
 			this.tabPage8.Name = "tabPage8";
 			this.tabPage8.Size = new Size(1527, 835);
 			this.tabPage8.Text = "Zmätkovitosť";
-			this.tabPage8.Enter += new EventHandler(this.tabPage8_Enter);
 			this.tpNastavenia.Controls.Add(this.grboxFormulare);
 			this.tpNastavenia.Controls.Add(this.textBox45);
 			this.tpNastavenia.Controls.Add(this.button194);
@@ -1365,7 +1361,6 @@ namespace Drarivel
 			this.tpNastavenia.Name = "tpNastavenia";
 			this.tpNastavenia.Size = new Size(1527, 835);
 			this.tpNastavenia.Text = "Nastavenia";
-			this.tpNastavenia.Enter += new EventHandler(this.tabPage11_Enter);
 			this.tpNastavenia.Click += new EventHandler(this.tabPage11_Click);
 			this.tabPage10.Controls.Add(this.panel21);
 			this.tabPage10.Controls.Add(this.panelPridajStroj);
@@ -1382,7 +1377,6 @@ namespace Drarivel
 			this.tabPage10.Name = "tabPage10";
 			this.tabPage10.Size = new Size(1527, 835);
 			this.tabPage10.Text = "Zoznam strojov";
-			this.tabPage10.Enter += new EventHandler(this.tabPage10_Enter);
 			this.tabPage11.Controls.Add(this.panelPridatUdrzbu);
 			this.tabPage11.Controls.Add(this.panel56);
 			this.tabPage11.Controls.Add(this.button72);
@@ -1393,7 +1387,6 @@ namespace Drarivel
 			this.tabPage11.Name = "tabPage11";
 			this.tabPage11.Size = new Size(1527, 835);
 			this.tabPage11.Text = "Údržby a opravy";
-			this.tabPage11.Enter += new EventHandler(this.tabPage11_Enter_1);
 			this.tabPage12.Controls.Add(this.panel63);
 			this.tabPage12.Controls.Add(this.panel23);
 			this.tabPage12.Controls.Add(this.numericUpDown13);
@@ -1430,7 +1423,6 @@ namespace Drarivel
 			this.tabPage14.Name = "tabPage14";
 			this.tabPage14.Size = new Size(1527, 835);
 			this.tabPage14.Text = "Zoznam firiem";
-			this.tabPage14.Enter += new EventHandler(this.tabPage14_Enter);
 			this.tabPage15.Controls.Add(this.button138);
 			this.tabPage15.Controls.Add(this.button137);
 			this.tabPage15.Controls.Add(this.panel72);
@@ -1453,19 +1445,16 @@ namespace Drarivel
 			this.tabPage15.Name = "tabPage15";
 			this.tabPage15.Size = new Size(1527, 835);
 			this.tabPage15.Text = "Nástroje";
-			this.tabPage15.Enter += new EventHandler(this.tabPage15_Enter);
 			this.tabPage16.Controls.Add(this.dGVVykresy);
 			this.tabPage16.Location = new Point(4, 72);
 			this.tabPage16.Name = "tabPage16";
 			this.tabPage16.Size = new Size(1527, 835);
 			this.tabPage16.Text = "Výkresy";
-			this.tabPage16.Enter += new EventHandler(this.tabPage16_Enter);
 			this.tabPage17.Controls.Add(this.splitContainer2);
 			this.tabPage17.Location = new Point(4, 72);
 			this.tabPage17.Name = "tabPage17";
 			this.tabPage17.Size = new Size(1527, 835);
 			this.tabPage17.Text = "Sklad";
-			this.tabPage17.Enter += new EventHandler(this.tabPage17_Enter);
 			this.tabPage18.Controls.Add(this.panel45);
 			this.tabPage18.Controls.Add(this.panel43);
 			this.tabPage18.Controls.Add(this.numericUpDown23);
@@ -1480,7 +1469,6 @@ namespace Drarivel
 			this.tabPage18.Name = "tabPage18";
 			this.tabPage18.Size = new Size(1527, 835);
 			this.tabPage18.Text = "Požiadavky/Pripomienky";
-			this.tabPage18.Enter += new EventHandler(this.tabPage18_Enter);
 			this.tabPage19.Controls.Add(this.panel48);
 			this.tabPage19.Controls.Add(this.panel57);
 			this.tabPage19.Controls.Add(this.panel60);
@@ -1506,7 +1494,6 @@ namespace Drarivel
 			this.tabPage19.Name = "tabPage19";
 			this.tabPage19.Size = new Size(1527, 835);
 			this.tabPage19.Text = "Žiadankový systém";
-			this.tabPage19.Enter += new EventHandler(this.tabPage19_Enter);
 			this.tabPage20.Controls.Add(this.panel70);
 			this.tabPage20.Controls.Add(this.panel71);
 			this.tabPage20.Controls.Add(this.button186);
@@ -1539,7 +1526,6 @@ namespace Drarivel
 			this.tabPage20.Name = "tabPage20";
 			this.tabPage20.Size = new Size(1527, 835);
 			this.tabPage20.Text = "Evidencia brúsených nástrojov";
-			this.tabPage20.Enter += new EventHandler(this.tabPage20_Enter);
 			this.panel7.Controls.Add(this.groupBox19);
 			this.panel7.Controls.Add(this.groupBox3);
 			this.panel7.Controls.Add(this.radioButton8);
@@ -1771,7 +1757,7 @@ namespace Drarivel
 			this.dataGridView1.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(this.dataGridView1_ColumnHeaderMouseClick);
 			this.dataGridView1.RowEnter += new DataGridViewCellEventHandler(this.dataGridView1_RowEnter);
 			this.dataGridView1.CellFormatting += new DataGridViewCellFormattingEventHandler(this.dataGridView1_CellFormatting);
-			this.dataGridView1.Paint += new PaintEventHandler(this.dataGridView1_Paint);
+			this.dataGridView1.DataBindingComplete += (s, e) => this.dataGridView1_Paint(s, null);
 			this.dataGridView1.KeyDown += new KeyEventHandler(this.dataGridView1_KeyDown);
 			this.dataGridView1.SelectionChanged += new EventHandler(this.dataGridView1_SelectionChanged);
 			this.dataGridView1.CellClick += new DataGridViewCellEventHandler(this.dataGridView1_CellClick);
@@ -1790,7 +1776,7 @@ namespace Drarivel
 			this.dataGridView4.ReadOnly = true;
 			this.dataGridView4.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this.dataGridView4.CellFormatting += new DataGridViewCellFormattingEventHandler(this.dataGridView4_CellFormatting);
-			this.dataGridView4.Paint += new PaintEventHandler(this.dataGridView4_Paint);
+			this.dataGridView4.DataBindingComplete += (s, e) => this.dataGridView4_Paint(s, null);
 			this.dataGridView5.AllowUserToAddRows = false;
 			this.dataGridView5.AllowUserToDeleteRows = false;
 			this.dataGridView5.Dock = DockStyle.Fill;
@@ -1799,7 +1785,7 @@ namespace Drarivel
 			this.dataGridView5.ReadOnly = true;
 			this.dataGridView5.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this.dataGridView5.CellFormatting += new DataGridViewCellFormattingEventHandler(this.dataGridView5_CellFormatting);
-			this.dataGridView5.Paint += new PaintEventHandler(this.dataGridView5_Paint);
+			this.dataGridView5.DataBindingComplete += (s, e) => this.dataGridView5_Paint(s, null);
 			this.panelPridatVyrobok.Controls.Add(this.cBPridajvyrobok);
 			this.panelPridatVyrobok.Controls.Add(this.button50);
 			this.panelPridatVyrobok.Controls.Add(this.button51);
@@ -1865,7 +1851,7 @@ namespace Drarivel
 			this.dGVZoznamVyrobkov.Size = new Size(1515, 793);
 			this.dGVZoznamVyrobkov.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(this.dGVZoznamVyrobkov_ColumnHeaderMouseClick);
 			this.dGVZoznamVyrobkov.CellClick += new DataGridViewCellEventHandler(this.dGVZoznamVyrobkov_CellClick);
-			this.dGVZoznamVyrobkov.Paint += new PaintEventHandler(this.dGVZoznamVyrobkov_Paint);
+			this.dGVZoznamVyrobkov.DataBindingComplete += (s, e) => this.dGVZoznamVyrobkov_Paint(s, null);
 			this.cBPridajvyrobok.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.cBPridajvyrobok.Location = new Point(6, 7);
 			this.cBPridajvyrobok.Name = "cBPridajvyrobok";
@@ -1939,7 +1925,7 @@ namespace Drarivel
 			this.dGVVydajMat.CellDoubleClick += new DataGridViewCellEventHandler(this.dGVVydajMat_CellDoubleClick);
 			this.dGVVydajMat.CellMouseClick += new DataGridViewCellMouseEventHandler(this.dGVVydajMat_CellMouseClick);
 			this.dGVVydajMat.MouseDown += new MouseEventHandler(this.dGVVydajMat_MouseDown);
-			this.dGVVydajMat.Paint += new PaintEventHandler(this.dGVVydajMat_Paint);
+			this.dGVVydajMat.DataBindingComplete += (s, e) => this.dGVVydajMat_Paint(s, null);
 			this.dGVVydajMat.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(this.dGVVydajMat_ColumnHeaderMouseClick);
 			this.dGVVydajMat.KeyDown += new KeyEventHandler(this.dGVVydajMat_KeyDown);
 			this.dGVVydajMat.SelectionChanged += new EventHandler(this.dGVVydajMat_SelectionChanged);
@@ -2092,7 +2078,7 @@ namespace Drarivel
 			this.dGVRV.CellDoubleClick += new DataGridViewCellEventHandler(this.dGVRV_CellDoubleClick);
 			this.dGVRV.CellMouseClick += new DataGridViewCellMouseEventHandler(this.dGVRV_CellMouseClick);
 			this.dGVRV.CellMouseUp += new DataGridViewCellMouseEventHandler(this.dGVRV_CellMouseUp);
-			this.dGVRV.Paint += new PaintEventHandler(this.dGVRV_Paint);
+			this.dGVRV.DataBindingComplete += (s, e) => this.dGVRV_Paint(s, null);
 			this.dGVRV.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(this.dGVRV_ColumnHeaderMouseClick);
 			this.dGVRV.KeyDown += new KeyEventHandler(this.dGVRV_KeyDown);
 			this.dGVRV.SelectionChanged += new EventHandler(this.dGVRV_SelectionChanged);
@@ -2264,7 +2250,7 @@ namespace Drarivel
 			this.dGVSkladPrijem.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this.dGVSkladPrijem.Size = new Size(1511, 365);
 			this.dGVSkladPrijem.CellDoubleClick += new DataGridViewCellEventHandler(this.dGVSkladPrijem_CellDoubleClick);
-			this.dGVSkladPrijem.Paint += new PaintEventHandler(this.dGVSkladPrijem_Paint);
+			this.dGVSkladPrijem.DataBindingComplete += (s, e) => this.dGVSkladPrijem_Paint(s, null);
 			this.checkBox4.Checked = true;
 			this.checkBox4.Location = new Point(6, 9);
 			this.checkBox4.Name = "checkBox4";
@@ -2359,7 +2345,7 @@ namespace Drarivel
 			this.dGVSkladVydaj.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this.dGVSkladVydaj.Size = new Size(1511, 365);
 			this.dGVSkladVydaj.CellDoubleClick += new DataGridViewCellEventHandler(this.dGVSkladVydaj_CellDoubleClick);
-			this.dGVSkladVydaj.Paint += new PaintEventHandler(this.dGVSkladVydaj_Paint);
+			this.dGVSkladVydaj.DataBindingComplete += (s, e) => this.dGVSkladVydaj_Paint(s, null);
 			this.checkBox7.Checked = true;
 			this.checkBox7.Location = new Point(6, 9);
 			this.checkBox7.Name = "checkBox7";
@@ -2478,7 +2464,7 @@ namespace Drarivel
 			this.dGVExpedicia.MouseDown += new MouseEventHandler(this.dGVExpedicia_MouseDown);
 			this.dGVExpedicia.CellMouseClick += new DataGridViewCellMouseEventHandler(this.dGVExpedicia_CellMouseClick);
 			this.dGVExpedicia.CellFormatting += new DataGridViewCellFormattingEventHandler(this.dGVExpedicia_CellFormatting);
-			this.dGVExpedicia.Paint += new PaintEventHandler(this.dGVExpedicia_Paint);
+			this.dGVExpedicia.DataBindingComplete += (s, e) => this.dGVExpedicia_Paint(s, null);
 			this.dGVExpedicia.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(this.dGVExpedicia_ColumnHeaderMouseClick);
 			this.groupBox23.Controls.Add(this.checkBox30);
 			this.groupBox23.Controls.Add(this.checkBox31);
@@ -2623,7 +2609,7 @@ namespace Drarivel
 			this.dataGridView3.CellClick += new DataGridViewCellEventHandler(this.dataGridView3_CellClick);
 			this.dataGridView3.KeyDown += new KeyEventHandler(this.dataGridView3_KeyDown);
 			this.dataGridView3.SelectionChanged += new EventHandler(this.dataGridView3_SelectionChanged);
-			this.dataGridView3.Paint += new PaintEventHandler(this.dataGridView3_Paint);
+			this.dataGridView3.DataBindingComplete += (s, e) => this.dataGridView3_Paint(s, null);
 			this.comboBox17.Location = new Point(6, 7);
 			this.comboBox17.Name = "comboBox17";
 			this.comboBox17.Size = new Size(160, 21);
@@ -3099,7 +3085,7 @@ namespace Drarivel
 			this.checkBox77.Click += new EventHandler(this.checkBox77_Click);
 			this.checkBox82.Location = new Point(556, 176);
 			this.checkBox82.Name = "checkBox82";
-			this.checkBox82.Size = new Size(208, 17);
+			this.checkBox82.Size = new Size(175, 17);
 			this.checkBox82.Text = "Kategorizácia zmätkovitosti";
 			this.checkBox82.Click += new EventHandler(this.checkBox82_Click);
 			this.checkBox81.Location = new Point(556, 197);
@@ -3391,7 +3377,6 @@ namespace Drarivel
 			this.label38.Location = new Point(6, 6);
 			this.label38.Name = "label38";
 			this.label38.Text = "Stroj";
-			this.comboBox9.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.comboBox9.Location = new Point(6, 25);
 			this.comboBox9.Name = "comboBox9";
 			this.comboBox9.Size = new Size(120, 21);
@@ -3423,7 +3408,7 @@ namespace Drarivel
 			this.dataGridView6.ReadOnly = true;
 			this.dataGridView6.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this.dataGridView6.Size = new Size(500, 260);
-			this.dataGridView6.Paint += new PaintEventHandler(this.dataGridView6_Paint);
+			this.dataGridView6.DataBindingComplete += (s, e) => this.dataGridView6_Paint(s, null);
 			this.dataGridView6.CellDoubleClick += new DataGridViewCellEventHandler(this.dataGridView6_CellDoubleClick);
 			this.panelPridatUdrzbu.Controls.Add(this.label45);
 			this.panelPridatUdrzbu.Controls.Add(this.comboBox8);
@@ -3797,7 +3782,7 @@ namespace Drarivel
 			this.dataGridView7.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(this.dataGridView7_ColumnHeaderMouseClick);
 			this.dataGridView7.CellDoubleClick += new DataGridViewCellEventHandler(this.dataGridView7_CellDoubleClick);
 			this.dataGridView7.RowEnter += new DataGridViewCellEventHandler(this.dataGridView7_RowEnter);
-			this.dataGridView7.Paint += new PaintEventHandler(this.dataGridView7_Paint);
+			this.dataGridView7.DataBindingComplete += (s, e) => this.dataGridView7_Paint(s, null);
 			this.dataGridView7.DataSourceChanged += new EventHandler(this.dataGridView7_DataSourceChanged);
 			this.dataGridView7.CellPainting += new DataGridViewCellPaintingEventHandler(this.dataGridView7_CellPainting);
 			this.comboBox16.Location = new Point(6, 7);
@@ -4103,7 +4088,7 @@ namespace Drarivel
 			this.dataGridView14.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this.dataGridView14.Size = new Size(1515, 794);
 			this.dataGridView14.CellClick += new DataGridViewCellEventHandler(this.dataGridView14_CellClick);
-			this.dataGridView14.Paint += new PaintEventHandler(this.dataGridView14_Paint);
+			this.dataGridView14.DataBindingComplete += (s, e) => this.dataGridView14_Paint(s, null);
 			this.textBox36.Location = new Point(6, 6);
 			this.textBox36.Multiline = true;
 			this.textBox36.Name = "textBox36";
@@ -4305,7 +4290,7 @@ namespace Drarivel
 			this.dataGridView16.ReadOnly = true;
 			this.dataGridView16.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this.dataGridView16.Size = new Size(1515, 761);
-			this.dataGridView16.Paint += new PaintEventHandler(this.dataGridView16_Paint);
+			this.dataGridView16.DataBindingComplete += (s, e) => this.dataGridView16_Paint(s, null);
 			this.dataGridView16.CellMouseClick += new DataGridViewCellMouseEventHandler(this.dataGridView16_CellMouseClick);
 			this.dataGridView16.CellMouseUp += new DataGridViewCellMouseEventHandler(this.dataGridView16_CellMouseUp);
 			this.dataGridView16.RowEnter += new DataGridViewCellEventHandler(this.dataGridView16_RowEnter);
@@ -4637,7 +4622,7 @@ namespace Drarivel
 			this.dataGridView20.Size = new Size(629, 376);
 			this.dataGridView20.SelectionChanged += new EventHandler(this.dataGridView20_SelectionChanged);
 			this.dataGridView20.CellMouseClick += new DataGridViewCellMouseEventHandler(this.dataGridView20_CellMouseClick);
-			this.dataGridView20.Paint += new PaintEventHandler(this.dataGridView20_Paint);
+			this.dataGridView20.DataBindingComplete += (s, e) => this.dataGridView20_Paint(s, null);
 			this.dataGridView20.RowEnter += new DataGridViewCellEventHandler(this.dataGridView20_RowEnter);
 			this.dataGridView21.AllowUserToAddRows = false;
 			this.dataGridView21.AllowUserToDeleteRows = false;
@@ -4649,7 +4634,7 @@ namespace Drarivel
 			this.dataGridView21.Size = new Size(629, 376);
 			this.dataGridView21.SelectionChanged += new EventHandler(this.dataGridView21_SelectionChanged);
 			this.dataGridView21.CellMouseClick += new DataGridViewCellMouseEventHandler(this.dataGridView21_CellMouseClick);
-			this.dataGridView21.Paint += new PaintEventHandler(this.dataGridView21_Paint);
+			this.dataGridView21.DataBindingComplete += (s, e) => this.dataGridView21_Paint(s, null);
 			this.dataGridView21.RowEnter += new DataGridViewCellEventHandler(this.dataGridView21_RowEnter);
 			this.dataGridView19.AllowUserToAddRows = false;
 			this.dataGridView19.AllowUserToDeleteRows = false;
@@ -4661,7 +4646,7 @@ namespace Drarivel
 			this.dataGridView19.Size = new Size(629, 376);
 			this.dataGridView19.SelectionChanged += new EventHandler(this.dataGridView19_SelectionChanged);
 			this.dataGridView19.CellMouseClick += new DataGridViewCellMouseEventHandler(this.dataGridView19_CellMouseClick);
-			this.dataGridView19.Paint += new PaintEventHandler(this.dataGridView19_Paint);
+			this.dataGridView19.DataBindingComplete += (s, e) => this.dataGridView19_Paint(s, null);
 			this.dataGridView19.RowEnter += new DataGridViewCellEventHandler(this.dataGridView19_RowEnter);
 			this.dataGridView22.AllowUserToAddRows = false;
 			this.dataGridView22.AllowUserToDeleteRows = false;
@@ -4673,7 +4658,7 @@ namespace Drarivel
 			this.dataGridView22.Size = new Size(629, 376);
 			this.dataGridView22.SelectionChanged += new EventHandler(this.dataGridView22_SelectionChanged);
 			this.dataGridView22.CellMouseClick += new DataGridViewCellMouseEventHandler(this.dataGridView22_CellMouseClick);
-			this.dataGridView22.Paint += new PaintEventHandler(this.dataGridView22_Paint);
+			this.dataGridView22.DataBindingComplete += (s, e) => this.dataGridView22_Paint(s, null);
 			this.dataGridView22.RowEnter += new DataGridViewCellEventHandler(this.dataGridView22_RowEnter);
 			this.label210.AutoSize = true;
 			this.label210.Location = new Point(6, 9);

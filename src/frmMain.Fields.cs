@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Drarivel
@@ -28,6 +30,26 @@ namespace Drarivel
         Panel pBruseniePoznamka;
         int hodnotaPredKlikomStroje = 0;
         int hodnotaPredKlikomStroje2 = 0;
+
+        // Mono's NumericUpDown drops the first key typed after its text was set to the text it had (shared/mono.md T3):
+        // a key typed into any NumericUpDown of the program, in frmMain or a dialog, marks the edit as the user's, as on .NET
+        static frmMain()
+        {
+            Application.AddMessageFilter(new NumericUpDownUserEdit());
+        }
+
+        class NumericUpDownUserEdit : IMessageFilter
+        {
+            static readonly PropertyInfo userEdit = typeof(UpDownBase).GetProperty("UserEdit", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            public bool PreFilterMessage(ref Message m)
+            {
+                Control box = m.Msg == 0x0102 ? Control.FromHandle(m.HWnd) : null; // WM_CHAR
+                if (box != null && box.Parent is UpDownBase)
+                    userEdit.SetValue(box.Parent, true, null);
+                return false;
+            }
+        }
 
         // after a paged refresh: select the remembered row again and give the focus back to the column search box
         private void setDGV(DataGridView dgv, int index, TextBox tb)
@@ -66,6 +88,21 @@ namespace Drarivel
         {
             foreach (DataGridViewColumn c in dgv.Columns)
                 c.SortMode = mode;
+        }
+
+        // Mono raises a page's Enter on every focus move inside the page (shared/mono.md T1), which reloaded the lists under
+        // the user's hand: a page's list is loaded when the page is selected, and when the tabs are first shown
+        private void tabControl1_LoadSelectedPage(object sender, EventArgs e)
+        {
+            var loaders = new Dictionary<TabPage, EventHandler> {
+                { tabPage1, tabPage1_Enter }, { tabPage2, tabPage2_Enter }, { tabPage3, tabPage3_Enter }, { tabPage4, tabPage4_Enter },
+                { tabPage5, tabPage5_Enter }, { tabPage6, tabPage6_Enter }, { tabPage7, tabPage7_Enter }, { tabPage8, tabPage8_Enter },
+                { tpNastavenia, tabPage11_Enter }, { tabPage10, tabPage10_Enter }, { tabPage11, tabPage11_Enter_1 },
+                { tabPage12, (s, a) => refreshNacenovanie() }, { tabPage14, tabPage14_Enter }, { tabPage15, tabPage15_Enter },
+                { tabPage16, tabPage16_Enter }, { tabPage17, tabPage17_Enter }, { tabPage18, tabPage18_Enter }, { tabPage20, tabPage20_Enter } };
+            EventHandler load;
+            if (tabControl1.Visible && tabControl1.SelectedTab != null && loaders.TryGetValue(tabControl1.SelectedTab, out load))
+                load(sender, e);
         }
 
         private void tabPage16_Enter(object sender, EventArgs e)

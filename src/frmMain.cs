@@ -622,6 +622,7 @@ namespace Drarivel
 			{
 				Form frm = new frmEditDopyt(dataGridView1.SelectedRows[0].Cells["IDCPOBJ"].Value.ToString());
 				frm.ShowDialog();
+				frm.Dispose();
 				check();
 			}
 			else

@@ -3,7 +3,7 @@
 set -e
 cd "$(dirname "$0")/.."
 need=""
-for p in mono-complete xvfb xauth mariadb-server cups printer-driver-cups-pdf poppler-utils; do
+for p in mono-complete xvfb xauth openbox mariadb-server cups printer-driver-cups-pdf poppler-utils; do
     dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then
@@ -19,5 +19,6 @@ dotnet build Drarivel.sln
 if [ -n "$DISPLAY" ]; then
     dotnet test tests/Drarivel.Tests/Drarivel.Tests.csproj --no-build
 else
-    xvfb-run -a -s "-screen 0 1600x1000x24" dotnet test tests/Drarivel.Tests/Drarivel.Tests.csproj --no-build
+    # a window manager on the display, as on a user's desktop: Mono's SendKeys (the calculator's keys) needs one
+    xvfb-run -a -s "-screen 0 1600x1000x24" bash -c 'openbox & dotnet test tests/Drarivel.Tests/Drarivel.Tests.csproj --no-build'
 fi

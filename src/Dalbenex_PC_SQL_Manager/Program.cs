@@ -194,6 +194,7 @@ namespace Drarivel
             {
                 Form f = new frmEditExpedicia(dGVExpedicia.SelectedRows[0].Cells["IDCPOBJ"].Value.ToString());
                 f.ShowDialog();
+                f.Dispose();
             }
             else MessageBox.Show("Expedičné záznamy nie je možné editovať!");
         }
@@ -511,6 +512,7 @@ namespace Drarivel
             Form f = new frmInventar();
             f.Text = "Inventárny príjem";
             f.ShowDialog();
+            f.Dispose();
             refreshSkladPrijem();
         }
 
@@ -519,6 +521,7 @@ namespace Drarivel
             Form f = new frmInventar();
             f.Text = "Inventárny výdaj";
             f.ShowDialog();
+            f.Dispose();
             refreshSkladVydaj();
         }
 
@@ -532,6 +535,7 @@ namespace Drarivel
                 out1 = Convert.ToInt32(dGVSkladPrijem.Rows[e.RowIndex].Cells["IDOperacia"].Value);
                 Form f = new frmPrijemDoSkladu(out1);
                 f.ShowDialog();
+                f.Dispose();
                 refreshSkladPrijem();
             }
             #endregion
@@ -547,6 +551,7 @@ namespace Drarivel
                 out1 = Convert.ToInt32(dGVSkladVydaj.Rows[e.RowIndex].Cells["IDOperacia"].Value);
                 Form f = new frmVydajZoSkladu(out1);
                 f.ShowDialog();
+                f.Dispose();
                 refreshSkladVydaj();
             }
             #endregion
@@ -717,6 +722,7 @@ namespace Drarivel
             fAddPomUdaje.Text = "Pridať typ stroja";
 
             DialogResult res = fAddPomUdaje.ShowDialog();
+            fAddPomUdaje.Dispose();
 
             if (res == DialogResult.OK)
             {
@@ -732,6 +738,7 @@ namespace Drarivel
             fAddPomUdaje.Text = "Pridať dieľňu";
 
             DialogResult res = fAddPomUdaje.ShowDialog();
+            fAddPomUdaje.Dispose();
 
             if (res == DialogResult.OK)
             {

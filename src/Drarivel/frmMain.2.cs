@@ -318,6 +318,7 @@ namespace Drarivel
                     frmNacenovanie.Text = "Naceňovanie - vyhodnocovanie";
 
                     frmNacenovanie.ShowDialog();
+                    frmNacenovanie.Dispose();
                 }
                 else //len calculator
                 {
@@ -326,6 +327,7 @@ namespace Drarivel
                     frmNacenovanie.Text = "Naceňovanie - vyhodnocovanie";
 
                     frmNacenovanie.ShowDialog();
+                    frmNacenovanie.Dispose();
 				}
             }
             refreshNacenovanie();
@@ -340,6 +342,7 @@ namespace Drarivel
                 frmNacenovanie.Text = "Naceňovanie - vyhodnocovanie";
 
                 frmNacenovanie.ShowDialog();
+                frmNacenovanie.Dispose();
 			}
             else
             {
@@ -348,6 +351,7 @@ namespace Drarivel
                 frmNacenovanie.Text = "Naceňovanie - vyhodnocovanie";
 
                 frmNacenovanie.ShowDialog();
+                frmNacenovanie.Dispose();
 			}
         }
 
@@ -432,6 +436,7 @@ namespace Drarivel
                     frmNacenovanie.Text = "Naceňovanie - vyhodnocovanie";
 
                     frmNacenovanie.ShowDialog();
+                    frmNacenovanie.Dispose();
 				}
                 else
                 {
@@ -444,6 +449,7 @@ namespace Drarivel
         {
             frmNovaPoziadavka frmNovaPoziadavka = new frmNovaPoziadavka();
             frmNovaPoziadavka.ShowDialog();
+            frmNovaPoziadavka.Dispose();
             refreshZiadanky();
         }
 
@@ -455,6 +461,7 @@ namespace Drarivel
         {
             frmTlacitStatistiku frmTlacitStatistiku = new frmTlacitStatistiku();
             frmTlacitStatistiku.ShowDialog();
+            frmTlacitStatistiku.Dispose();
         }
 
         private void button133_Click(object sender, EventArgs e)
@@ -467,6 +474,7 @@ namespace Drarivel
                     dGVZoznamVyrobkov.SelectedRows[0].Cells["SpojeneRozmery"].Value.ToString(),
                     Convert.ToInt32(dGVZoznamVyrobkov.SelectedRows[0].Cells["PocetSegmentov"].Value.ToString()));
                 frmAddCenovuPonuku.ShowDialog();
+                frmAddCenovuPonuku.Dispose();
             }
             else
             {
@@ -480,6 +488,7 @@ namespace Drarivel
             {
                 frmEditCenovuPonuku frmEditCenovuPonuku = new frmEditCenovuPonuku(Convert.ToInt32(dGVZoznamVyrobkov.SelectedRows[0].Cells["IDVyrobok"].Value.ToString()));
                 frmEditCenovuPonuku.ShowDialog();
+                frmEditCenovuPonuku.Dispose();
             }
             else
             {
@@ -491,6 +500,7 @@ namespace Drarivel
         {
             frmEditPoziadavka frmEditPoziadavka = new frmEditPoziadavka(Convert.ToInt32(dataGridView16.SelectedRows[0].Cells["IDZiadanka"].Value));
             frmEditPoziadavka.ShowDialog();
+            frmEditPoziadavka.Dispose();
         }
 
         private void tabPage19_Enter(object sender, EventArgs e)
@@ -595,6 +605,7 @@ namespace Drarivel
         {
             frmEditPoziadavka frmEditPoziadavka = new frmEditPoziadavka(Convert.ToInt32(dataGridView16.SelectedRows[0].Cells["IDZiadanka"].Value));
             frmEditPoziadavka.ShowDialog();
+            frmEditPoziadavka.Dispose();
             refreshZiadanky();
         }
 
@@ -658,6 +669,7 @@ namespace Drarivel
             {
                 frmShowVykres frmShowVykres = new frmShowVykres(File);
                 frmShowVykres.ShowDialog();
+                frmShowVykres.Dispose();
             }
             else
             {

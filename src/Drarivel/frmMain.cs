@@ -355,6 +355,7 @@ namespace Drarivel
             btnButtonExp.Click -= new EventHandler(SaveClosePanelExp);
             Controls.Remove(pPocetKusovExp);
             bool_ZobrazVstupExp = false;
+            refreshExpedicia();
         }
         private void dGVExpedicia_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {

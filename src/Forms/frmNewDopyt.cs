@@ -58,7 +58,8 @@ namespace Drarivel
         private void btnNacenovanie_Click(object sender, EventArgs e)
         {
             if (!(cbVyrobok.SelectedItem is DataRowView v)) return;
-            new frmAddCenovuPonuku(v["NazovVyrobku"].ToString(), (int)v["IDVyrobok"], v["Zakaznik"].ToString(), v["SpojeneRozmery"].ToString(), Convert.ToInt32(v["PocetSegmentov"])).ShowDialog();
+            using (Form f = new frmAddCenovuPonuku(v["NazovVyrobku"].ToString(), (int)v["IDVyrobok"], v["Zakaznik"].ToString(), v["SpojeneRozmery"].ToString(), Convert.ToInt32(v["PocetSegmentov"])))
+                f.ShowDialog();
             cbVyrobok_SelectedIndexChanged(null, null);
         }
 

@@ -27,8 +27,8 @@ namespace Drarivel
 
         private void btnInyNazov_Click(object sender, EventArgs e)
         {
-            Form f = new frmAddPomUdaje { Text = "Pridať iný názov" };
-            if (f.ShowDialog() != DialogResult.OK) return;
+            using (Form f = new frmAddPomUdaje { Text = "Pridať iný názov" })
+                if (f.ShowDialog() != DialogResult.OK) return;
             classGlobal.FillCB(cbInyNazov, "tabpomocnychudajov", "Hodnota", "Kategoria", "Pridať iný názov");
             cbInyNazov.Text = classGlobal.strNovyPomocnyUdaj;
         }
@@ -47,7 +47,8 @@ namespace Drarivel
         private void lbVykresy_DoubleClick(object sender, EventArgs e)
         {
             if (lbVykresy.SelectedIndex >= 0 && lbVykresy.SelectedIndex < vykresy.Count)
-                new frmShowVykres(vykresy[lbVykresy.SelectedIndex]).ShowDialog();
+                using (Form f = new frmShowVykres(vykresy[lbVykresy.SelectedIndex]))
+                    f.ShowDialog();
         }
 
         private void btnOK_Click(object sender, EventArgs e)

@@ -28,7 +28,7 @@ namespace Drarivel
                 + "\nPočet kusov: " + Operacia["Pocet"] + "\nDátum vytvorenia: " + Convert.ToDateTime(Operacia["DatumVytvorenia"]).ToString("dd.MM.yyyy");
         }
 
-        private void btnOK_Click(object sender, EventArgs e)
+        protected virtual void btnOK_Click(object sender, EventArgs e)
         {
             classSQL.SQL("UPDATE `drarivel`.`tabskladvyrobkov` SET `StatusSkladOperacie` = 'Vybavený', `DatumVykonania` = '"
                 + dtpDatum.Value.ToString("yyyy-MM-dd") + "' WHERE `IDOperacia` = " + IDOperacia + ";");

@@ -26,5 +26,13 @@ namespace Drarivel
                 (`tabskladvyrobkov`.StatusSkladOperacie = 'Vybavený' OR `tabskladvyrobkov`.StatusSkladOperacie = 'Nevybavený')" + podmienka + " AS `TotalNaSklade`;", out count);
             lblUdaje.Text += "\nNa sklade po všetkých výdajoch: " + count + " ks";
         }
+
+        // vyskladnený Call Off ide na expedíciu: Expedícia odošle Call Off v stave 'Na lapovni' s vybaveným výdajom
+        protected override void btnOK_Click(object sender, EventArgs e)
+        {
+            base.btnOK_Click(sender, e);
+            if (Operacia["SkladOperacia"].ToString() == "Výdaj")
+                classSQL.SQL("UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu` = 'Na lapovni' WHERE `TypDopytu` = 'Call Off' AND `IDCPOBJ` = " + Operacia["IDDopyt"] + ";");
+        }
     }
 }

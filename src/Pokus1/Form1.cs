@@ -292,6 +292,7 @@ namespace Drarivel
         {
             Form frmShowVykres = new frmShowVykres(dataGridView18.SelectedRows[0].Cells["Zákazník"].Value.ToString(), Convert.ToInt32(dataGridView18.SelectedRows[0].Cells["IDVyrobok"].Value.ToString()));
             frmShowVykres.ShowDialog();
+            frmShowVykres.Dispose();
         }
 
         private void button102_Click(object sender, EventArgs e)
@@ -378,6 +379,7 @@ namespace Drarivel
         {
             Form frn = new frmInventarnaVymena();
             frn.ShowDialog();
+            frn.Dispose();
         }
 
         private void button181_Click(object sender, EventArgs e)
@@ -385,6 +387,7 @@ namespace Drarivel
             Form frn = new frmVybratTypVyhodnotenia();
             frn.Text = "Naceňovanie - vyhodnocovanie";
             frn.ShowDialog();
+            frn.Dispose();
         }
 
         private void label182_Click(object sender, EventArgs e)
@@ -519,6 +522,7 @@ namespace Drarivel
         {
             Form ff = new frmPridatNastrojeDoSkladu();
             ff.ShowDialog();
+            ff.Dispose();
             refreshEvidenciuBruseni();
         }
 

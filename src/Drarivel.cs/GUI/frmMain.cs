@@ -906,6 +906,7 @@ namespace Drarivel
         {
             Form newFrmChat = new frmNewDopyt();
             newFrmChat.ShowDialog();
+            newFrmChat.Dispose();
             check();
         }
 

@@ -95,12 +95,14 @@ namespace Drarivel
         {
             frmPridatEditovatNastroj f = new frmPridatEditovatNastroj(null);
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void button137_Click(object sender, EventArgs e)
         {
             frmPridatEditovatNastroj f = new frmPridatEditovatNastroj(dataGridView17.SelectedRows[0]);
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void button70_Click(object sender, EventArgs e)
@@ -493,7 +495,7 @@ namespace Drarivel
                 Label lbl1 = new Label();
                 lbl1.Text = row["Perióda plánovanej údržby"].ToString();
                 lbl1.Margin = new System.Windows.Forms.Padding(1, 1, 0, 1);
-                lbl1.Size = new System.Drawing.Size(65, 15);
+                lbl1.Size = new System.Drawing.Size(65, 17);
                 lbl1.TextAlign = ContentAlignment.MiddleCenter;
                 lbl1.BorderStyle = BorderStyle.FixedSingle;
                 panel.Controls.Add(lbl1);
@@ -521,7 +523,7 @@ namespace Drarivel
                 lbl2.Text = "za " + row["Počet dní do ďaľšej údržby"].ToString() + d;
                 lbl2.Tag = row["Počet dní do ďaľšej údržby"];
                 lbl2.Margin = new System.Windows.Forms.Padding(1, 1, 0, 1);
-                lbl2.Size = new System.Drawing.Size(65, 15);
+                lbl2.Size = new System.Drawing.Size(65, 17);
                 lbl2.TextAlign = ContentAlignment.MiddleCenter;
                 lbl2.BorderStyle = BorderStyle.FixedSingle;
                 panel.Controls.Add(lbl2);
@@ -622,6 +624,7 @@ namespace Drarivel
         {
             Form f = new frmPriraditZamestnancaStroju(Convert.ToInt32(dGVStroje.SelectedRows[0].Cells["IDStroj"].Value));
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void button152_Click(object sender, EventArgs e)

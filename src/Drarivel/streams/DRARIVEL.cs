@@ -31,7 +31,7 @@ namespace Drarivel
 
         private void button1_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            Close();
         }
 
         private void btnPridatUzivatela_Click(object sender, EventArgs e)
@@ -118,9 +118,7 @@ namespace Drarivel
                 fStream.Read(rawdata, 0, fileLength);
                 fStream.Close();
 
-                char[] cArraySearchNumbers = new char[fStream.Name.Length - fStream.Name.LastIndexOf(@"\") - 1];
-                fStream.Name.CopyTo(fStream.Name.LastIndexOf(@"\") + 1, cArraySearchNumbers, 0, fStream.Name.Length - fStream.Name.LastIndexOf(@"\") - 1);
-                string cislaKomponentu = new String(cArraySearchNumbers);
+                string cislaKomponentu = Path.GetFileName(fStream.Name);
 
                 classSQL.SaveFormToSQL(cislaKomponentu, rawdata);
 
@@ -198,8 +196,10 @@ namespace Drarivel
             {
                 Form formLogo = new frmLogo();
                 formLogo.ShowDialog();
+                formLogo.Dispose();
                 Form formLogin = new frmLogin();
                 formLogin.ShowDialog();
+                formLogin.Dispose();
                 refreshZistiNovuSpravu.Enabled = true;
                 refreshZistiNovuSpravu.Interval = 10000;
                 refreshZistiNovuSpravu.Tick += new EventHandler(ZistiNovuSpravu);
@@ -450,7 +450,7 @@ namespace Drarivel
             refreshVydajMat();
             lButton.Click -= new EventHandler(SaveClosePanel);
             this.Controls.Remove(pPocetKusov);
-            bool_ZobrazVstupExp = false;
+            bool_ZobrazVstupPreVydMat = false;
 
         }
         private void dGVVydajMat_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -508,11 +508,11 @@ namespace Drarivel
             TextBox tbPocetKusov = new TextBox();
             tbPocetKusov.Size = new Size(lPocetZVw.Size.Width + 47, 20);
             tbPocetKusov.Location = new Point(1, lPocetZVw.Size.Height - 7);
+            tbPocetKusov.TextChanged += new System.EventHandler(ltext);
             if (dGVVydajMat.Rows[eRI].Cells["PocetVydKusov"].Value.ToString() == "")
                 tbPocetKusov.Text = dGVVydajMat.Rows[eRI].Cells["PocetDoVyroby"].Value.ToString();
             else
                 tbPocetKusov.Text = dGVVydajMat.Rows[eRI].Cells["PocetVydKusov"].Value.ToString();
-            tbPocetKusov.TextChanged += new System.EventHandler(ltext);
             tbPocetKusov.KeyPress += new KeyPressEventHandler(ltextkeypress);
 
             lButton = new Button();

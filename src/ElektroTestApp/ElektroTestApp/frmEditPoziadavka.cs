@@ -229,6 +229,7 @@ namespace Drarivel
             {
                 Form vykres = new frmShowVykres(FileData);
                 vykres.ShowDialog();
+                vykres.Dispose();
             }
         }
 

@@ -452,6 +452,7 @@ namespace Drarivel
             Form frm = new frmAddPomUdaje();
             frm.Text = "Pridať jednotku";
             DialogResult dr = frm.ShowDialog();
+            frm.Dispose();
             if (dr == DialogResult.OK)
             {
                 cb = btnJednotka.Parent.Controls.Find("cbJednotka", true)[0] as ComboBox;
@@ -715,6 +716,7 @@ namespace Drarivel
 
                 Form frm = new frmShowVykres(NakresData);
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -837,6 +839,7 @@ namespace Drarivel
 
             frm.Location = new Point(this.Location.X + this.Size.Width - 7, this.Location.Y);
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void button2_Click(object sender, EventArgs e)
