@@ -104,6 +104,86 @@ namespace Drarivel.Tests
             return seen;
         }
 
+        /// <summary>
+        /// Starts the main window as Program.Main does: frmMain_Load finds the server (DRARIVEL_SERVER), shows the splash
+        /// and frmLogin, where login types the user's name and password and clicks OK (by default the seed administrator);
+        /// then frmMain_Shown. Runs the test on the shown window, closes it (frmMain_FormClosed) and fails on any exception
+        /// that reached the message loop, as such an exception ends the program under Mono. Every other dialog or message
+        /// box that opens during the start is closed; the test handles its own with Modal.
+        /// </summary>
+        public static void Main(Action<frmMain> test, Action<Form> login = null)
+        {
+            var errors = new List<string>();
+            System.Threading.ThreadExceptionEventHandler handler = (s, e) => errors.Add(e.Exception.ToString());
+            Ui(() =>
+            {
+                Application.ThreadException += handler;
+                Environment.SetEnvironmentVariable("DRARIVEL_SERVER", "127.0.0.1");
+                classUser.MariaDBServerIPAddress = null;
+                var main = new frmMain();
+                try
+                {
+                    Modal(() => main.Show(), f => { if (f is frmLogin) (login ?? (l => Login(l, "Admin Drarivel", "admin")))(f); });
+                    Pump(300);
+                    test(main);
+                }
+                finally { main.Close(); main.Dispose(); Application.ThreadException -= handler; }
+            });
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
+        }
+
+        /// <summary>Types the user and password into frmLogin and clicks OK.</summary>
+        public static void Login(Form login, string user, string heslo)
+        {
+            C<ComboBox>(login, "cbUzivatel").Text = user;
+            C<TextBox>(login, "tbHeslo").Text = heslo;
+            C<Button>(login, "btnOK").PerformClick();
+        }
+
+        /// <summary>Selects a tab page of frmMain, as a click on its tab does.</summary>
+        public static TabPage Page(frmMain main, string page)
+        {
+            var tabs = C<TabControl>(main, "tabControl1");
+            tabs.SelectedTab = tabs.TabPages[page];
+            Pump();
+            return tabs.SelectedTab;
+        }
+
+        /// <summary>
+        /// A user's click on a grid cell (row -1: the column header): the grid takes the focus, the pointer moves onto the
+        /// cell and the button is pressed and released, once or twice.
+        /// </summary>
+        public static void Click(DataGridView g, int row, string column, MouseButtons button = MouseButtons.Left, int clicks = 1)
+        {
+            g.Focus();
+            if (row >= 0) g.FirstDisplayedScrollingRowIndex = row;
+            var r = g.GetCellDisplayRectangle(g.Columns[column].Index, row, false);
+            var e = new MouseEventArgs(button, clicks, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            Cursor.Position = g.PointToScreen(e.Location);
+            Raise(g, "OnMouseDown", e);
+            Raise(g, "OnMouseUp", e);
+            Raise(g, clicks == 2 ? "OnMouseDoubleClick" : "OnMouseClick", e);
+            if (clicks == 2) Raise(g, "OnDoubleClick", e);
+            Pump(50);
+        }
+
+        static void Raise(Control c, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { e });
+        }
+
+        /// <summary>The row of the grid whose column holds the value.</summary>
+        public static int Row(DataGridView g, string column, object value)
+        {
+            return g.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[column].Value) == Convert.ToString(value)).Index;
+        }
+
+        /// <summary>Answers a message box by clicking its button (Mono's are labelled Yes, No, OK, Cancel).</summary>
+        public static void Answer(Form box, DialogResult answer)
+        {
+            box.Controls.OfType<Button>().First(b => b.Text == answer.ToString()).PerformClick();
+        }
+
         /// <summary>The message of Mono's MessageBox form (empty for other forms).</summary>
         public static string MessageText(Form f)
         {
