@@ -167,7 +167,8 @@ namespace Drarivel.Tests
             Pump(50);
         }
 
-        static void Raise(Control c, string method, EventArgs e)
+        /// <summary>Raises a control's event through its protected On... method (e.g. OnClick of a PictureBox or Label).</summary>
+        public static void Raise(Control c, string method, EventArgs e)
         {
             typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { e });
         }

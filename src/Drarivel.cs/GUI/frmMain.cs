@@ -121,7 +121,7 @@ namespace Drarivel
         private void button15_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            textBox1.SelectedText = ((Control)sender).Text; // Mono's SendKeys types no '*'
         }
 
         private void button14_Click(object sender, EventArgs e)
@@ -175,7 +175,7 @@ namespace Drarivel
         private void button22_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send("{+}");
+            textBox1.SelectedText = "+"; // Mono's SendKeys types no '+'
         }
 
         private void button17_Click(object sender, EventArgs e)
@@ -199,13 +199,13 @@ namespace Drarivel
         private void button11_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send("{(}");
+            textBox1.SelectedText = "("; // Mono's SendKeys refuses "{(}"
         }
 
         private void button16_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send("{)}");
+            textBox1.SelectedText = ")"; // Mono's SendKeys refuses "{)}"
         }
 
         private void button26_Click(object sender, EventArgs e)
