@@ -76,7 +76,7 @@ namespace Drarivel
                 panel2.Controls.Add(lbl1B);
 
                 NumericUpDown numeric1B = new NumericUpDown();
-                numeric1B.AutoSize = true;
+                // no AutoSize: Mono draws an AutoSize NumericUpDown 3 px high, without its value
                 numeric1B.DecimalPlaces = 3;
                 numeric1B.Name = "Dáta špecifikácie";
                 numeric1B.Maximum = 9999;
