@@ -352,14 +352,14 @@ namespace Drarivel
 
         private void dataGridView16_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView16.SelectedRows.Count > 0)
+            if (e.RowIndex >= 0)
             {
-                if (dataGridView16.SelectedRows[0].Cells["Nákres"].Value.ToString() == "Áno") button135.BackColor = Color.Coral;
+                if (dataGridView16.Rows[e.RowIndex].Cells["Nákres"].Value.ToString() == "Áno") button135.BackColor = Color.Coral;
                 else button135.BackColor = SystemColors.ControlLight;
             }
 
-            if (dataGridView16.SelectedRows.Count > 0)
-                switch (dataGridView16.SelectedRows[0].Cells["Status žiadanky"].Value.ToString())
+            if (e.RowIndex >= 0)
+                switch (dataGridView16.Rows[e.RowIndex].Cells["Status žiadanky"].Value.ToString())
                 {
                     case "Prijatá":
                         button122.Enabled = true;

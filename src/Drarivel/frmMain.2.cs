@@ -580,13 +580,13 @@ namespace Drarivel
             {
                 if (selectedRow <= dataGridView16.Rows.Count - 1)
                 {
-                    dataGridView16.Rows[selectedRow].Selected = true;
+                    setDGV(dataGridView16, selectedRow);
                 }
                 else if (selectedRow - 1 >= dataGridView16.Rows.Count)
                 {
-                    dataGridView16.Rows[dataGridView16.Rows.Count - 1].Selected = true;
+                    setDGV(dataGridView16, dataGridView16.Rows.Count - 1);
                 }
-                else dataGridView16.Rows[selectedRow - 1].Selected = true;
+                else setDGV(dataGridView16, selectedRow - 1);
             }
             lblZobrazenyPocet.Text = classSQL.intCelkovyPocetZazanmov.ToString();
         }

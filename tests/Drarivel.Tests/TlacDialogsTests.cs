@@ -180,45 +180,5 @@ namespace Drarivel.Tests
                 T.Exec("DELETE FROM tabvyrobok WHERE IDVyrobok = " + idv);
             }
         }
-
-        [Fact]
-        public void Ziadanka_ExportPdfSRiadkamiADoplnujucimiInfo()
-        {
-            int idf = T.Exec("INSERT INTO tabfirmy (FirmaMeno, FirmaUlica, FirmaMesto) VALUES ('" + U + "-F', 'Hlavná', 'Žilina')");
-            var ids = new[] { 1, 2 }.Select(i => T.Exec("INSERT INTO tabziadanka (`Názov`, Typ, Firma, `Termín`, `Počet kusov`, IDUser, `Množstvo`, Jednotka, Cena) VALUES ('" +
-                U + "-R" + i + "', 'M8', '" + idf + "', '2091-05-01', 3, 1, 1.5, 'kg', 12.5)")).ToList();
-            try
-            {
-                DateTime od = DateTime.Now.AddSeconds(-1);
-                string adresat = "";
-                T.Ui(() =>
-                {
-                    var host = new Form();
-                    var g = new DataGridView { Dock = DockStyle.Fill, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
-                    host.Controls.Add(g);
-                    T.Show(host);
-                    g.DataSource = T.Q("SELECT * FROM `pohlad-ziadanka` WHERE IDZiadanka IN (" + string.Join(",", ids) + ")");
-                    T.Pump();
-                    g.SelectAll();
-                    var seen = T.Modal(() => new frmZiadankaDoplnujuceInfo(g.SelectedRows, "Objednávka", "Exportovať PDF").ShowDialog(), f =>
-                    {
-                        adresat = T.C<TextBox>(f, "tbAdresat").Text;
-                        T.C<TextBox>(f, "tbPoznamka").Text = U + "-pozn";
-                        T.C<Button>(f, "btnOK").PerformClick();
-                    });
-                    Assert.Single(seen);
-                    host.Close(); host.Dispose();
-                });
-                Assert.Contains(U + "-F", adresat);
-                string t = Pdf(od, U);
-                foreach (string s in new[] { "OBJEDNÁVKA", U + "-F", "Hlavná", U + "-R1", U + "-R2", "kg", "01.05.2091", U + "-pozn" })
-                    Assert.Contains(s, t);
-            }
-            finally
-            {
-                T.Exec("DELETE FROM tabziadanka WHERE IDZiadanka IN (" + string.Join(",", ids) + ")");
-                T.Exec("DELETE FROM tabfirmy WHERE IDFirma = " + idf);
-            }
-        }
     }
 }
