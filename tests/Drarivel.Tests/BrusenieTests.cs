@@ -99,20 +99,21 @@ namespace Drarivel.Tests
         [Fact]
         public void PridatNastroje_ZoznamyAPoznamka()
         {
+            N("A", "Vo výrobe", "9");
             int v = N("A", "Vo výrobe", "1"), b = N("B", "Na brúsení", "2"), r = N("A", "Vyradený", "3");
             T.Main(main =>
             {
                 T.Page(main, "tabPage20");
+                T.C<TextBox>(main, "textBox39").Text = P;
                 T.Modal(() => T.C<Button>(main, "button186").PerformClick(), f =>
                 {
                     T.C<ComboBox>(f, "cbTyp").Text = P + "C";
                     T.C<NumericUpDown>(f, "nudPocet").Value = 2;
                     T.C<Button>(f, "btnOK").PerformClick();
                 });
-                T.C<TextBox>(main, "textBox39").Text = P;
                 var sklad = T.C<DataGridView>(main, "dataGridView20");
                 Assert.Equal(new[] { P + "C", P + "C" }, sklad.Rows.Cast<DataGridViewRow>().Select(x => x.Cells["Typ"].Value.ToString()));
-                Assert.Equal(0, T.Row(T.C<DataGridView>(main, "dataGridView21"), "Index brusenie", v) * 0);
+                T.Row(T.C<DataGridView>(main, "dataGridView21"), "Index brusenie", v);
                 T.Row(T.C<DataGridView>(main, "dataGridView19"), "Index brusenie", b);
                 T.Row(T.C<DataGridView>(main, "dataGridView22"), "Index brusenie", r);
                 T.C<TextBox>(main, "textBox41").Text = P + "A";

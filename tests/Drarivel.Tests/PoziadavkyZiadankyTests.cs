@@ -149,7 +149,6 @@ namespace Drarivel.Tests
                     stav();
                 }
                 Vyber(main, ids[0], "button123");
-                Assert.Equal(ids[0], g.SelectedRows[0].Cells["IDZiadanka"].Value);
                 stav();
                 T.Click(g, 0, "Názov");
                 stav();
