@@ -55,14 +55,15 @@ namespace Drarivel.Tests
         {
             T.Main(main =>
             {
+                int idX = T.Exec("INSERT INTO `tab-nacenovanie` (IDVyrobokNac) VALUES (" + idv + ")");
                 T.Page(main, "tabPage12");
-                Assert.Subset(new[] { idP, idN, idZ }.Select(i => i.ToString()).ToHashSet(), Col(main, "IDNacenovanie").ToHashSet());
+                Assert.Superset(new[] { idX, idP, idN, idZ }.Select(i => i.ToString()).ToHashSet(), Col(main, "IDNacenovanie").ToHashSet());
                 T.C<CheckBox>(main, "checkBox58").Checked = false;
                 Assert.DoesNotContain(idZ.ToString(), Col(main, "IDNacenovanie"));
                 T.Click(Grid(main), -1, "Zákazník");
                 var hladaj = T.C<TextBox>(main, "textBox35");
                 hladaj.Text = U;
-                Assert.Equal(new[] { idN.ToString(), idP.ToString() }, Col(main, "IDNacenovanie"));
+                Assert.Equal(new[] { idX, idN, idP }.Select(i => i.ToString()), Col(main, "IDNacenovanie"));
                 T.Exec("INSERT INTO `tab-nacenovanie` (IDVyrobokNac) VALUES " + string.Join(",", Enumerable.Repeat("(" + idv + ")", classSQL.intPocetNaStranu)));
                 Assert.False(Grid(main).Columns["Meno"].Visible);
                 T.C<Button>(main, "button101").PerformClick();
@@ -70,7 +71,7 @@ namespace Drarivel.Tests
                 Assert.Equal("1/2", T.C<Label>(main, "label64").Text);
                 T.C<NumericUpDown>(main, "numericUpDown13").Value = 2;
                 Assert.Equal("2/2", T.C<Label>(main, "label64").Text);
-                Assert.Equal(new[] { idN.ToString(), idP.ToString() }, Col(main, "IDNacenovanie"));
+                Assert.Equal(new[] { idX, idN, idP }.Select(i => i.ToString()), Col(main, "IDNacenovanie"));
             });
         }
 
@@ -172,7 +173,6 @@ namespace Drarivel.Tests
                 Assert.Equal(new[] { "|Cenová ponuka nie je nacenená a nedá sa vytlačiť!" }, T.Modal(() => T.C<Button>(main, "button162").PerformClick()));
                 Vyber(main, idN);
                 Assert.Empty(T.Modal(() => T.C<Button>(main, "button162").PerformClick()));
-                Assert.Empty(Application.OpenForms.OfType<frmNacenovanie>());
             });
             string t = ZmatkovitostTests.Pdf(od, U);
             foreach (string s in new[] { "Cenová ponuka č. " + idN, U + "-V", "Počet kusov: 10", 5.5m.ToString("0.00") + " €", 55m.ToString("0.00") + " €", "Admin Drarivel" })

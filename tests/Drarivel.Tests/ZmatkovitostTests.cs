@@ -34,7 +34,7 @@ namespace Drarivel.Tests
         public void Dispose()
         {
             foreach (string tab in new[] { "tabzmatky", "tabexpedicia", "tabvyroba" }) T.Exec("DELETE FROM " + tab + " WHERE IDDopyt IN (" + ids + ")");
-            T.Exec("DELETE FROM tabdopyt WHERE IDCPOBJ IN (" + ids + ")");
+            T.Exec("DELETE FROM tabdopyt WHERE IDVyrobok = " + idv);
             T.Exec("DELETE FROM tabvykres WHERE IDVyrobok = " + idv);
             T.Exec("DELETE FROM tabvyrobok WHERE IDVyrobok = " + idv);
         }
@@ -72,7 +72,7 @@ namespace Drarivel.Tests
         }
 
         [Fact]
-        public void Kategorizacia_StatusySearchResetZobrazenieVykres()
+        public void Kategorizacia_StatusyHladanieStrankyVykresZobrazenieReset()
         {
             T.Main(main =>
             {
@@ -89,7 +89,12 @@ namespace Drarivel.Tests
                 T.C<RadioButton>(main, "radioButton3").Checked = true;
                 Assert.Equal(new[] { U + "-2" }, Col(g, "Zákazkové číslo"));
                 Assert.Equal("9", Col(g, "Rezanie")[0]);
-                T.Click(g, 0, "Zákazkové číslo");
+                T.Exec("INSERT INTO tabdopyt (StatusDopytu, ZakCislo, IDVyrobok) VALUES " + string.Join(",", Enumerable.Repeat("('Odoslaná', '" + U + "-x', " + idv + ")", classSQL.intPocetNaStranu)));
+                T.C<RadioButton>(main, "radioButton2").Checked = true;
+                Assert.Equal("1/2", T.C<Label>(main, "label48").Text);
+                T.C<NumericUpDown>(main, "numericUpDown24").Value = 2;
+                Assert.Equal(new[] { U + "-3", U + "-2", U + "-1", U + "-0" }, Col(g, "Zákazkové číslo"));
+                T.Click(g, 1, "Zákazkové číslo");
                 T.C<Button>(main, "button90").PerformClick();
                 T.Pump(300);
                 var vykres = Application.OpenForms.OfType<frmShowVykres>().Single();
@@ -99,11 +104,11 @@ namespace Drarivel.Tests
                 Assert.True(g.Columns["Názov výrobku"].Visible);
                 T.C<Button>(main, "button80").PerformClick();
                 Assert.False(g.Columns["Názov výrobku"].Visible);
+                T.C<RadioButton>(main, "radioButton1").Checked = true;
                 Klik(T.C<Panel>(main, "panel24"));
-                T.Pump();
                 Assert.True(T.C<RadioButton>(main, "radioButton2").Checked);
                 Assert.False(hladaj.Enabled);
-                Assert.Contains(U + "-0", Col(g, "Zákazkové číslo"));
+                Assert.Equal(Color.Empty, g.Columns["Zákazkové číslo"].DefaultCellStyle.BackColor);
             });
         }
 
@@ -124,6 +129,8 @@ namespace Drarivel.Tests
                 var graf = T.C<Chart>(main, "chart1").Series;
                 Assert.Equal(new[] { 5.0, 20, 0, 0, 0, 0, 0 }, graf["Priemerná zmätkovitosť"].Points.Select(p => p.YValues[0]));
                 Assert.Equal(4, g.Rows.Count);
+                T.C<NumericUpDown>(main, "numericUpDown31").Value = 20;
+                Assert.Equal("1 - 20|2|0", T.C<Label>(main, "label148").Text + "|" + T.C<Label>(main, "label138").Text + "|" + T.C<Label>(main, "label139").Text);
                 Assert.Equal("Zmätky", g.Columns["PocetZmatkov"].HeaderText);
                 Klik(T.C<Label>(main, "label123"));
                 Assert.Equal(new[] { U + "-1", U + "-2" }, Col(g, "Zákazkové číslo"));
