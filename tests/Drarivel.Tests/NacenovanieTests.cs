@@ -96,7 +96,8 @@ namespace Drarivel.Tests
                 Assert.Equal("Editovať", b.Text);
                 T.Modal(() => T.Click(Grid(main), T.Row(Grid(main), "IDNacenovanie", idP), "Zákazník", clicks: 2), f =>
                 {
-                    T.C<NumericUpDown>(f, "nudCena").Value = 7;
+                    var cena = T.C<NumericUpDown>(f, "nudCena");
+                    cena.Focus(); cena.Select(0, 9); SendKeys.SendWait("7"); SendKeys.SendWait("{TAB}");
                     T.C<Button>(f, "btnOK").PerformClick();
                 });
                 Assert.Equal(7m, Db(idP)["Cena"]);
