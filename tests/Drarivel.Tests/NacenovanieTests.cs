@@ -97,6 +97,7 @@ namespace Drarivel.Tests
                 T.Modal(() => T.Click(Grid(main), T.Row(Grid(main), "IDNacenovanie", idP), "Zákazník", clicks: 2), f =>
                 {
                     var cena = T.C<NumericUpDown>(f, "nudCena");
+                    f.Activate(); T.Pump(300);
                     cena.Focus(); cena.Select(0, 9); SendKeys.SendWait("7"); SendKeys.SendWait("{TAB}");
                     T.C<Button>(f, "btnOK").PerformClick();
                 });
