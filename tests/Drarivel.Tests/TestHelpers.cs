@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -158,12 +159,16 @@ namespace Drarivel.Tests
             g.Focus();
             if (row >= 0) g.FirstDisplayedScrollingRowIndex = row;
             var r = g.GetCellDisplayRectangle(g.Columns[column].Index, row, false);
-            var e = new MouseEventArgs(button, clicks, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
-            Cursor.Position = g.PointToScreen(e.Location);
-            Raise(g, "OnMouseDown", e);
-            Raise(g, "OnMouseUp", e);
-            Raise(g, clicks == 2 ? "OnMouseDoubleClick" : "OnMouseClick", e);
-            if (clicks == 2) Raise(g, "OnDoubleClick", e);
+            Cursor.Position = g.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+            for (int i = 1; i <= clicks; i++)
+            {
+                // Mono's order: down, then the click (or double click), then up
+                var e = new MouseEventArgs(button, i, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+                Raise(g, "OnMouseDown", e);
+                Raise(g, i == 2 ? "OnDoubleClick" : "OnClick", e);
+                Raise(g, i == 2 ? "OnMouseDoubleClick" : "OnMouseClick", e);
+                Raise(g, "OnMouseUp", e);
+            }
             Pump(50);
         }
 
