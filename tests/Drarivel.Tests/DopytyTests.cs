@@ -170,20 +170,23 @@ namespace Drarivel.Tests
         }
 
         [Fact]
-        public void Novy_dopyt_contract_number_unique_Call_Off_into_contract_Cenova_ponuka_linked()
+        public void Novy_dopyt_Kontrakt_number_unique_Call_Off_and_order_into_it_Cenova_ponuka_linked()
         {
             int idn = T.Exec("INSERT INTO `tab-nacenovanie` (IDVyrobokNac, Status, `Dátum prijatia`, `Počet naceňovaných kusov`) VALUES (" + idv + ", 'Prijatá', CURDATE(), 30)");
             T.Main(m =>
             {
-                Assert.Contains("jedinečné", Novy(m, "Objednávka", N(3), 5));
-                Assert.Equal("", Novy(m, "Call Off", N(7), 5, N(3)));
+                Assert.Equal("", Novy(m, "Kontrakt", N(6), 100));
+                Assert.Contains("jedinečné", Novy(m, "Objednávka", N(6), 5));
+                Assert.Equal("", Novy(m, "Call Off", N(7), 5, N(6)));
+                Assert.Equal("", Novy(m, "Objednávka do kontraktu", N(10), 5, N(6)));
                 Assert.Equal("", Novy(m, "Cenová ponuka", N(8), 30));
             });
-            Assert.Equal("Prijatý|" + N(3) + "|5", Dopyt("CONCAT(StatusDopytu, '|', NazovKontraktu, '|', PocetZoSkladu)", N(7)));
-            Assert.Equal(0L, T.Scalar("SELECT COUNT(*) FROM tabvyroba WHERE IDDopyt = " + Dopyt("IDCPOBJ", N(7))));
+            Assert.Equal("Prijatý||1", Dopyt("CONCAT(StatusDopytu, '|', NazovKontraktu, '|', COUNT(*))", N(6)));
+            Assert.Equal("Prijatý|" + N(6) + "|5", Dopyt("CONCAT(StatusDopytu, '|', NazovKontraktu, '|', PocetZoSkladu)", N(7)));
+            Assert.Equal("Prijatá|" + N(6), Dopyt("CONCAT(StatusDopytu, '|', NazovKontraktu)", N(10)));
+            Assert.Equal(1L, T.Scalar("SELECT COUNT(*) FROM tabvyroba WHERE IDDopyt IN (SELECT IDCPOBJ FROM tabdopyt WHERE IDVyrobok = " + idv + ")"));
             Assert.Equal("Výdaj|Nevybavený|5|Oceľ", Sklad(N(7)));
             Assert.Equal(idn, Dopyt("IDNacenovanie", N(8)));
-            Assert.Equal(1L, T.Scalar("SELECT COUNT(*) FROM tabdopyt WHERE CisloOBJ = '" + N(3) + "'"));
         }
 
         [Fact]
