@@ -72,6 +72,26 @@ namespace Drarivel.Tests
             finally { f.Close(); f.Dispose(); }
         }
 
+        // column search on every visible column: the text of the row's cell lists the row and only rows holding the text
+        internal static void Stlpce(DataGridView g, TextBox tb, string key, string value)
+        {
+            var ci = System.Globalization.CultureInfo.InvariantCulture.CompareInfo;
+            Func<object, string> text = v => v is DateTime d ? d.ToString("yyyy-MM-dd") : Convert.ToString(v);
+            var row = g.Rows[T.Row(g, key, value)].Cells.Cast<DataGridViewCell>().Where(c => c.OwningColumn.Visible).ToDictionary(c => c.OwningColumn.Name, c => text(c.Value));
+            var on = g.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.DefaultCellStyle.BackColor == Color.GreenYellow);
+            if (on != null) T.Click(g, -1, on.Name);
+            foreach (string c in row.Keys)
+            {
+                string s = row[c];
+                if (s == "") continue;
+                T.Click(g, -1, c);
+                tb.Text = s;
+                Assert.True(g.Rows.Cast<DataGridViewRow>().Any(r => Convert.ToString(r.Cells[key].Value) == value), c);
+                Assert.All(g.Rows.Cast<DataGridViewRow>(), r => Assert.True(ci.IndexOf(text(r.Cells[c].Value), s, System.Globalization.CompareOptions.IgnoreCase | System.Globalization.CompareOptions.IgnoreNonSpace) >= 0, c));
+                T.Click(g, -1, c);
+            }
+        }
+
         // fills frmNewDopyt / frmEditDopyt as a user and clicks OK; returns the messages shown
         string Fill(Form f, string typ, string cislo, int kusov, int zoSkladu = 0, string kontrakt = null)
         {
@@ -116,6 +136,15 @@ namespace Drarivel.Tests
                 Assert.False(grid.Columns["Alias"].Visible);
                 T.C<Button>(main, "btnZobrazenie").PerformClick();
                 Assert.True(grid.Columns["Alias"].Visible);
+                T.Exec("INSERT INTO tabdopyt (TypDopytu, StatusDopytu, CisloOBJ, IDVyrobok) SELECT 'Objednávka', 'Prijatá', CONCAT('" + zak + "p', seq), " + idv + " FROM seq_1_to_80");
+                T.Page(main, "tabPage2");
+                T.Page(main, "tabPage1");
+                Func<List<int>> ids = () => grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells["IDCPOBJ"].Value).ToList();
+                var page1 = ids();
+                Assert.True(page1.Count == classSQL.intPocetNaStranu && page1.Count * 22 <= grid.Height, page1.Count + " rows, " + grid.Height + " px");
+                T.C<NumericUpDown>(main, "numericUpDown1").Value = 2;
+                Assert.StartsWith("2/", T.C<Label>(main, "lblStranka").Text);
+                Assert.True(ids().Max() < page1.Min() && ids().Count == page1.Count);
             });
         }
 
@@ -147,6 +176,7 @@ namespace Drarivel.Tests
                 Assert.All(G(m).Rows.Cast<DataGridViewRow>(), r => Assert.Contains("kontrakt", r.Cells["TypDopytu"].Value.ToString().ToLower()));
                 T.Click(G(m), -1, "TypDopytu");
                 Assert.Equal(4, Mine(m).Count);
+                Stlpce(G(m), T.C<TextBox>(m, "textBox4"), "CisloOBJ", N(2));
             });
         }
 

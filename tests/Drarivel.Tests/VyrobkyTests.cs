@@ -49,6 +49,8 @@ namespace Drarivel.Tests
                 Hladaj(m, "NazovVyrobku", zak);
                 Assert.Equal(new[] { zak + "-A" }, Nazvy(m, zak));
                 Assert.All(G(m).Rows.Cast<DataGridViewRow>(), r => Assert.Contains(zak, r.Cells["NazovVyrobku"].Value.ToString()));
+                DopytyTests.Stlpce(G(m), T.C<TextBox>(m, "textBox6"), "NazovVyrobku", zak + "-A");
+                Hladaj(m, "NazovVyrobku", zak);
                 T.Click(G(m), -1, "NazovVyrobku");
                 Assert.Contains(G(m).Rows.Cast<DataGridViewRow>(), r => !r.Cells["NazovVyrobku"].Value.ToString().Contains(zak));
                 Assert.Equal("Názov výrobku", G(m).Columns["NazovVyrobku"].HeaderText);
