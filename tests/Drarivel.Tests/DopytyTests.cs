@@ -61,9 +61,10 @@ namespace Drarivel.Tests
         // the drawing window that the button opened (not modal): shows the product's drawing
         internal static void VykresOkno(Action klik, string zak)
         {
+            var open = Application.OpenForms.OfType<frmShowVykres>().ToList();
             klik();
             T.Pump(200);
-            var f = Application.OpenForms.OfType<frmShowVykres>().Single();
+            var f = Application.OpenForms.OfType<frmShowVykres>().Except(open).Single();
             try
             {
                 Assert.Equal("Výkres - " + zak, f.Text);
