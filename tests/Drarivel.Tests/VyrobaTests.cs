@@ -1,0 +1,122 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Drarivel.Tests
+{
+    /// <summary>Výdaj materiálu (tabPage3) and Riadenie výroby (tabPage4), through frmMain.</summary>
+    public class VyrobaTests : IDisposable
+    {
+        readonly string zak = "TEST-vyroba-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        readonly int idv;
+
+        public VyrobaTests()
+        {
+            idv = T.Exec("INSERT INTO tabvyrobok (NazovVyrobku, SpojeneRozmery, Zakaznik) VALUES ('Kruh', '50x20', '" + zak + "')");
+        }
+
+        public void Dispose()
+        {
+            T.Exec("DELETE r FROM tabvyroba r JOIN tabdopyt d ON d.IDCPOBJ = r.IDDopyt WHERE d.IDVyrobok = " + idv);
+            T.Exec("DELETE FROM tabdopyt WHERE IDVyrobok = " + idv);
+            T.Exec("DELETE FROM tabvykres WHERE IDVyrobok = " + idv);
+            T.Exec("DELETE FROM tabvyrobok WHERE IDVyrobok = " + idv);
+        }
+
+        int Dopyt(string status, string zc, int doVyroby = 10)
+        {
+            int d = T.Exec("INSERT INTO tabdopyt (TypDopytu, StatusDopytu, ZakCislo, CisloOBJ, Material, IDVyrobok, PocetKusov, PocetDoVyroby, DatumPrijatiaOBJ, DatumPotvrdeny) VALUES ('Objednávka', '"
+                + status + "', '" + zak + "-" + zc + "', 'O-" + zc + "', 'Oceľ', " + idv + ", " + doVyroby + ", " + doVyroby + ", CURDATE(), '2199-12-31')");
+            T.Exec("INSERT INTO tabvyroba (IDDopyt, IDUsers) VALUES (" + d + ", 1)");
+            return d;
+        }
+
+        static string Db(int d, string col) => Convert.ToString(T.Scalar("SELECT " + col + " FROM tabdopyt d JOIN tabvyroba r ON r.IDDopyt = d.IDCPOBJ WHERE d.IDCPOBJ = " + d));
+
+        static string Today => DateTime.Today.ToString("yyyy-MM-dd");
+
+        // the count panel of Výdaj materiálu: its text box and "Uložiť počet"
+        static Panel Panel(frmMain main) => (Panel)main.Controls.Find("pPocetKusov", false).SingleOrDefault();
+
+        // a click in the window's order (Mono's WmXButtonUp raises MouseClick before MouseUp; T.Click raises them the other way)
+        static void Mouse(Control c, Point p, MouseButtons b)
+        {
+            Cursor.Position = c.PointToScreen(p);
+            foreach (var m in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                typeof(Control).GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(c, new object[] { new MouseEventArgs(b, 1, p.X, p.Y, 0) });
+            T.Pump(100);
+        }
+
+        [Fact]
+        public void Vydaj_materialu_count_panel_saves_prefilled_or_typed_count_and_next_order_opens()
+        {
+            int a = Dopyt("Zaradená do výroby", "A", 12), b = Dopyt("Zaradená do výroby", "B", 8);
+            T.Main(main =>
+            {
+                T.Page(main, "tabPage3");
+                var g = T.C<DataGridView>(main, "dGVVydajMat");
+                T.Click(g, T.Row(g, "IDCPOBJ", a), "PocetVydKusov");
+                Assert.Equal("12", Panel(main).Controls.OfType<TextBox>().Single().Text);
+                Panel(main).Controls.OfType<Button>().Single().PerformClick();
+                Assert.Null(Panel(main));
+                Assert.Equal("Vo výrobe|12|" + Today, Db(a, "CONCAT_WS('|', StatusDopytu, PocetVydKusov, DatumVydMat)"));
+                Assert.DoesNotContain(g.Rows.Cast<DataGridViewRow>(), r => r.Cells["IDCPOBJ"].Value.Equals(a));
+
+                T.Click(g, T.Row(g, "IDCPOBJ", b), "PocetVydKusov");
+                Assert.Equal("Počet pre: " + zak + "-B", Panel(main).Controls.OfType<Label>().Single().Text);
+                Panel(main).Controls.OfType<TextBox>().Single().Text = "7";
+                Panel(main).Controls.OfType<Button>().Single().PerformClick();
+                Assert.Equal("Vo výrobe|7", Db(b, "CONCAT_WS('|', StatusDopytu, PocetVydKusov)"));
+
+                T.C<CheckBox>(main, "checkBox26").Checked = true;
+                T.Click(g, T.Row(g, "IDCPOBJ", a), "PocetVydKusov", clicks: 2);
+                Assert.Equal("12", Panel(main).Controls.OfType<TextBox>().Single().Text);
+                Panel(main).Controls.OfType<TextBox>().Single().Text = "11";
+                Panel(main).Controls.OfType<Button>().Single().PerformClick();
+                T.Click(g, T.Row(g, "IDCPOBJ", b), "PocetVydKusov", MouseButtons.Right);
+                Assert.Equal("7", Panel(main).Controls.OfType<TextBox>().Single().Text);
+                Panel(main).Controls.OfType<Button>().Single().PerformClick();
+                Assert.Equal("Vo výrobe|11", Db(a, "CONCAT_WS('|', StatusDopytu, PocetVydKusov)"));
+                Assert.Equal("Vo výrobe|7", Db(b, "CONCAT_WS('|', StatusDopytu, PocetVydKusov)"));
+            });
+        }
+
+        [Fact]
+        public void Riadenie_vyroby_date_by_double_click_and_calendar_and_note()
+        {
+            int c = Dopyt("Prijatá", "C"), d = Dopyt("Vo výrobe", "D"), e = Dopyt("Prijatá", "E");
+            var day = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day == 15 ? 14 : 15);
+            T.Main(main =>
+            {
+                T.Page(main, "tabPage4");
+                var g = T.C<DataGridView>(main, "dGVRV");
+                T.C<CheckBox>(main, "checkBox14").Checked = T.C<CheckBox>(main, "checkBox17").Checked = true;
+                T.Click(g, T.Row(g, "IDCPOBJ", c), "DatumPrijatiaDoVyr", clicks: 2);
+                T.Click(g, T.Row(g, "IDCPOBJ", d), "DatumOdosNaKontr", clicks: 2);
+                Assert.Equal("Zaradená do výroby|" + Today, Db(c, "CONCAT_WS('|', StatusDopytu, DatumPrijatiaDoVyr)"));
+                Assert.Equal("Na lapovni|" + Today, Db(d, "CONCAT_WS('|', StatusDopytu, DatumOdosNaKontr)"));
+                Assert.Equal("Na lapovni", g.Rows[T.Row(g, "IDCPOBJ", d)].Cells["StatusDopytu"].Value);
+
+                var r = g.GetCellDisplayRectangle(g.Columns["DatumPrijatiaDoVyr"].Index, T.Row(g, "IDCPOBJ", e), false);
+                Mouse(g, new Point(r.X + 5, r.Y + 5), MouseButtons.Right);
+                var cal = main.Controls.OfType<MonthCalendar.Calendar>().Single();
+                var p = Enumerable.Range(0, cal.Width * cal.Height).Select(i => new Point(i % cal.Width, i / cal.Width))
+                    .First(q => { var h = cal.HitTest(q); return h.HitArea == System.Windows.Forms.MonthCalendar.HitArea.Date && h.Time.Date == day; });
+                Mouse(cal, p, MouseButtons.Left);
+                Assert.Equal("Zaradená do výroby|" + day.ToString("yyyy-MM-dd"), Db(e, "CONCAT_WS('|', StatusDopytu, DatumPrijatiaDoVyr)"));
+                Assert.DoesNotContain(cal, main.Controls.Cast<Control>());
+
+                T.Click(g, T.Row(g, "IDCPOBJ", d), "ZakCislo");
+                T.C<Button>(main, "button114").PerformClick();
+                Assert.True(T.C<Panel>(main, "panel9").Visible);
+                T.C<TextBox>(main, "textBox7").Text = "Pozor, 'ostré' hrany";
+                T.C<Button>(main, "button115").PerformClick();
+                Assert.Equal("Pozor, 'ostré' hrany", Db(d, "PoznamkaOBJ"));
+                Assert.Equal("Pozor, 'ostré' hrany", g.Rows[T.Row(g, "IDCPOBJ", d)].Cells["PoznamkaOBJ"].Value);
+            });
+        }
+    }
+}
