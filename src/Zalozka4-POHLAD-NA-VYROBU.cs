@@ -365,6 +365,7 @@ namespace Drarivel
                 dGVRV.Columns["DatumVydMat"].Visible = false;
                 dGVRV.Columns["PocetVydKusov"].Visible = false;
             }
+            if (RVColorIndex != -1) dGVRV.Columns[RVColorIndex].DefaultCellStyle.BackColor = System.Drawing.Color.GreenYellow; // Mono vytvára stĺpce pri každom naviazaní znova
         }
 
         private void button61_Click(object sender, EventArgs e)

@@ -136,7 +136,7 @@ namespace Drarivel
 
                                 MessageBox.Show("Požadovaný počet kusov (" + Convert.ToInt32(iPocetKontraktCounter) + ") bol dosiahnutý. Celkový počet odoslaných kusov do kontraktu je: " + Convert.ToInt32(Odoslane) + ". Status kontraktu bol zmenený na odoslaný!");
                             }
-                            refreshExpedicia();
+                            BeginInvoke(new Action(refreshExpedicia)); // Mono: DataGridView.OnMouseClick číta kliknutý riadok až po tejto obsluhe
                         }
                     }
                 }
@@ -521,6 +521,7 @@ namespace Drarivel
                 classGlobal.SetRowColor2(dGVExpedicia, "StatusDopytu");
             else
                 classGlobal.SetRowColorBack(dGVExpedicia);
+            if (EXPColorIndex != -1) dGVExpedicia.Columns[EXPColorIndex].DefaultCellStyle.BackColor = Color.GreenYellow; // Mono vytvára stĺpce pri každom naviazaní znova
         }
 
         private void chbExp(object sender, EventArgs e)

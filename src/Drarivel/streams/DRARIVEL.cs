@@ -615,6 +615,7 @@ namespace Drarivel
                 dGVVydajMat.Columns["DatumVydMat"].Visible = false;
                 dGVVydajMat.Columns["DatumPotvrdeny"].Visible = false;
             }
+            if (VydajMatColorIndex != -1) dGVVydajMat.Columns[VydajMatColorIndex].DefaultCellStyle.BackColor = Color.GreenYellow; // Mono vytvára stĺpce pri každom naviazaní znova
        
             dGVVydajMat.AutoResizeColumns();
         }
