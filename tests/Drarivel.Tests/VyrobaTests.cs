@@ -118,5 +118,46 @@ namespace Drarivel.Tests
                 Assert.Equal("Pozor, 'ostré' hrany", g.Rows[T.Row(g, "IDCPOBJ", d)].Cells["PoznamkaOBJ"].Value);
             });
         }
+
+        // filter panel, a status filter, column search on "Zákazkové číslo" on and off, the drawing of the selected order
+        void List(string page, string grid, string filterButton, string filterPanel, string status, string search)
+        {
+            int a = Dopyt(page == "tabPage3" ? "Zaradená do výroby" : "Prijatá", "A"), b = Dopyt("Pozastavená", "B");
+            var png = new System.IO.MemoryStream();
+            new Bitmap(23, 9).Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            T.Exec("INSERT INTO tabvykres (IDVyrobok, IndexVykresu, VykresData) VALUES (" + idv + ", 1, 0x" + BitConverter.ToString(png.ToArray()).Replace("-", "") + ")");
+            T.Main(main =>
+            {
+                T.Page(main, page);
+                var g = T.C<DataGridView>(main, grid);
+                Func<int, bool> has = d => g.Rows.Cast<DataGridViewRow>().Any(r => r.Cells["IDCPOBJ"].Value.Equals(d));
+                Assert.True(has(a) && !has(b));
+                T.C<Button>(main, filterButton).PerformClick();
+                Assert.True(T.C<Panel>(main, filterPanel).Visible);
+                T.C<CheckBox>(main, status).Checked = true;
+                Assert.True(has(a) && has(b));
+                T.Click(g, -1, "ZakCislo");
+                T.C<TextBox>(main, search).Text = zak + "-A";
+                Assert.True(has(a) && !has(b));
+                Assert.All(g.Rows.Cast<DataGridViewRow>(), r => Assert.Contains(zak + "-A", r.Cells["ZakCislo"].Value.ToString()));
+                T.Click(g, -1, "ZakCislo");
+                Assert.False(T.C<TextBox>(main, search).Enabled);
+                Assert.True(has(a) && has(b));
+
+                T.Click(g, T.Row(g, "IDCPOBJ", a), "ZakCislo");
+                T.C<Button>(main, page == "tabPage3" ? "button85" : "button86").PerformClick();
+                T.Pump(200);
+                var v = Application.OpenForms.OfType<frmShowVykres>().Single();
+                Assert.Equal("Výkres - " + zak, v.Text);
+                Assert.Equal(23, T.C<PictureBox>(v, "pictureBox1").Image.Width);
+                v.Close();
+            });
+        }
+
+        [Fact]
+        public void Vydaj_materialu_list_filter_column_search_and_drawing() => List("tabPage3", "dGVVydajMat", "button62", "panel19", "checkBox38", "textBox17");
+
+        [Fact]
+        public void Riadenie_vyroby_list_filter_column_search_and_drawing() => List("tabPage4", "dGVRV", "button61", "panel17", "checkBox20", "textBox15");
     }
 }
