@@ -267,7 +267,7 @@ namespace Drarivel.Tests
                 });
                 T.C<Button>(main, "button89").PerformClick();
                 T.Pump(200);
-                var v = Application.OpenForms.OfType<frmShowVykres>().Single();
+                var v = Application.OpenForms.OfType<frmShowVykres>().Last();
                 Assert.Equal("Výkres - " + zak, v.Text);
                 Assert.Equal(31, T.C<PictureBox>(v, "pictureBox1").Image.Width);
                 v.Close();

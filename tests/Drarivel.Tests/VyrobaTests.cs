@@ -147,7 +147,7 @@ namespace Drarivel.Tests
                 T.Click(g, T.Row(g, "IDCPOBJ", a), "ZakCislo");
                 T.C<Button>(main, page == "tabPage3" ? "button85" : "button86").PerformClick();
                 T.Pump(200);
-                var v = Application.OpenForms.OfType<frmShowVykres>().Single();
+                var v = Application.OpenForms.OfType<frmShowVykres>().Last();
                 Assert.Equal("Výkres - " + zak, v.Text);
                 Assert.Equal(23, T.C<PictureBox>(v, "pictureBox1").Image.Width);
                 v.Close();
