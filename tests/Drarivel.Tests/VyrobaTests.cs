@@ -119,10 +119,13 @@ namespace Drarivel.Tests
             });
         }
 
-        // filter panel, a status filter, column search on "Zákazkové číslo" on and off, the drawing of the selected order
-        void List(string page, string grid, string filterButton, string filterPanel, string status, string search)
+        // filter panel, a status filter, column search on "Zákazkové číslo" on and off, paging, the drawing of the selected order
+        void List(string page, string grid, string filterButton, string filterPanel, string status, string search, string pager)
         {
-            int a = Dopyt(page == "tabPage3" ? "Zaradená do výroby" : "Prijatá", "A"), b = Dopyt("Pozastavená", "B");
+            string st = page == "tabPage3" ? "Zaradená do výroby" : "Prijatá";
+            int a = Dopyt(st, "A"), b = Dopyt("Pozastavená", "B");
+            T.Exec("INSERT INTO tabdopyt (TypDopytu, StatusDopytu, ZakCislo, IDVyrobok, DatumPotvrdeny) SELECT 'Objednávka', '" + st + "', CONCAT('" + zak + "-P', seq), " + idv + ", '2199-12-31' FROM seq_1_to_60");
+            T.Exec("INSERT INTO tabvyroba (IDDopyt, IDUsers) SELECT IDCPOBJ, 1 FROM tabdopyt WHERE ZakCislo LIKE '" + zak + "-P%'");
             var png = new System.IO.MemoryStream();
             new Bitmap(23, 9).Save(png, System.Drawing.Imaging.ImageFormat.Png);
             T.Exec("INSERT INTO tabvykres (IDVyrobok, IndexVykresu, VykresData) VALUES (" + idv + ", 1, 0x" + BitConverter.ToString(png.ToArray()).Replace("-", "") + ")");
@@ -137,6 +140,15 @@ namespace Drarivel.Tests
                 T.C<CheckBox>(main, status).Checked = true;
                 Assert.True(has(a) && has(b));
                 T.Click(g, -1, "ZakCislo");
+                T.C<TextBox>(main, search).Text = zak + "-P";
+                var strana = T.C<NumericUpDown>(main, pager);
+                var prva = g.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells["IDCPOBJ"].Value).ToList();
+                Assert.All(g.Rows.Cast<DataGridViewRow>(), r => Assert.StartsWith(zak + "-P", r.Cells["ZakCislo"].Value.ToString()));
+                Assert.True(strana.Maximum >= 2 && strana.Maximum * prva.Count >= 60);
+                strana.Value = 2;
+                Assert.Equal("2/" + strana.Maximum, T.C<Label>(main, page == "tabPage3" ? "label22" : "label20").Text);
+                Assert.DoesNotContain(g.Rows.Cast<DataGridViewRow>(), r => prva.Contains((int)r.Cells["IDCPOBJ"].Value));
+                strana.Value = 1;
                 T.C<TextBox>(main, search).Text = zak + "-A";
                 Assert.True(has(a) && !has(b));
                 Assert.All(g.Rows.Cast<DataGridViewRow>(), r => Assert.Contains(zak + "-A", r.Cells["ZakCislo"].Value.ToString()));
@@ -155,9 +167,9 @@ namespace Drarivel.Tests
         }
 
         [Fact]
-        public void Vydaj_materialu_list_filter_column_search_and_drawing() => List("tabPage3", "dGVVydajMat", "button62", "panel19", "checkBox38", "textBox17");
+        public void Vydaj_materialu_list_filter_column_search_paging_and_drawing() => List("tabPage3", "dGVVydajMat", "button62", "panel19", "checkBox38", "textBox17", "numericUpDown14");
 
         [Fact]
-        public void Riadenie_vyroby_list_filter_column_search_and_drawing() => List("tabPage4", "dGVRV", "button61", "panel17", "checkBox20", "textBox15");
+        public void Riadenie_vyroby_list_filter_column_search_paging_and_drawing() => List("tabPage4", "dGVRV", "button61", "panel17", "checkBox20", "textBox15", "numericUpDown12");
     }
 }
