@@ -72,7 +72,7 @@ namespace Drarivel.Tests
         }
 
         [Fact]
-        public void Expedicia_list_filters_by_type_and_column_search_until_it_is_turned_off()
+        public void Expedicia_list_filters_by_type_column_search_until_turned_off_and_Aktivne()
         {
             int x = Dopyt("Objednávka", "Na lapovni", "-X1"), y = Dopyt("Objednávka", "Vo výrobe", "-Y2"), c = Dopyt("Call Off", "Na lapovni", "-X3");
             T.Main(main =>
@@ -84,6 +84,10 @@ namespace Drarivel.Tests
                 Assert.Equal("Na lapovni", g.Rows[T.Row(g, "IDCPOBJ", x)].Cells["StatusDopytu"].Value);
                 Raise(T.C<CheckBox>(main, "checkBox23"), "OnClick");
                 Assert.True(Has(g, "IDCPOBJ", x) && !Has(g, "IDCPOBJ", c));
+                T.C<CheckBox>(main, "checkBox60").Checked = true;
+                T.C<Button>(main, "button110").PerformClick();
+                Assert.Equal("Aktívne", T.C<CheckBox>(main, "checkBox60").Text);
+                Assert.True(Has(g, "IDCPOBJ", x) && !Has(g, "IDCPOBJ", y));
                 T.Click(g, -1, "Číslo objednávky");
                 Assert.False(T.C<TextBox>(main, "textBox13").Enabled);
                 Assert.True(Has(g, "IDCPOBJ", y));
