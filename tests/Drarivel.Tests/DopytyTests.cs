@@ -300,15 +300,7 @@ namespace Drarivel.Tests
                 Sel(m, N(5));
                 Klik(m, "button121", f => T.C<Button>(f, "btnTlacit").PerformClick());
             });
-            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), t = "";
-            for (int i = 0; i < 60 && !t.Contains(zak); i++, T.Ui(() => T.Pump(500)))
-                foreach (string f in Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf").Where(x => File.GetLastWriteTime(x) >= od) : new string[0])
-                {
-                    var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + f + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    t = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    if (t.Contains(zak)) break;
-                }
+            string t = T.Pdf(od, zak);
             Assert.Contains("Cenová ponuka č. " + idn, t);
             Assert.Contains(55m.ToString("0.00") + " €", t);
         }

@@ -89,23 +89,6 @@ namespace Drarivel.Tests
             });
         }
 
-        // a user's click on a day of the calendar
-        static void ClickDay(MonthCalendar.Calendar cal, DateTime day)
-        {
-            for (int y = 0; y < cal.Height; y += 3)
-                for (int x = 0; x < cal.Width; x += 3)
-                {
-                    var h = cal.HitTest(x, y);
-                    if (h.HitArea != System.Windows.Forms.MonthCalendar.HitArea.Date || h.Time.Date != day) continue;
-                    var e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
-                    T.Raise(cal, "OnMouseDown", e);
-                    T.Raise(cal, "OnMouseUp", e);
-                    T.Pump();
-                    return;
-                }
-            throw new Exception("day not shown: " + day);
-        }
-
         [Fact]
         public void Calendar_note_is_added_listed_bold_marked_read_and_deleted()
         {
@@ -114,13 +97,13 @@ namespace Drarivel.Tests
                 var cal = T.C<MonthCalendar.Calendar>(main, "monthCalendar1");
                 DateTime day = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day < 15 ? 20 : 10);
                 T.Raise(T.C<PictureBox>(main, "pictureBox2"), "OnClick", EventArgs.Empty);
-                ClickDay(cal, day);
+                T.Day(cal, day);
                 T.C<Button>(main, "button3").PerformClick();
                 T.C<TextBox>(main, "textBox2").Text = "Kalibrácia";
                 T.C<Button>(main, "button48").PerformClick();
                 Assert.Equal("Neprečítaná", T.Scalar("SELECT StatusPoznamky FROM tabkalendar WHERE IDuser = " + a + " AND DatumPoznamky = '" + day.ToString("yyyy-MM-dd") + "' AND TextPoznamky = 'Kalibrácia'"));
                 Assert.Contains(day, cal.BoldedDates);
-                ClickDay(cal, day);
+                T.Day(cal, day);
                 Assert.Equal("Kalibrácia", main.Controls["pPoznamka0"].Controls[0].Text);
                 T.Raise(main.Controls["pCislo0"].Controls[0], "OnClick", EventArgs.Empty);
                 T.Raise(T.C<PictureBox>(main, "pBMarkAsRead"), "OnClick", EventArgs.Empty);

@@ -176,7 +176,7 @@ namespace Drarivel.Tests
                 Vyber(main, idN);
                 Assert.Empty(T.Modal(() => T.C<Button>(main, "button162").PerformClick()));
             });
-            string t = ZmatkovitostTests.Pdf(od, U);
+            string t = T.Pdf(od, U);
             foreach (string s in new[] { "Cenová ponuka č. " + idN, U + "-V", "Počet kusov: 10", 5.5m.ToString("0.00") + " €", 55m.ToString("0.00") + " €", "Admin Drarivel" })
                 Assert.Contains(s, t);
         }

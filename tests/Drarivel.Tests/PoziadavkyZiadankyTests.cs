@@ -50,17 +50,6 @@ namespace Drarivel.Tests
             T.Pump(50);
         }
 
-        // mouse events in the order Mono raises them for a click: down, click, up
-        static void Mys(Control c, Point p, MouseButtons b)
-        {
-            c.Focus();
-            Cursor.Position = c.PointToScreen(p);
-            var e = new MouseEventArgs(b, 1, p.X, p.Y, 0);
-            foreach (string m in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
-                typeof(Control).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
-            T.Pump(50);
-        }
-
         static byte[] Png(int w, int h)
         {
             using (var bmp = new Bitmap(w, h)) using (var ms = new MemoryStream()) { bmp.Save(ms, ImageFormat.Png); return ms.ToArray(); }
@@ -70,22 +59,6 @@ namespace Drarivel.Tests
         {
             dlg.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             dlg.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
-        }
-
-        // text of a PDF that cups-pdf wrote since 'od' and that contains 'hladat' ("" after 30 s)
-        static string Pdf(DateTime od, string hladat)
-        {
-            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-            for (int i = 0; i < 60; i++, T.Ui(() => T.Pump(500)))
-                foreach (string f in Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf") : new string[0])
-                {
-                    if (File.GetLastWriteTime(f) < od) continue;
-                    var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + f + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string t = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    if (t.Contains(hladat)) return t;
-                }
-            return "";
         }
 
         [Fact]
@@ -202,12 +175,8 @@ namespace Drarivel.Tests
             {
                 T.Page(main, "tabPage19");
                 var g = G(main);
-                var r = g.GetCellDisplayRectangle(g.Columns["Potvrdený dátum"].Index, T.Row(g, "IDZiadanka", a), false);
-                Mys(g, new Point(r.X + r.Width / 2, r.Y + r.Height / 2), MouseButtons.Right);
-                var cal = main.Controls.OfType<MonthCalendar.Calendar>().Single();
-                var p = Enumerable.Range(0, cal.Width * cal.Height).Select(i => new Point(i % cal.Width, i / cal.Width))
-                    .First(x => { var h = cal.HitTest(x); return h.HitArea == System.Windows.Forms.MonthCalendar.HitArea.Date && h.Time.Date == den; });
-                Mys(cal, p, MouseButtons.Left);
+                T.Click(g, T.Row(g, "IDZiadanka", a), "Potvrdený dátum", MouseButtons.Right);
+                T.Day(main.Controls.OfType<MonthCalendar.Calendar>().Single(), den);
                 Assert.Empty(main.Controls.OfType<MonthCalendar.Calendar>());
             });
             Assert.Equal(den.ToString(), Q(a, "Potvrdený dátum"));
@@ -361,7 +330,7 @@ namespace Drarivel.Tests
                     Assert.Single(seen);
                 });
                 Assert.Contains(U + "-F", adresat);
-                string s = Pdf(od, U + x[3]);
+                string s = T.Pdf(od, U + x[3]);
                 foreach (string h in new[] { x[2], U + "-F", "Hlavná", U + x[3], "kg", "01.05.2091", U + "-pozn" })
                     Assert.Contains(h, s);
                 Assert.DoesNotContain(U + x[4], s);

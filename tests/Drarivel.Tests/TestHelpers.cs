@@ -159,17 +159,45 @@ namespace Drarivel.Tests
             g.Focus();
             if (row >= 0) g.FirstDisplayedScrollingRowIndex = row;
             var r = g.GetCellDisplayRectangle(g.Columns[column].Index, row, false);
-            Cursor.Position = g.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+            Mouse(g, new Point(r.X + r.Width / 2, r.Y + r.Height / 2), button, clicks);
+        }
+
+        /// <summary>A user's click at a point of a control: the pointer moves there, then down, click (or double click), up, in Mono's order.</summary>
+        public static void Mouse(Control c, Point p, MouseButtons button = MouseButtons.Left, int clicks = 1)
+        {
+            Cursor.Position = c.PointToScreen(p);
             for (int i = 1; i <= clicks; i++)
             {
-                // Mono's order: down, then the click (or double click), then up
-                var e = new MouseEventArgs(button, i, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
-                Raise(g, "OnMouseDown", e);
-                Raise(g, i == 2 ? "OnDoubleClick" : "OnClick", e);
-                Raise(g, i == 2 ? "OnMouseDoubleClick" : "OnMouseClick", e);
-                Raise(g, "OnMouseUp", e);
+                var e = new MouseEventArgs(button, i, p.X, p.Y, 0);
+                Raise(c, "OnMouseDown", e);
+                Raise(c, i == 2 ? "OnDoubleClick" : "OnClick", e);
+                Raise(c, i == 2 ? "OnMouseDoubleClick" : "OnMouseClick", e);
+                Raise(c, "OnMouseUp", e);
             }
             Pump(50);
+        }
+
+        /// <summary>A user's click on a day shown by a calendar.</summary>
+        public static void Day(MonthCalendar.Calendar cal, DateTime day)
+        {
+            Mouse(cal, Enumerable.Range(0, cal.Width * cal.Height).Select(i => new Point(i % cal.Width, i / cal.Width)).First(q =>
+                { var h = cal.HitTest(q); return h.HitArea == System.Windows.Forms.MonthCalendar.HitArea.Date && h.Time.Date == day; }));
+        }
+
+        /// <summary>The text of a PDF that cups-pdf wrote since 'od' and that contains 'hladat' ("" after 30 s), the UI thread pumping meanwhile.</summary>
+        public static string Pdf(DateTime od, string hladat)
+        {
+            string dir = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            for (int i = 0; i < 60; i++, Ui(() => Pump(500)))
+                foreach (string f in System.IO.Directory.Exists(dir) ? System.IO.Directory.GetFiles(dir, "*.pdf") : new string[0])
+                {
+                    if (System.IO.File.GetLastWriteTime(f) < od) continue;
+                    var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + f + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                    string t = p.StandardOutput.ReadToEnd();
+                    p.WaitForExit();
+                    if (t.Contains(hladat)) return t;
+                }
+            return "";
         }
 
         /// <summary>Raises a control's event through its protected On... method (e.g. OnClick of a PictureBox or Label).</summary>

@@ -40,16 +40,6 @@ namespace Drarivel.Tests
         // the count panel of Výdaj materiálu: its text box and "Uložiť počet"
         static Panel Panel(frmMain main) => (Panel)main.Controls.Find("pPocetKusov", false).SingleOrDefault();
 
-        // a click in the window's order (Mono's WmXButtonUp raises MouseClick before MouseUp; T.Click raises them the other way)
-        static void Mouse(Control c, Point p, MouseButtons b)
-        {
-            Cursor.Position = c.PointToScreen(p);
-            foreach (var m in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
-                typeof(Control).GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(c, new object[] { new MouseEventArgs(b, 1, p.X, p.Y, 0) });
-            T.Pump(100);
-        }
-
         [Fact]
         public void Vydaj_materialu_count_panel_saves_prefilled_or_typed_count_and_next_order_opens()
         {
@@ -100,12 +90,9 @@ namespace Drarivel.Tests
                 Assert.Equal("Na lapovni|" + Today, Db(d, "CONCAT_WS('|', StatusDopytu, DatumOdosNaKontr)"));
                 Assert.Equal("Na lapovni", g.Rows[T.Row(g, "IDCPOBJ", d)].Cells["StatusDopytu"].Value);
 
-                var r = g.GetCellDisplayRectangle(g.Columns["DatumPrijatiaDoVyr"].Index, T.Row(g, "IDCPOBJ", e), false);
-                Mouse(g, new Point(r.X + 5, r.Y + 5), MouseButtons.Right);
+                T.Click(g, T.Row(g, "IDCPOBJ", e), "DatumPrijatiaDoVyr", MouseButtons.Right);
                 var cal = main.Controls.OfType<MonthCalendar.Calendar>().Single();
-                var p = Enumerable.Range(0, cal.Width * cal.Height).Select(i => new Point(i % cal.Width, i / cal.Width))
-                    .First(q => { var h = cal.HitTest(q); return h.HitArea == System.Windows.Forms.MonthCalendar.HitArea.Date && h.Time.Date == day; });
-                Mouse(cal, p, MouseButtons.Left);
+                T.Day(cal, day);
                 Assert.Equal("Zaradená do výroby|" + day.ToString("yyyy-MM-dd"), Db(e, "CONCAT_WS('|', StatusDopytu, DatumPrijatiaDoVyr)"));
                 Assert.DoesNotContain(cal, main.Controls.Cast<Control>());
 

@@ -55,22 +55,6 @@ namespace Drarivel.Tests
             T.Pump();
         }
 
-        // text of a PDF that cups-pdf wrote since 'od' and that contains 'hladat' ("" after 30 s)
-        internal static string Pdf(DateTime od, string hladat)
-        {
-            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-            for (int i = 0; i < 60; i++, T.Ui(() => T.Pump(500)))
-                foreach (string f in Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf") : new string[0])
-                {
-                    if (File.GetLastWriteTime(f) < od) continue;
-                    var p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + f + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string t = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    if (t.Contains(hladat)) return t;
-                }
-            return "";
-        }
-
         [Fact]
         public void Kategorizacia_StatusyHladanieStrankyVykresZobrazenieReset()
         {
@@ -146,7 +130,7 @@ namespace Drarivel.Tests
                     T.C<Button>(f, "btnOK").PerformClick();
                 });
             });
-            string t = Pdf(od, U);
+            string t = T.Pdf(od, U);
             foreach (string s in new[] { "Obdobie: " + obdobie + " - " + obdobie, "Počet záznamov: 4", "Údaje vyplnené: 2", "Bez záznamu: 1", "Chybný záznam: 1", "Vydané kusy: 300", "Zmätky: 30",
                 "Priemerná zmätkovitosť: " + 10m.ToString("0.000"), "Priemer zmätkovitostí: " + 12.5m.ToString("0.000"), U + "-1", 20.000m.ToString() })
                 Assert.Contains(s, t);
