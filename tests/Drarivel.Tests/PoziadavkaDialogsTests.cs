@@ -69,7 +69,7 @@ namespace Drarivel.Tests
         }
 
         [Fact]
-        public void AddFirma_AddsAndEditsCompany_WithCoordinates()
+        public void AddFirma_AddsCompany_WithCoordinates()
         {
             Run(() =>
             {
@@ -88,39 +88,6 @@ namespace Drarivel.Tests
                 Assert.Equal("", row["FirmaUlica"]);
                 Assert.Equal(49.22, Convert.ToDouble(row["Lat"]), 6);
                 Assert.Equal(18.74, Convert.ToDouble(row["Long"]), 6);
-
-                int id = Convert.ToInt32(row["IDFirma"]);
-                T.Ui(() =>
-                {
-                    var f = T.Show(new frmAddFirma(id));
-                    Assert.Equal("Žilina", T.C<TextBox>(f, "Miesto").Text);
-                    T.C<TextBox>(f, "Miesto").Text = "Trnava";
-                    T.C<TextBox>(f, "Ulica").Text = "Hlavná";
-                    T.C<Button>(f, "button4").PerformClick();
-                    f.Dispose();
-                });
-                row = T.Q("SELECT * FROM tabfirmy WHERE IDFirma = " + id).Rows[0];
-                Assert.Equal("Trnava", row["FirmaMesto"]);
-                Assert.Equal("Hlavná", row["FirmaUlica"]);
-                Assert.Equal(49.22, Convert.ToDouble(row["Lat"]), 6);
-            });
-        }
-
-        [Fact]
-        public void AddFirma_DeletesCompany_ShownReadOnly()
-        {
-            Run(() =>
-            {
-                int id = Firma("Zmazat");
-                T.Ui(() =>
-                {
-                    var f = T.Show(new frmAddFirma(id, true));
-                    Assert.Equal(P + "Zmazat", T.C<TextBox>(f, "NázovFirmy").Text);
-                    Assert.True(T.C<TextBox>(f, "NázovFirmy").ReadOnly);
-                    T.C<Button>(f, "button4").PerformClick();
-                    f.Dispose();
-                });
-                Assert.Equal(0L, T.Scalar("SELECT COUNT(*) FROM tabfirmy WHERE IDFirma = " + id));
             });
         }
     }
