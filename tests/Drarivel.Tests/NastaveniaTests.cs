@@ -102,5 +102,19 @@ namespace Drarivel.Tests
             }
             finally { Directory.Delete(dir, true); }
         }
+
+        [Fact]
+        public void Ip_information_and_the_sql_limit()
+        {
+            T.Main(main =>
+            {
+                T.Page(main, "tpNastavenia");
+                var seen = new[] { "button53", "button54", "button55" }.SelectMany(b => T.Modal(() => T.C<Button>(main, b).PerformClick())).ToList();
+                Assert.Equal(new[] { "|localhost", "|localhost" }, seen.Take(2));
+                Assert.True(System.Net.IPAddress.TryParse(seen[2].Substring(1), out _), seen[2]);
+                T.C<NumericUpDown>(main, "numericUpDown40").Value = 7;
+                Assert.Equal(7, classUser.LimitSqlPrikazu);
+            });
+        }
     }
 }

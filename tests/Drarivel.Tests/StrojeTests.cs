@@ -42,6 +42,10 @@ namespace Drarivel.Tests
                 T.Click(stroje, T.Row(stroje, "IDStroj", s2), "ModelStroja");
                 Klik(T.C<Button>(main, "button71"));
                 Assert.Equal(p + " - B", T.C<Label>(main, "label38").Text);
+                Klik(T.C<Button>(main, "button78"));
+                var existujuce = T.C<DataGridView>(main, "dataGridView6");
+                T.Click(existujuce, T.Row(existujuce, "PopisPU", p + "-stará"), "PopisPU", clicks: 2);
+                Assert.Equal("Denne|" + p + "-stará", T.C<ComboBox>(main, "comboBox9").Text + "|" + T.C<TextBox>(main, "textBox28").Text);
                 var perioda = T.C<ComboBox>(main, "comboBox9");
                 var mesiac = T.C<ComboBox>(main, "comboBox4");
                 perioda.SelectedItem = "Štvrťročne";
