@@ -193,7 +193,7 @@ namespace Drarivel.Tests
                 {
                     if (System.IO.File.GetLastWriteTime(f) < od) continue;
                     var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + f + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string t = p.StandardOutput.ReadToEnd();
+                    string t = p.StandardOutput.ReadToEnd().Replace("\uFB00", "ff"); // pdftotext gives "ff" as a ligature
                     p.WaitForExit();
                     if (t.Contains(hladat)) return t;
                 }
