@@ -285,6 +285,7 @@ namespace Drarivel
                 monthcal.MonthChanged -= new MonthCalendar.ChangeMonthEventHandler(monthChange);
                 monthcal.YearChanged -= new MonthCalendar.ChangeYearEventHandler(yearChange);
                 this.Controls.Remove(monthcal);
+                refreshZiadanky();
             }
             boolCloseCal = false;
         }

@@ -293,6 +293,7 @@ namespace Drarivel
                 monthcal.YearChanged -= new ChangeYearEventHandler(yearChange);
 
                 this.Controls.Remove(monthcal);
+                refreshRV();
             }
             boolCloseCal = false;
         }

@@ -845,6 +845,7 @@ namespace Drarivel
 
             classSQL.SQL(sql);
             panelPridajStroj.Visible = false;
+            refreshStroje();
         }
 
         private void refreshStroje()

@@ -359,6 +359,7 @@ namespace Drarivel
         {
             string query = "DELETE FROM tabudrzba WHERE IDUdrzba = " + dGVPU.SelectedRows[0].Cells["IDUdrzba"].Value.ToString() +";";
             classSQL.SQL(query);
+            dGVStroje_RowEnter(sender, new DataGridViewCellEventArgs(0, dGVStroje.CurrentRow.Index));
         }
 
         private void button114_Click(object sender, EventArgs e)
@@ -475,6 +476,7 @@ namespace Drarivel
                     Convert.ToInt32(dGVZoznamVyrobkov.SelectedRows[0].Cells["PocetSegmentov"].Value.ToString()));
                 frmAddCenovuPonuku.ShowDialog();
                 frmAddCenovuPonuku.Dispose();
+                refreshZoznamVyrobkov();
             }
             else
             {

@@ -210,6 +210,7 @@ namespace Drarivel
             lBrusenieButton.Click -= new EventHandler(SaveClosePanelBruseniePoznamka);
             this.Controls.Remove(pBruseniePoznamka);
             bool_ZobrazVstupBruseniePoznamka = false;
+            refreshEvidenciuBruseni();
         }
 
         private void lTextBoxPoznamkaChanged(object sender, EventArgs e)

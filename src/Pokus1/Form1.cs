@@ -380,6 +380,8 @@ namespace Drarivel
             Form frn = new frmInventarnaVymena();
             frn.ShowDialog();
             frn.Dispose();
+            refreshSkladPrijem();
+            refreshSkladVydaj();
         }
 
         private void button181_Click(object sender, EventArgs e)

@@ -124,6 +124,7 @@ namespace Drarivel.Tests
                 var panel = T.C<Panel>(main, "pBruseniePoznamka");
                 panel.Controls.OfType<TextBox>().Single().Text = "tupý";
                 panel.Controls.OfType<Button>().Single().PerformClick();
+                Assert.Equal("tupý", g.Rows[T.Row(g, "Index brusenie", v)].Cells["Poznámka"].Value);
             });
             Assert.Equal("tupý", T.Scalar("SELECT `Poznámka` FROM `tab-evidenciabruseni` WHERE `Index brusenie` = " + v));
         }

@@ -103,8 +103,6 @@ namespace Drarivel.Tests
                 Assert.Equal("", Specs(T.Scalar("SELECT `IDNástroj` FROM tabnastroje WHERE `Poradové číslo` = '" + p + "-1'")));
                 object id = T.Scalar("SELECT `IDNástroj` FROM tabnastroje WHERE `Poradové číslo` = '" + p + "-2'");
                 Assert.Equal("1:Priemer:12|0:Materiál:HSS", Specs(id));
-                T.Page(main, "tabPage14");
-                T.Page(main, "tabPage15");
                 var g = T.C<DataGridView>(main, "dataGridView17");
                 T.Click(g, T.Row(g, "IDNástroj", id), "Poradové číslo");
                 Assert.Equal(p + "-2|Vrták", T.C<Label>(main, "label82").Text + "|" + T.C<Label>(main, "label78").Text);
@@ -118,8 +116,15 @@ namespace Drarivel.Tests
                     T.C<Button>(f, "btnOdobratSpec").PerformClick();
                     T.C<Button>(f, "btnOK").PerformClick();
                 });
-                Assert.Equal("upravený", T.Scalar("SELECT `Poznámka` FROM tabnastroje WHERE `IDNástroj` = " + id));
                 Assert.Equal("1:Priemer:12", Specs(id));
+                T.Click(g, T.Row(g, "IDNástroj", id), "Poradové číslo");
+                T.Modal(() => Klik(T.C<Button>(main, "button137")), f =>
+                {
+                    Assert.Equal("upravený", T.C<TextBox>(f, "tbPoznamka").Text);
+                    T.C<NumericUpDown>(f, "nudPocetPouziti").Value = 3;
+                    T.C<Button>(f, "btnOK").PerformClick();
+                });
+                Assert.Equal("upravený|3", T.Scalar("SELECT CONCAT(`Poznámka`, '|', `Počet použití`) FROM tabnastroje WHERE `IDNástroj` = " + id));
             });
         }
     }

@@ -178,6 +178,7 @@ namespace Drarivel.Tests
                 T.Click(g, T.Row(g, "IDZiadanka", a), "Potvrdený dátum", MouseButtons.Right);
                 T.Day(main.Controls.OfType<MonthCalendar.Calendar>().Single(), den);
                 Assert.Empty(main.Controls.OfType<MonthCalendar.Calendar>());
+                Assert.Equal(den.ToString(), g.Rows[T.Row(g, "IDZiadanka", a)].Cells["Potvrdený dátum"].Value.ToString());
             });
             Assert.Equal(den.ToString(), Q(a, "Potvrdený dátum"));
             Assert.Equal("", Q(b, "Potvrdený dátum"));

@@ -225,6 +225,7 @@ namespace Drarivel.Tests
                     T.C<NumericUpDown>(f, "nudPocet").Value = 3;
                     T.C<Button>(f, "btnOK").PerformClick();
                 });
+                Assert.True(Has(T.C<DataGridView>(main, "dGVSkladVydaj"), "IDOperacia", T.Scalar("SELECT MAX(IDOperacia) FROM tabskladvyrobkov WHERE IDvyr = " + idv)));
             });
             Assert.Equal("Inventárny príjem|Vybavený|Oceľ + Zn|7|2024-03-05,Inventárny výdaj|Nevybavený|Oceľ|2|-,Inventárny výdaj|Nevybavený|Oceľ|3|-", Ops(idv));
             Assert.Equal("Inventárny príjem|Nevybavený|Oceľ + Zn|3|-", Ops(idv2));

@@ -58,6 +58,7 @@ namespace Drarivel.Tests
                 var pu = T.C<DataGridView>(main, "dGVPU");
                 T.Click(pu, T.Row(pu, "PopisPU", p + "-nová"), "PopisPU");
                 Klik(T.C<Button>(main, "button113"));
+                Assert.DoesNotContain(pu.Rows.Cast<DataGridViewRow>(), r => r.Cells["PopisPU"].Value.Equals(p + "-nová"));
             });
             Assert.Equal(p + "-stará", T.Scalar("SELECT GROUP_CONCAT(PopisPU) FROM tabudrzba WHERE IDStroja = " + s2));
         }
@@ -103,6 +104,7 @@ namespace Drarivel.Tests
                     tb.Text = t.Split('|')[1];
                 }
                 Klik(T.C<Button>(main, "button76"));
+                Assert.Contains(T.C<DataGridView>(main, "dGVStroje").Rows.Cast<DataGridViewRow>(), r => r.Cells["Vyrobca"].Value.Equals(p + "-nový"));
                 Assert.Equal(p + "-Typ|" + p + "-Dielna|C|INV-7|nový stroj", T.Scalar("SELECT CONCAT_WS('|', TypStroja, Dielna, ModelStroja, INVCislo, Poznamka) FROM tabstroje WHERE Vyrobca = '" + p + "-nový'"));
                 var g = T.C<DataGridView>(main, "dGVStroje");
                 Klik(T.C<Button>(main, "button67"));
@@ -147,13 +149,27 @@ namespace Drarivel.Tests
         }
 
         [Fact]
-        public void A_planned_maintenance_is_recorded_and_a_downtime_started_on_a_machine_of_the_workshop()
+        public void A_downtime_is_started_on_an_empty_list_and_ended_in_the_same_visit_then_a_planned_maintenance_recorded()
         {
             int plan = T.Exec("INSERT INTO tabudrzba (IDStroja, PeriodaPU, MesiacPU, PopisPU) VALUES (" + s2 + ", 'Denne', '', '" + p + "-plán')");
-            int hotova = T.Exec("INSERT INTO tabudrzbyaopravy (Datum, Operacia, IDStroja, CasZacatia, CasUkoncenia) VALUES (CURDATE(), '" + p + "-Oprava', " + s1 + ", NOW() - INTERVAL 3 HOUR, NOW() - INTERVAL 2 HOUR)");
             T.Main(main =>
             {
                 T.Page(main, "tabPage11");
+                var g = T.C<DataGridView>(main, "dataGridView8");
+                Klik(T.C<Button>(main, "button144"));
+                T.C<ComboBox>(main, "comboBox11").SelectedItem = p + "-D";
+                T.C<ComboBox>(main, "comboBox14").SelectedValue = s1;
+                T.C<ComboBox>(main, "comboBox12").SelectedItem = p + "-Oprava";
+                T.C<NumericUpDown>(main, "numericUpDown27").Value = 10;
+                T.C<TextBox>(main, "textBox37").Text = "porucha";
+                Klik(T.C<Button>(main, "button147"));
+                object odstavka = T.Scalar("SELECT IDPUOPR FROM tabudrzbyaopravy WHERE IDStroja = " + s1);
+                T.Click(g, T.Row(g, "IDPUOPR", odstavka), "Stroj");
+                Klik(T.C<Button>(main, "button145"));
+                Klik(T.C<Button>(main, "button147"));
+                Assert.Equal(new[] { "|Odstávka je už ukončená!" }, T.Modal(() => Klik(T.C<Button>(main, "button145"))));
+                Assert.Equal(p + "-Oprava|10:00|porucha|1", T.Scalar("SELECT CONCAT_WS('|', Operacia, TIME_FORMAT(CasZacatia, '%H:%i'), Poznamka, CasUkoncenia IS NOT NULL) FROM tabudrzbyaopravy WHERE IDPUOPR = " + odstavka));
+
                 Klik(T.C<Button>(main, "button72"));
                 T.C<ComboBox>(main, "comboBox8").SelectedItem = p + "-D";
                 T.C<ComboBox>(main, "comboBox6").SelectedValue = s2;
@@ -168,18 +184,8 @@ namespace Drarivel.Tests
                 T.C<TextBox>(main, "textBox3").Text = "F-1";
                 Klik(T.C<Button>(main, "button70"));
                 Assert.Equal("Plánovaná údržba|" + plan + "|" + p + "-Servis|08:00|09:15|150|F-1", T.Scalar("SELECT CONCAT_WS('|', Operacia, IDUdrzba, NazovFirmy, TIME_FORMAT(CasZacatia, '%H:%i'), TIME_FORMAT(CasUkoncenia, '%H:%i'), Cena, CisloDokladu) FROM tabudrzbyaopravy WHERE DATE(CasZacatia) = CURDATE() AND IDStroja = " + s2));
-
-                var g = T.C<DataGridView>(main, "dataGridView8");
-                T.Click(g, T.Row(g, "IDPUOPR", hotova), "Stroj");
-                Klik(T.C<Button>(main, "button144"));
-                T.C<ComboBox>(main, "comboBox11").SelectedItem = p + "-D";
-                T.C<ComboBox>(main, "comboBox14").SelectedValue = s1;
-                T.C<ComboBox>(main, "comboBox12").SelectedItem = p + "-Oprava";
-                T.C<NumericUpDown>(main, "numericUpDown27").Value = 10;
-                T.C<TextBox>(main, "textBox37").Text = "porucha";
-                Klik(T.C<Button>(main, "button147"));
+                Assert.Equal(2, g.Rows.Cast<DataGridViewRow>().Count(r => r.Cells["Stroj"].Value.ToString().StartsWith(p)));
             });
-            Assert.Equal(p + "-Oprava|10:00|porucha", T.Scalar("SELECT CONCAT_WS('|', Operacia, TIME_FORMAT(CasZacatia, '%H:%i'), Poznamka, CasUkoncenia) FROM tabudrzbyaopravy WHERE DATE(CasZacatia) = CURDATE() AND HOUR(CasZacatia) = 10 AND IDStroja = " + s1));
         }
     }
 }

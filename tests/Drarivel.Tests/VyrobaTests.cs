@@ -93,6 +93,8 @@ namespace Drarivel.Tests
                 T.Click(g, T.Row(g, "IDCPOBJ", e), "DatumPrijatiaDoVyr", MouseButtons.Right);
                 var cal = main.Controls.OfType<MonthCalendar.Calendar>().Single();
                 T.Day(cal, day);
+                Assert.Equal("Zaradená do výroby", g.Rows[T.Row(g, "IDCPOBJ", e)].Cells["StatusDopytu"].Value);
+                T.Click(g, T.Row(g, "IDCPOBJ", e), "DatumPrijatiaDoVyr", clicks: 2);
                 Assert.Equal("Zaradená do výroby|" + day.ToString("yyyy-MM-dd"), Db(e, "CONCAT_WS('|', StatusDopytu, DatumPrijatiaDoVyr)"));
                 Assert.DoesNotContain(cal, main.Controls.Cast<Control>());
 

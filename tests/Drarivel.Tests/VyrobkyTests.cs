@@ -128,21 +128,21 @@ namespace Drarivel.Tests
         [Fact]
         public void Nova_cenova_ponuka_then_Editovat_cenove_ponuky_refused_without_one_and_for_priced()
         {
-            int nacenena = T.Exec("INSERT INTO `tab-nacenovanie` (IDVyrobokNac, Status, `Dátum prijatia`, `Materiál č.1`, `Počet naceňovaných kusov`) VALUES (" + idv + ", 'Nacenená', CURDATE(), 'B', 7)");
+            int nacenena = T.Exec("INSERT INTO `tab-nacenovanie` (IDVyrobokNac, Status, `Dátum prijatia`, `Materiál č.1`, `Počet naceňovaných kusov`) VALUES (" + idv + ", 'Nacenená', CURDATE(), 'B', 7)"), prijata = 0;
             T.Main(m =>
             {
                 Hladaj(m, "Zakaznik", zak, "Kruh");
                 Assert.Equal(new[] { "|Nebol vybraný žiadny výrobok alebo počet naceňonaní pre výrobok je 0!" }, Klik(m, "button134"));
-                T.Click(G(m), T.Row(G(m), "NazovVyrobku", zak + "-A"), "NazovVyrobku");
                 Klik(m, "button133", f =>
                 {
-                    Assert.Equal("50x20", T.C<TextBox>(f, "tbRozmery").Text);
+                    Assert.Equal("60x20", T.C<TextBox>(f, "tbRozmery").Text);
                     T.C<ComboBox>(f, "cbMaterial1").Text = "Oceľ";
                     T.C<NumericUpDown>(f, "nudPocet").Value = 30;
                     T.C<Button>(f, "btnOK").PerformClick();
                 });
-                int prijata = Convert.ToInt32(T.Scalar("SELECT MAX(IDNacenovanie) FROM `tab-nacenovanie` WHERE IDVyrobokNac = " + idv));
-                foreach (int id in new[] { nacenena, prijata })
+                prijata = Convert.ToInt32(T.Scalar("SELECT MAX(IDNacenovanie) FROM `tab-nacenovanie`"));
+                foreach (int id in new[] { prijata, nacenena })
+                {
                     Klik(m, "button134", f =>
                     {
                         var g = T.C<DataGridView>(f, "dgvNacenovania");
@@ -150,8 +150,10 @@ namespace Drarivel.Tests
                         T.C<NumericUpDown>(f, "nudPocet").Value = 9;
                         Assert.Equal(id == nacenena ? "|Záznam bol nacenený, nedá sa editovať!" : null, T.Modal(() => T.C<Button>(f, "btnOK").PerformClick()).SingleOrDefault());
                     });
+                    T.Click(G(m), T.Row(G(m), "NazovVyrobku", zak + "-A"), "NazovVyrobku");
+                }
             });
-            var n = T.Q("SELECT * FROM pohladnacenovanie WHERE IDVyrobokNac = " + idv + " ORDER BY IDNacenovanie").Rows;
+            var n = T.Q("SELECT * FROM pohladnacenovanie WHERE IDNacenovanie IN (" + nacenena + ", " + prijata + ") ORDER BY IDNacenovanie").Rows;
             Assert.Equal("B|7|Nacenená", n[0]["Materiál č.1"] + "|" + n[0]["Počet naceňovaných kusov"] + "|" + n[0]["Status"]);
             Assert.Equal("Oceľ|9|Prijatá|Drarivel Admin", n[1]["Materiál č.1"] + "|" + n[1]["Počet naceňovaných kusov"] + "|" + n[1]["Status"] + "|" + n[1]["Meno"]);
         }

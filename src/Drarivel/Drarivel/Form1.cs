@@ -96,6 +96,7 @@ namespace Drarivel
             frmPridatEditovatNastroj f = new frmPridatEditovatNastroj(null);
             f.ShowDialog();
             f.Dispose();
+            tabPage15_Enter(sender, e);
         }
 
         private void button137_Click(object sender, EventArgs e)
@@ -103,6 +104,7 @@ namespace Drarivel
             frmPridatEditovatNastroj f = new frmPridatEditovatNastroj(dataGridView17.SelectedRows[0]);
             f.ShowDialog();
             f.Dispose();
+            tabPage15_Enter(sender, e);
         }
 
         private void button70_Click(object sender, EventArgs e)
@@ -132,6 +134,7 @@ namespace Drarivel
             classSQL.SQL(sql);
 
             panelPridatUdrzbu.Visible = false;
+            tabPage11_Enter_1(sender, e);
         }
 
         private void panelPridatUdrzbu_VisibleChanged(object sender, EventArgs e)
@@ -296,7 +299,7 @@ namespace Drarivel
 
         private void comboBox12_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (dataGridView8.Rows[dataGridView8.SelectedRows[0].Index].Cells["CasUkoncenia"].Value.ToString() == "")
+            if (button147.Text == "Ukončiť odstávku")
             {
                 label109.Enabled = false;
                 comboBox11.Enabled = false;
@@ -393,6 +396,7 @@ namespace Drarivel
             {
                 DateTime casZaciatku = Convert.ToDateTime(dataGridView8.Rows[dataGridView8.SelectedRows[0].Index].Cells["CasZacatia"].Value);
 
+                button147.Text = "Ukončiť odstávku";
                 panel56.Visible = true;
                 comboBox11.Text = dataGridView8.Rows[dataGridView8.SelectedRows[0].Index].Cells["Dielna"].Value.ToString();
                 comboBox14.Text = dataGridView8.Rows[dataGridView8.SelectedRows[0].Index].Cells["Stroj"].Value.ToString();
@@ -406,7 +410,6 @@ namespace Drarivel
                 dateTimePicker4.Value = DateTime.Now.Date;
                 numericUpDown29.Value = DateTime.Now.Hour;
                 numericUpDown28.Value = DateTime.Now.Minute;
-                button147.Text = "Ukončiť odstávku";
                 button147.Tag = dataGridView8.Rows[dataGridView8.SelectedRows[0].Index].Cells["IDPUOPR"].Value.ToString();
             }
             else
@@ -455,6 +458,7 @@ namespace Drarivel
             }
 
             panel56.Visible = false;
+            tabPage11_Enter_1(sender, e);
         }
 
         private void toolStripStatusLabel6_Click(object sender, EventArgs e)
