@@ -16,6 +16,10 @@ for i in $(seq 1 20); do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
 lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -E
 lpadmin -d PDF
 dotnet build Drarivel.sln
+# the stand-in for http://ifconfig.me/ip (stubs/IfconfigMe), reached through http_proxy as in the README's start
+mono stubs/IfconfigMe/bin/Debug/net48/Stub.IfconfigMe.exe 8081 >/dev/null 2>&1 &
+trap "kill $! 2>/dev/null || true" EXIT
+export http_proxy=http://127.0.0.1:8081
 if [ -n "$DISPLAY" ]; then
     dotnet test tests/Drarivel.Tests/Drarivel.Tests.csproj --no-build
 else

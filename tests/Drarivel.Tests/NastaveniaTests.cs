@@ -109,9 +109,10 @@ namespace Drarivel.Tests
             T.Main(main =>
             {
                 T.Page(main, "tpNastavenia");
-                var seen = new[] { "button53", "button54", "button55" }.SelectMany(b => T.Modal(() => T.C<Button>(main, b).PerformClick())).ToList();
+                var seen = new[] { "button53", "button54", "button55", "button52" }.SelectMany(b => T.Modal(() => T.C<Button>(main, b).PerformClick())).ToList();
                 Assert.Equal(new[] { "|localhost", "|localhost" }, seen.Take(2));
                 Assert.True(System.Net.IPAddress.TryParse(seen[2].Substring(1), out _), seen[2]);
+                Assert.Equal("|127.0.0.1", seen[3]);
                 T.C<NumericUpDown>(main, "numericUpDown40").Value = 7;
                 Assert.Equal(7, classUser.LimitSqlPrikazu);
             });
