@@ -83,7 +83,7 @@ namespace Drarivel.Tests
             {
                 T.Page(main, "tabPage4");
                 var g = T.C<DataGridView>(main, "dGVRV");
-                T.C<CheckBox>(main, "checkBox14").Checked = T.C<CheckBox>(main, "checkBox17").Checked = true;
+                T.C<CheckBox>(main, "checkBox12").Checked = T.C<CheckBox>(main, "checkBox14").Checked = T.C<CheckBox>(main, "checkBox17").Checked = true;
                 T.Click(g, T.Row(g, "IDCPOBJ", c), "DatumPrijatiaDoVyr", clicks: 2);
                 T.Click(g, T.Row(g, "IDCPOBJ", d), "DatumOdosNaKontr", clicks: 2);
                 Assert.Equal("Zaradená do výroby|" + Today, Db(c, "CONCAT_WS('|', StatusDopytu, DatumPrijatiaDoVyr)"));
