@@ -43,7 +43,7 @@ namespace Drarivel.Tests
         [Fact]
         public void Vydaj_materialu_count_panel_saves_prefilled_or_typed_count_and_next_order_opens()
         {
-            int a = Dopyt("Zaradená do výroby", "A", 12), b = Dopyt("Zaradená do výroby", "B", 8);
+            int a = Dopyt("Zaradená do výroby", "A", 12), b = Dopyt("Zaradená do výroby", "B", 8), c = Dopyt("Zaradená do výroby", "C", 5);
             T.Main(main =>
             {
                 T.Page(main, "tabPage3");
@@ -71,6 +71,12 @@ namespace Drarivel.Tests
                 Panel(main).Controls.OfType<Button>().Single().PerformClick();
                 Assert.Equal("Vo výrobe|11", Db(a, "CONCAT_WS('|', StatusDopytu, PocetVydKusov)"));
                 Assert.Equal("Vo výrobe|7", Db(b, "CONCAT_WS('|', StatusDopytu, PocetVydKusov)"));
+
+                T.Click(g, T.Row(g, "IDCPOBJ", c), "PocetVydKusov", MouseButtons.Right); // one panel, none left after the save
+                Panel(main).Controls.OfType<TextBox>().Single().Text = "4";
+                Panel(main).Controls.OfType<Button>().Single().PerformClick();
+                Assert.Null(Panel(main));
+                Assert.Equal("Vo výrobe|4", Db(c, "CONCAT_WS('|', StatusDopytu, PocetVydKusov)"));
             });
         }
 

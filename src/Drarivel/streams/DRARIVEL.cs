@@ -488,7 +488,7 @@ namespace Drarivel
         {
             if (e.Button == MouseButtons.Right)
             {
-                if (e.RowIndex != -1)
+                if (e.RowIndex != -1 && !bool_ZobrazVstupPreVydMat) // Mono: CellClick na pravom tlačidle už panel otvoril
                 {
                     eRowIndex = e.RowIndex;
                     bool_ZobrazVstupPreVydMat = true;
