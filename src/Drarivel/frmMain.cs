@@ -145,6 +145,7 @@ namespace Drarivel
 
         private void ZobrazVstupExp(Int32 eRI)
         {
+            lPocetKusNaSklad = new Label(); lTextKusNaSklad = new TextBox(); lTextBoxDobVyrKus = new TextBox(); lTextBoxOdoslKus = new TextBox(); // nové prvky pre každý panel ako pre prvý: Mono nevloží skrytý prvok do okna nového panelu a obsluhy by sa pridali znova
             /////////// DATUM
             dtpDatum = new DateTimePicker();
             dtpDatum.Value = DateTime.Now;

@@ -58,6 +58,10 @@ namespace Drarivel.Tests
         static void Raise(Control c, string method) =>
             typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
 
+        // shown on screen: visible, and its window lies in its parent's (Mono leaves a hidden control moved into a new panel outside it)
+        static bool Shown(Control c) => c.Visible && c.Parent.Handle == (IntPtr)typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")
+            .GetMethod("GetParent", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { c.Handle, false });
+
         static bool Has(DataGridView g, string col, object v) => g.Rows.Cast<DataGridViewRow>().Any(r => Convert.ToString(r.Cells[col].Value) == Convert.ToString(v));
 
         // Expedícia with its column search on one column (a click on its header, the text, "Hľadať")
@@ -117,6 +121,13 @@ namespace Drarivel.Tests
                 Assert.Equal("Príjem|Nevybavený|4", S("SELECT CONCAT_WS('|', SkladOperacia, StatusSkladOperacie, Pocet) FROM tabskladvyrobkov s JOIN tabexpedicia e ON e.IDExpedicia = s.IDExpedicia WHERE e.IDDopyt = " + d));
 
                 tb = panel();
+                tb[0].Text = "5"; tb[1].Text = "3";
+                Assert.True(Shown(tb[2]) && Shown(main.Controls.Find("pPocetKusovExp", false).Single().Controls.OfType<Label>().Single(l => l.Text == "Počet ks NA SKLAD:  (0)")));
+                tb[2].Text = "2";
+                main.Controls.Find("pPocetKusovExp", false).Single().Controls.OfType<RadioButton>().Last().Checked = true;
+                T.Modal(() => ulozit().PerformClick());
+
+                tb = panel();
                 tb[0].Text = "2"; tb[1].Text = "6";
                 Assert.Equal("4", tb[2].Text);
                 Assert.False(ulozit().Enabled);
@@ -131,8 +142,8 @@ namespace Drarivel.Tests
                 Assert.Empty(main.Controls.Find("pPocetKusovExp", false));
             });
             Assert.Equal("Odoslaná", S("SELECT StatusDopytu FROM tabdopyt WHERE IDCPOBJ = " + d));
-            Assert.Equal("10|6|4,2|6|4", S("SELECT GROUP_CONCAT(CONCAT_WS('|', PocetVyrDobrychKusov, PocetOdoslanychKusov, PocetKusovNaSklad) ORDER BY IDExpedicia) FROM tabexpedicia WHERE IDDopyt = " + d));
-            Assert.Equal("Výdaj|4", S("SELECT CONCAT_WS('|', SkladOperacia, Pocet) FROM tabskladvyrobkov s JOIN tabexpedicia e ON e.IDExpedicia = s.IDExpedicia WHERE e.IDDopyt = " + d + " AND SkladOperacia = 'Výdaj'"));
+            Assert.Equal("10|6|4,5|3|2,2|6|4", S("SELECT GROUP_CONCAT(CONCAT_WS('|', PocetVyrDobrychKusov, PocetOdoslanychKusov, PocetKusovNaSklad) ORDER BY IDExpedicia) FROM tabexpedicia WHERE IDDopyt = " + d));
+            Assert.Equal("Príjem|4,Príjem|2,Výdaj|4", S("SELECT GROUP_CONCAT(CONCAT_WS('|', SkladOperacia, Pocet) ORDER BY IDOperacia) FROM tabskladvyrobkov s JOIN tabexpedicia e ON e.IDExpedicia = s.IDExpedicia WHERE e.IDDopyt = " + d));
         }
 
         [Fact]
