@@ -77,6 +77,7 @@ namespace Drarivel
             }
             #endregion
 
+            if (dataGridView7.CurrentRow != null) selectedRow = dataGridView7.CurrentRow.Index; // riadok zo setDGV: Mono pri Selected = true neodznačí iný riadok (MultiSelect = false)
             if (dataGridView7.Rows.Count != 0)
             {
                 if (selectedRow <= dataGridView7.Rows.Count - 1)

@@ -58,7 +58,12 @@ namespace Drarivel.Tests
                 int idX = T.Exec("INSERT INTO `tab-nacenovanie` (IDVyrobokNac) VALUES (" + idv + ")");
                 T.Page(main, "tabPage12");
                 Assert.Superset(new[] { idX, idP, idN, idZ }.Select(i => i.ToString()).ToHashSet(), Col(main, "IDNacenovanie").ToHashSet());
+                T.Click(Grid(main), T.Row(Grid(main), "IDNacenovanie", idN), "Zákazník");
                 T.C<CheckBox>(main, "checkBox58").Checked = false;
+                Assert.Equal(idN, Convert.ToInt32(Grid(main).SelectedRows.Cast<DataGridViewRow>().Single().Cells["IDNacenovanie"].Value));
+                decimal cena = 0;
+                T.Modal(() => T.C<Button>(main, "button57").PerformClick(), f => cena = T.C<NumericUpDown>(f, "nudCena").Value);
+                Assert.Equal(5.5m, cena);
                 Assert.DoesNotContain(idZ.ToString(), Col(main, "IDNacenovanie"));
                 T.Click(Grid(main), -1, "Zákazník");
                 var hladaj = T.C<TextBox>(main, "textBox35");
