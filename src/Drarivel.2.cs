@@ -666,6 +666,7 @@ namespace Drarivel
                 dataGridView3.Columns["DatumZaznamu"].Visible = false;
                 dataGridView3.Columns["StatusZaznamu"].Visible = false;
             }
+            if (ZmatkovitostColorIndex != -1) dataGridView3.Columns[ZmatkovitostColorIndex].DefaultCellStyle.BackColor = Color.GreenYellow; // Mono vytvára stĺpce pri každom naviazaní znova
         }
 
         private void button80_Click(object sender, EventArgs e)

@@ -669,6 +669,7 @@ namespace Drarivel
             dGVZoznamVyrobkov.Columns["IDVyrobok"].Visible = false;
             dGVZoznamVyrobkov.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dGVZoznamVyrobkov.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            if (intIndexZV != -1) dGVZoznamVyrobkov.Columns[intIndexZV].DefaultCellStyle.BackColor = System.Drawing.Color.GreenYellow; // Mono vytvára stĺpce pri každom naviazaní znova
             dGVZoznamVyrobkov.AutoResizeColumns();
         }
 

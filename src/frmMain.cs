@@ -298,6 +298,7 @@ namespace Drarivel
 				dataGridView1.Columns["InyNazov"].Visible = false;
 				dataGridView1.Columns["Alias"].Visible = false;
 			}
+			if (DopytColorIndex != -1) dataGridView1.Columns[DopytColorIndex].DefaultCellStyle.BackColor = Color.GreenYellow; // Mono vytvára stĺpce pri každom naviazaní znova
 
 		}
 

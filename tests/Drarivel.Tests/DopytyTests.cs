@@ -177,6 +177,7 @@ namespace Drarivel.Tests
                 Assert.All(G(m).Rows.Cast<DataGridViewRow>(), r => Assert.Contains("kontrakt", r.Cells["TypDopytu"].Value.ToString().ToLower()));
                 T.Click(G(m), -1, "TypDopytu");
                 Assert.Equal(4, Mine(m).Count);
+                Assert.False(T.C<TextBox>(m, "textBox4").Enabled);
                 Stlpce(G(m), T.C<TextBox>(m, "textBox4"), "CisloOBJ", N(2));
             });
         }
