@@ -142,6 +142,9 @@ namespace Drarivel.Tests
                 Assert.Equal("3.14159*(1+2)", keys("C π * ( 1 + 7 ← 2 )"));
                 keys("=");
                 Assert.Equal("9.42477", T.C<Label>(main, "label7").Text);
+                keys("C 1 2 3");
+                box.SelectionStart = 0;
+                Assert.Equal("23", keys("Del"));
             });
         }
 

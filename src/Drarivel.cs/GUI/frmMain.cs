@@ -251,7 +251,8 @@ namespace Drarivel
         private void button32_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send("{DEL}");
+            if (textBox1.SelectionLength == 0 && textBox1.SelectionStart < textBox1.TextLength) textBox1.SelectionLength = 1; // Mono's SendKeys types '.' for {DEL}
+            textBox1.SelectedText = "";
         }
 
         #endregion ButtonTextBox
