@@ -3635,6 +3635,7 @@ namespace Drarivel
 			this.button146.Name = "button146";
 			this.button146.Size = new Size(23, 23);
 			this.button146.Text = "+";
+			this.button146.Click += new EventHandler(this.button146_Click);
 			this.label108.AutoSize = true;
 			this.label108.Location = new Point(6, 93);
 			this.label108.Name = "label108";

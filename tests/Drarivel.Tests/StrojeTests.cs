@@ -159,7 +159,8 @@ namespace Drarivel.Tests
                 Klik(T.C<Button>(main, "button144"));
                 T.C<ComboBox>(main, "comboBox11").SelectedItem = p + "-D";
                 T.C<ComboBox>(main, "comboBox14").SelectedValue = s1;
-                T.C<ComboBox>(main, "comboBox12").SelectedItem = p + "-Oprava";
+                Pridaj(T.C<Button>(main, "button146"), p + "-Výmena");
+                Assert.Equal(p + "-Výmena", T.C<ComboBox>(main, "comboBox12").SelectedItem);
                 T.C<NumericUpDown>(main, "numericUpDown27").Value = 10;
                 T.C<TextBox>(main, "textBox37").Text = "porucha";
                 Klik(T.C<Button>(main, "button147"));
@@ -168,7 +169,7 @@ namespace Drarivel.Tests
                 Klik(T.C<Button>(main, "button145"));
                 Klik(T.C<Button>(main, "button147"));
                 Assert.Equal(new[] { "|Odstávka je už ukončená!" }, T.Modal(() => Klik(T.C<Button>(main, "button145"))));
-                Assert.Equal(p + "-Oprava|10:00|porucha|1", T.Scalar("SELECT CONCAT_WS('|', Operacia, TIME_FORMAT(CasZacatia, '%H:%i'), Poznamka, CasUkoncenia IS NOT NULL) FROM tabudrzbyaopravy WHERE IDPUOPR = " + odstavka));
+                Assert.Equal(p + "-Výmena|10:00|porucha|1", T.Scalar("SELECT CONCAT_WS('|', Operacia, TIME_FORMAT(CasZacatia, '%H:%i'), Poznamka, CasUkoncenia IS NOT NULL) FROM tabudrzbyaopravy WHERE IDPUOPR = " + odstavka));
 
                 Klik(T.C<Button>(main, "button72"));
                 T.C<ComboBox>(main, "comboBox8").SelectedItem = p + "-D";

@@ -297,6 +297,19 @@ namespace Drarivel
             }
         }
 
+        private void button146_Click(object sender, EventArgs e)
+        {
+            Form frmNewSting = new frmAddPomUdaje();
+            frmNewSting.Text = "Pridať operáciu";
+            DialogResult dialogResult = frmNewSting.ShowDialog();
+            frmNewSting.Dispose();
+            if (dialogResult == DialogResult.OK)
+            {
+                classGlobal.FillCB(comboBox12, "tabpomocnychudajov", "Hodnota", "Kategoria", "Pridať operáciu");
+                comboBox12.Text = classGlobal.strNovyPomocnyUdaj;
+            }
+        }
+
         private void comboBox12_SelectedValueChanged(object sender, EventArgs e)
         {
             if (button147.Text == "Ukončiť odstávku")
