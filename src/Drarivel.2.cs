@@ -513,6 +513,7 @@ namespace Drarivel
                 textBox30.Text = "";
                 textBox30.Enabled = false;
             }
+            dataGridView3.Focus(); // fokus tabuľke ako v .NET: pod Mono by ostal vo vyhľadávacom poli, ktoré aj vypnuté berie klávesy
         }
 
         private void panel24_Click(object sender, EventArgs e)

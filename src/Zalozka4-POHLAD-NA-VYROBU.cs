@@ -488,6 +488,7 @@ namespace Drarivel
                 textBox15.Text = "";
                 textBox15.Enabled = false;
             }
+            dGVRV.Focus(); // fokus tabuľke ako v .NET: pod Mono by ostal vo vyhľadávacom poli, ktoré aj vypnuté berie klávesy
         }
 
         // pri stlaceni klavesy sa pohybujem do dalsej strany

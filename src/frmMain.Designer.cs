@@ -1571,8 +1571,9 @@ namespace Drarivel
 			this.button56.Size = new Size(75, 23);
 			this.button56.Text = "Filter";
 			this.button56.Click += new EventHandler(this.button56_Click);
-			this.label19.AutoSize = true;
+			this.label19.AutoEllipsis = true;
 			this.label19.Location = new Point(940, 11);
+			this.label19.Size = new Size(140, 16);
 			this.label19.Name = "label19";
 			this.label19.Text = "Hľadať v stĺpci: ---";
 			this.textBox4.Enabled = false;

@@ -112,6 +112,7 @@ namespace Drarivel
 				textBox4.Enabled = false;
 				label19.Text = "Hľadať v stĺpci: ---";
 			}
+			dataGridView1.Focus(); // fokus tabuľke ako v .NET: pod Mono by ostal vo vyhľadávacom poli, ktoré aj vypnuté berie klávesy
 		}
 
 		private void dataGridView1_RowEnter(object sender, DataGridViewCellEventArgs e)

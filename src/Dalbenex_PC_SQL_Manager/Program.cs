@@ -232,6 +232,7 @@ namespace Drarivel
                 classGlobal.SetRowColor2(dGVExpedicia, "StatusDopytu");
                 refreshExpedicia();
             }
+            dGVExpedicia.Focus(); // fokus tabuľke ako v .NET: pod Mono by ostal vo vyhľadávacom poli, ktoré aj vypnuté berie klávesy
         }
 
 

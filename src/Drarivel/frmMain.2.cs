@@ -109,6 +109,7 @@ namespace Drarivel
                 textBox35.Text = "";
                 textBox35.Enabled = true;
             }
+            dataGridView7.Focus(); // fokus tabuľke ako v .NET: pod Mono by ostal vo vyhľadávacom poli, ktoré aj vypnuté berie klávesy
         }
 
         private void checkBox60_CheckedChanged(object sender, EventArgs e)

@@ -30,6 +30,7 @@ namespace Drarivel
                 textBox6.Enabled = false;
                 refreshZoznamVyrobkov();
             }
+            dGVZoznamVyrobkov.Focus(); // fokus tabuľke ako v .NET: pod Mono by ostal vo vyhľadávacom poli, ktoré aj vypnuté berie klávesy
         }
         private void dGVExpedicia_MouseDown(object sender, MouseEventArgs e)
         {

@@ -352,6 +352,7 @@ namespace Drarivel
                 textBox38.Enabled = true;
 
             }
+            dataGridView16.Focus(); // fokus tabuľke ako v .NET: pod Mono by ostal vo vyhľadávacom poli, ktoré aj vypnuté berie klávesy
         }
 
         private void textBox38_TextChanged(object sender, EventArgs e)

@@ -1,6 +1,6 @@
 // Stand-in for the MonthCalendar control library (namespace MonthCalendar: Calendar, DateItem, ...),
 // which cannot be had here. Built on System.Windows.Forms.MonthCalendar: clicking a day raises SelectDay,
-// moving to another month or year raises MonthChanged or YearChanged; added Dates are shown bold.
+// moving to another month or year raises MonthChanged or YearChanged, then SelectDay with the new date; added Dates are shown bold.
 using System;
 using System.Drawing;
 
@@ -81,10 +81,12 @@ namespace MonthCalendar
         protected override void OnDateChanged(System.Windows.Forms.DateRangeEventArgs e)
         {
             base.OnDateChanged(e);
-            DateTime d = e.Start;
-            if (d.Year != shown.Year) YearChanged?.Invoke(this, new ChangeYearEventArgs());
-            else if (d.Month != shown.Month) MonthChanged?.Invoke(this, new ChangeMonthEventArgs());
+            DateTime d = e.Start, before = shown;
             shown = d;
+            if (d.Year != before.Year) YearChanged?.Invoke(this, new ChangeYearEventArgs());
+            else if (d.Month != before.Month) MonthChanged?.Invoke(this, new ChangeMonthEventArgs());
+            else return;
+            SelectDay?.Invoke(this, new SelectDayEventArgs(d)); // the callers skip the SelectDay that follows a month or year change
         }
 
         protected override void OnDateSelected(System.Windows.Forms.DateRangeEventArgs e)

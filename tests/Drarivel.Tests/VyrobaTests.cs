@@ -84,7 +84,7 @@ namespace Drarivel.Tests
         public void Riadenie_vyroby_date_by_double_click_and_calendar_and_note()
         {
             int c = Dopyt("Prijatá", "C"), d = Dopyt("Vo výrobe", "D"), e = Dopyt("Prijatá", "E");
-            var day = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day == 15 ? 14 : 15);
+            var day = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 15).AddMonths(1);
             T.Main(main =>
             {
                 T.Page(main, "tabPage4");
@@ -98,6 +98,7 @@ namespace Drarivel.Tests
 
                 T.Click(g, T.Row(g, "IDCPOBJ", e), "DatumPrijatiaDoVyr", MouseButtons.Right);
                 var cal = main.Controls.OfType<MonthCalendar.Calendar>().Single();
+                T.Mouse(cal, Enumerable.Range(0, cal.Width * cal.Height).Select(i => new Point(i % cal.Width, i / cal.Width)).First(q => cal.HitTest(q).HitArea == System.Windows.Forms.MonthCalendar.HitArea.NextMonthButton));
                 T.Day(cal, day);
                 Assert.Equal("Zaradená do výroby", g.Rows[T.Row(g, "IDCPOBJ", e)].Cells["StatusDopytu"].Value);
                 T.Click(g, T.Row(g, "IDCPOBJ", e), "DatumPrijatiaDoVyr", clicks: 2);

@@ -51,7 +51,9 @@ namespace Drarivel.Tests
                 Assert.All(G(m).Rows.Cast<DataGridViewRow>(), r => Assert.Contains(zak, r.Cells["NazovVyrobku"].Value.ToString()));
                 DopytyTests.Stlpce(G(m), T.C<TextBox>(m, "textBox6"), "NazovVyrobku", zak + "-A");
                 Hladaj(m, "NazovVyrobku", zak);
-                T.Click(G(m), -1, "NazovVyrobku");
+                T.C<TextBox>(m, "textBox6").Focus(); // the user typed there; under Mono a click on a header does not move the focus
+                T.Mouse(G(m), G(m).GetCellDisplayRectangle(G(m).Columns["NazovVyrobku"].Index, -1, false).Location + new System.Drawing.Size(5, 5));
+                Assert.True(G(m).Focused);
                 Assert.Contains(G(m).Rows.Cast<DataGridViewRow>(), r => !r.Cells["NazovVyrobku"].Value.ToString().Contains(zak));
                 Assert.Equal("Názov výrobku", G(m).Columns["NazovVyrobku"].HeaderText);
             });

@@ -679,6 +679,7 @@ namespace Drarivel
                 textBox17.Text = "";
                 textBox17.Enabled = false;
             }
+            dGVVydajMat.Focus(); // fokus tabuľke ako v .NET: pod Mono by ostal vo vyhľadávacom poli, ktoré aj vypnuté berie klávesy
         }
 
         private void checkBox29_CheckedChanged(object sender, EventArgs e)
