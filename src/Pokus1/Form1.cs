@@ -449,6 +449,7 @@ namespace Drarivel
 
         private void dataGridView2_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            dataGridView2.ClearSelection(); dataGridView2.Rows[e.RowIndex].Selected = true; // Mono vyvolá CellClick skôr, ako označí kliknutý riadok (riadok na pozícii zdroja dát neoznačí vôbec)
             textBox46.Text = dataGridView2.SelectedRows[0].Cells["Meno"].Value.ToString();
             textBox47.Text = dataGridView2.SelectedRows[0].Cells["Priezvisko"].Value.ToString();
             textBox48.Text = dataGridView2.SelectedRows[0].Cells["Titul"].Value.ToString();

@@ -38,7 +38,8 @@ namespace Drarivel.Tests
         [Fact]
         public void Users_are_shown_on_a_click_edited_with_their_access_boxes_and_added()
         {
-            T.Exec("INSERT INTO tabusers (Meno, Priezvisko, Titul, Heslo, PristupovePrava, Status, Zaradenie) VALUES ('Anna', '" + p + "-A', '', 'a', 1, 'Aktívny', 'Výroba'), ('Boris', '" + p + "-B', 'Ing.', 'b', 5, 'Neaktívny', 'Administratíva')");
+            // Boris is the list's first row (ORDER BY priezvisko), the row a click leaves unselected under Mono
+            T.Exec("INSERT INTO tabusers (Meno, Priezvisko, Titul, Heslo, PristupovePrava, Status, Zaradenie) VALUES ('Anna', '" + p + "-Z', '', 'a', 1, 'Aktívny', 'Výroba'), ('Boris', '" + p + "-B', 'Ing.', 'b', 5, 'Neaktívny', 'Administratíva')");
             T.Main(main =>
             {
                 T.Page(main, "tpNastavenia");
