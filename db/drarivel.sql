@@ -357,3 +357,5 @@ CREATE VIEW `pohladstroje-zaradenie` AS SELECT z.IDUser AS iduser, z.IDStroj AS 
 -- Seed: the administrator who starts the program (password 'admin'); PristupovePrava 1048575 = bits 0-19, every tab page
 INSERT INTO tabusers (IDUsers, Meno, Priezvisko, Titul, Heslo, OnlineStatus, PristupovePrava, Status, Zaradenie)
   VALUES (1, 'Admin', 'Drarivel', '', 'admin', 'Offline', 1048575, 'Aktívny', 'Administratíva');
+-- IDs 1 and 2 belong to the administrators (the users list shows IDUsers > 2): the first user added gets ID 3
+ALTER TABLE tabusers AUTO_INCREMENT = 3;
