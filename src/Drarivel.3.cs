@@ -232,6 +232,10 @@ namespace Drarivel
         private void dataGridView16_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             this.Controls.Remove(monthcal);
+            monthcal.SelectDay -= new MonthCalendar.SelectDayEventHandler(monthcalSelectRemove);
+            monthcal.SelectDay -= new MonthCalendar.SelectDayEventHandler(monthcalSelectRemove2);
+            monthcal.MonthChanged -= new MonthCalendar.ChangeMonthEventHandler(monthChange);
+            monthcal.YearChanged -= new MonthCalendar.ChangeYearEventHandler(yearChange);
 
             // zneovidelnenie vysúvacieho menu na kliknutie - výber dňa
             if (e.Button == MouseButtons.Right)

@@ -209,6 +209,10 @@ namespace Drarivel
         private void dGVRV_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             this.Controls.Remove(monthcal);
+            monthcal.SelectDay -= new MonthCalendar.SelectDayEventHandler(monthcalSelectRemove);
+            monthcal.SelectDay -= new MonthCalendar.SelectDayEventHandler(monthcalSelectRemove2);
+            monthcal.MonthChanged -= new ChangeMonthEventHandler(monthChange);
+            monthcal.YearChanged -= new ChangeYearEventHandler(yearChange);
             if (e.Button == MouseButtons.Right)
             {
                 eRowIndexRV = e.RowIndex;

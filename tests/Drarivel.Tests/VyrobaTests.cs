@@ -23,6 +23,7 @@ namespace Drarivel.Tests
             T.Exec("DELETE FROM tabdopyt WHERE IDVyrobok = " + idv);
             T.Exec("DELETE FROM tabvykres WHERE IDVyrobok = " + idv);
             T.Exec("DELETE FROM tabvyrobok WHERE IDVyrobok = " + idv);
+            T.Exec("DELETE FROM tabziadanka WHERE `Názov` = '" + zak + "'");
         }
 
         int Dopyt(string status, string zc, int doVyroby = 10)
@@ -112,6 +113,18 @@ namespace Drarivel.Tests
                 T.C<Button>(main, "button115").PerformClick();
                 Assert.Equal("Pozor, 'ostré' hrany", Db(d, "PoznamkaOBJ"));
                 Assert.Equal("Pozor, 'ostré' hrany", g.Rows[T.Row(g, "IDCPOBJ", d)].Cells["PoznamkaOBJ"].Value);
+
+                // a calendar closed by a click on another cell, no day chosen: a Žiadanky date chosen later leaves the orders as they were
+                T.Click(g, T.Row(g, "IDCPOBJ", e), "DatumPrijatiaDoVyr", MouseButtons.Right);
+                T.Click(g, T.Row(g, "IDCPOBJ", c), "ZakCislo");
+                string sql = "SELECT GROUP_CONCAT(CONCAT_WS('|', IDVyroba, DatumPrijatiaDoVyr, DatumVydMat, DatumOdosNaKontr)) FROM tabvyroba", vyroba = Convert.ToString(T.Scalar(sql));
+                int z = T.Exec("INSERT INTO tabziadanka (`Status žiadanky`, `Názov`, `Termín`, IDUser) VALUES ('Schválená', '" + zak + "', CURDATE(), 1)");
+                T.Page(main, "tabPage19");
+                var g16 = T.C<DataGridView>(main, "dataGridView16");
+                T.Click(g16, T.Row(g16, "IDZiadanka", z), "Termín", MouseButtons.Right);
+                T.Day(main.Controls.OfType<MonthCalendar.Calendar>().Single(), day.AddDays(1));
+                Assert.Equal(day.AddDays(1), T.Scalar("SELECT `Termín` FROM tabziadanka WHERE IDZiadanka = " + z));
+                Assert.Equal(vyroba, Convert.ToString(T.Scalar(sql)));
             });
         }
 
