@@ -567,6 +567,7 @@ namespace Drarivel
 
         private void button99_Click(object sender, EventArgs e)
         {
+            if (dataGridView7.SelectedRows.Count == 0) return;
             if (dataGridView7.SelectedRows[0].Cells["Status"].Value.ToString() == "Prijatá")
             {
                 string sql = "UPDATE `drarivel`.`tab-nacenovanie` SET `Status` = 'Zrušená' WHERE `IDNacenovanie`= " + dataGridView7.SelectedRows[0].Cells["IDNacenovanie"].Value.ToString() + ";";

@@ -135,9 +135,9 @@ namespace Drarivel
                 dGVRV.DataSource = dt;
 
                 int intMaxZazNastranku = Convert.ToInt32(Math.Ceiling((double)classSQL.intCelkovyPocetZazanmov / (double)classSQL.intPocetNaStranu));
+                if (intMaxZazNastranku < 1) intMaxZazNastranku = 1;
                 label20.Text = numericUpDown12.Value.ToString() + "/" + intMaxZazNastranku.ToString();
 
-                if (intMaxZazNastranku < 1) intMaxZazNastranku = 1;
                 numericUpDown12.Maximum = intMaxZazNastranku;
 
                 dataGVSetColumnSortMode(dGVRV, DataGridViewColumnSortMode.NotSortable);
@@ -148,6 +148,7 @@ namespace Drarivel
         private void tabPage4_Enter(object sender, EventArgs e)
         {
             // pre kolecko myske
+            dGVRV.MouseWheel -= new MouseEventHandler(dGVRV_MouseWheel);
             dGVRV.MouseWheel += new MouseEventHandler(dGVRV_MouseWheel);
             refreshRV();
         }
@@ -581,9 +582,9 @@ namespace Drarivel
                 dGVZoznamVyrobkov.Visible = true;
 
                 int intMaxZazNastranku = Convert.ToInt32(Math.Ceiling((double)classSQL.intCelkovyPocetZazanmov / (double)classSQL.intPocetNaStranu));
+                if (intMaxZazNastranku < 1) intMaxZazNastranku = 1;
                 label12.Text = numericUpDown4.Value.ToString() + "/" + intMaxZazNastranku.ToString();
 
-                if (intMaxZazNastranku < 1) intMaxZazNastranku = 1;
                 numericUpDown4.Maximum = intMaxZazNastranku;
 
                 dataGVSetColumnSortMode(dGVZoznamVyrobkov, DataGridViewColumnSortMode.NotSortable);
@@ -616,7 +617,7 @@ namespace Drarivel
             button50.Enabled = false;
             cBPridajvyrobok.Items.Clear();
             classGlobal.FillCB(cBPridajvyrobok, "tabpomocnychudajov", "Hodnota", "Kategoria", "Pridať zákazníka");
-            cBPridajvyrobok.SelectedItem = -1;
+            cBPridajvyrobok.SelectedIndex = -1;
             panelPridatVyrobok.Visible = true;
             cBPridajvyrobok.Focus();
         }
@@ -624,14 +625,14 @@ namespace Drarivel
         private void panelPridatVyrobok_Leave(object sender, EventArgs e)
         {
             panelPridatVyrobok.Visible = false;
-            cBPridajvyrobok.SelectedItem = -1;
+            cBPridajvyrobok.SelectedIndex = -1;
         }
 
         private void button50_Click(object sender, EventArgs e)
         {
             panelPridatVyrobok.Visible = false;
             Form f2 = new frmPridatVyrobok(cBPridajvyrobok.Text.ToString());
-            cBPridajvyrobok.SelectedItem = -1;
+            cBPridajvyrobok.SelectedIndex = -1;
             f2.ShowDialog();
             f2.Dispose();
             refreshZoznamVyrobkov();

@@ -77,9 +77,9 @@ namespace Drarivel
 				dataGridView1.DataSource = results;
 
 				int max = Convert.ToInt32(Math.Ceiling((Decimal)classSQL.intCelkovyPocetZazanmov / classSQL.intPocetNaStranu));
-				lblStranka.Text = numericUpDown1.Value.ToString() + "/" + max.ToString();
 				if (max < 1)
 					max = 1;
+				lblStranka.Text = numericUpDown1.Value.ToString() + "/" + max.ToString();
 				numericUpDown1.Maximum = max;
 
 				classUser.boolEnableRowEnter = true;
@@ -620,7 +620,8 @@ namespace Drarivel
 
 		private void btnEditOBJ_Click(object sender, EventArgs e)
 		{
-			if (dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Odoslaná" && dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Pozastavená" && dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Zrušená")
+			if (dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Odoslaná" && dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Pozastavená" && dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Zrušená"
+				&& dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Odoslaný" && dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Pozastavený" && dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Zrušený")
 			{
 				Form frm = new frmEditDopyt(dataGridView1.SelectedRows[0].Cells["IDCPOBJ"].Value.ToString());
 				frm.ShowDialog();

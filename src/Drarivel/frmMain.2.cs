@@ -69,8 +69,8 @@ namespace Drarivel
                 classSQL.SQL(queryMySql, offset, classSQL.intPocetNaStranu, out dataTable1);
                 dataGridView7.DataSource = dataTable1;
                 int pocetStran = Convert.ToInt32(Math.Ceiling(Convert.ToDecimal(classSQL.intCelkovyPocetZazanmov) / Convert.ToDecimal(classSQL.intPocetNaStranu)));
-                label64.Text = (numericUpDown13.Value) + "/" + pocetStran.ToString();
                 if (pocetStran < 1) pocetStran = 1;
+                label64.Text = (numericUpDown13.Value) + "/" + pocetStran.ToString();
                 numericUpDown13.Maximum = pocetStran;
                 dataGVSetColumnSortMode(dataGridView7, DataGridViewColumnSortMode.NotSortable);
                 setDGV(dataGridView7, classUser.IndexNacenovanie, textBox35);

@@ -417,7 +417,7 @@ namespace Drarivel
                     if (textBoxN > textBoxO)
                     {
                         lPocetKusNaSklad.Text = "Počet ks NA SKLAD:  (" + eOdomiestnenie + ")";
-                        if (textBoxN >= textBoxO + eInt)
+                        if (textBoxN >= textBoxO + eInt && lTextKusNaSklad.Text != "")
                             btnButtonExp.Enabled = true;
                     }
                     if (textBoxN < textBoxO)

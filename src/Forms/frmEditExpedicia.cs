@@ -50,9 +50,10 @@ namespace Drarivel
             foreach (DataRow r in tblZaznamy.Rows)
             {
                 if (r["StatusSkladOperacie"].ToString() == "Vybavený") continue;
-                string naSklad = Convert.ToInt32(r["PocetKusovNaSklad"]).ToString();
-                classSQL.SQL("UPDATE `drarivel`.`tabexpedicia` SET `PocetVyrDobrychKusov` = " + Convert.ToInt32(r["PocetVyrDobrychKusov"])
-                    + ", `PocetOdoslanychKusov` = " + Convert.ToInt32(r["PocetOdoslanychKusov"]) + ", `PocetKusovNaSklad` = " + naSklad
+                Func<string, int> pocet = stlpec => r.IsNull(stlpec) ? 0 : Convert.ToInt32(r[stlpec]); // vymazaná bunka drží DBNull: počet 0
+                string naSklad = pocet("PocetKusovNaSklad").ToString();
+                classSQL.SQL("UPDATE `drarivel`.`tabexpedicia` SET `PocetVyrDobrychKusov` = " + pocet("PocetVyrDobrychKusov")
+                    + ", `PocetOdoslanychKusov` = " + pocet("PocetOdoslanychKusov") + ", `PocetKusovNaSklad` = " + naSklad
                     + " WHERE `IDExpedicia` = " + r["IDExpedicia"] + ";");
                 // nevybavená skladová operácia záznamu drží počet kusov na sklad
                 if (r["StatusSkladOperacie"].ToString() == "Nevybavený")

@@ -100,14 +100,15 @@ namespace Drarivel
         private void pd_PrintPage(object sender, PrintPageEventArgs e)
         {
             decimal cena = Convert.ToDecimal(Riadok["Cena"]);
+            using Font nadpis = new Font("Arial", 18, FontStyle.Bold), text = new Font("Arial", 12);
             e.Graphics.PageUnit = GraphicsUnit.Point; // v bodoch (1/72"); MarginBounds je v 1/100"
             float l = e.MarginBounds.Left * 0.72f, y = e.MarginBounds.Top * 0.72f;
-            e.Graphics.DrawString("Cenová ponuka č. " + IDN, new Font("Arial", 18, FontStyle.Bold), Brushes.Black, l, y);
+            e.Graphics.DrawString("Cenová ponuka č. " + IDN, nadpis, Brushes.Black, l, y);
             e.Graphics.DrawString("Dátum: " + DateTime.Today.ToString("dd.MM.yyyy") + "\n\nZákazník: " + Riadok["Zákazník"] +
                 "\n\nVýrobok: " + Riadok["Názov výrobku"] + "   " + Riadok["Iný názov"] + "\nRozmery: " + Riadok["SpojeneRozmery"] + "\nMateriál: " + Materialy() +
                 "\n\nPočet kusov: " + Riadok["Počet naceňovaných kusov"] + "\nCena za kus: " + cena.ToString("0.00") + " €\nCena spolu: " +
                 (cena * Convert.ToDecimal(Riadok["Počet naceňovaných kusov"])).ToString("0.00") + " €\n\n\nVypracoval(a): " +
-                (classUser.Titul + " " + classUser.Meno + " " + classUser.Priezvisko).Trim(), new Font("Arial", 12), Brushes.Black, l, y + 40);
+                (classUser.Titul + " " + classUser.Meno + " " + classUser.Priezvisko).Trim(), text, Brushes.Black, l, y + 40);
         }
     }
 }

@@ -41,6 +41,7 @@ namespace Drarivel
 
         private void Zobraz(Func<Image> obrazok)
         {
+            Image predosly = pictureBox1.Image;
             try
             {
                 pictureBox1.Image = obrazok();
@@ -52,6 +53,7 @@ namespace Drarivel
                 lblInfo.Text = "Súbor sa nedá zobraziť ako obrázok!";
                 lblInfo.Visible = true;
             }
+            predosly?.Dispose(); // predošlý výkres pri prepnutí
         }
     }
 }

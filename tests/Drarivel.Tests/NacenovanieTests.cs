@@ -147,6 +147,9 @@ namespace Drarivel.Tests
                 T.Pump(300);
                 Assert.True(main.Visible && !main.IsDisposed);
                 Assert.Equal("Zrušená", Col(main, "Status")[T.Row(Grid(main), "IDNacenovanie", idP)]);
+                T.Click(Grid(main), -1, "Zákazník");
+                T.C<TextBox>(main, "textBox35").Text = U + "-nikto"; // no row listed, none selected
+                Assert.Empty(T.Modal(() => T.C<Button>(main, "button99").PerformClick()));
             });
             Assert.Equal("Zrušená", Db(idP)["Status"]);
             Assert.Equal("Nacenená", Db(idN)["Status"]);

@@ -114,6 +114,8 @@ namespace Drarivel.Tests
                 var tb = panel();
                 tb[0].Text = "10"; tb[1].Text = "6"; tb[2].Text = "5";
                 Assert.False(ulozit().Enabled);
+                tb[2].Text = "";
+                Assert.False(ulozit().Enabled);
                 tb[2].Text = "4";
                 main.Controls.Find("pPocetKusovExp", false).Single().Controls.OfType<RadioButton>().Last().Checked = true;
                 Assert.Equal(new[] { "|Operácia úspešná!" }, T.Modal(() => ulozit().PerformClick()));
@@ -272,6 +274,7 @@ namespace Drarivel.Tests
                     Assert.True(z.Rows[0].Cells["PocetKusovNaSklad"].ReadOnly);
                     Assert.False(z.Rows[1].Cells["PocetKusovNaSklad"].ReadOnly);
                     Assert.Equal("Bez skladovej operácie", z.Rows[2].Cells["StatusSkladOperacie"].Value);
+                    z.Rows[2].Cells["PocetVyrDobrychKusov"].Value = DBNull.Value; // a cleared cell, as .NET's grid stores it (Mono's refuses the empty text)
                     foreach (var (row, col, val) in new[] { (1, "PocetKusovNaSklad", "1"), (2, "PocetOdoslanychKusov", "4") })
                     {
                         z.CurrentCell = z.Rows[row].Cells[col];
@@ -289,7 +292,7 @@ namespace Drarivel.Tests
                 v.Close();
             });
             Assert.Equal("Čiastočne odoslaná", S("SELECT StatusDopytu FROM tabdopyt WHERE IDCPOBJ = " + o));
-            Assert.Equal("5|3|2,5|3|1,5|4|2", S("SELECT GROUP_CONCAT(CONCAT_WS('|', PocetVyrDobrychKusov, PocetOdoslanychKusov, PocetKusovNaSklad) ORDER BY IDExpedicia) FROM tabexpedicia WHERE IDDopyt = " + d));
+            Assert.Equal("5|3|2,5|3|1,0|4|2", S("SELECT GROUP_CONCAT(CONCAT_WS('|', PocetVyrDobrychKusov, PocetOdoslanychKusov, PocetKusovNaSklad) ORDER BY IDExpedicia) FROM tabexpedicia WHERE IDDopyt = " + d));
             Assert.Equal("1", S("SELECT Pocet FROM tabskladvyrobkov WHERE IDOperacia = " + op));
         }
 

@@ -133,7 +133,7 @@ namespace Drarivel.Tests
         {
             string st = page == "tabPage3" ? "Zaradená do výroby" : "Prijatá";
             int a = Dopyt(st, "A"), b = Dopyt("Pozastavená", "B");
-            T.Exec("INSERT INTO tabdopyt (TypDopytu, StatusDopytu, ZakCislo, IDVyrobok, DatumPotvrdeny) SELECT 'Objednávka', '" + st + "', CONCAT('" + zak + "-P', seq), " + idv + ", '2199-12-31' FROM seq_1_to_60");
+            T.Exec("INSERT INTO tabdopyt (TypDopytu, StatusDopytu, ZakCislo, IDVyrobok, DatumPotvrdeny) SELECT 'Objednávka', '" + st + "', CONCAT('" + zak + "-P', seq), " + idv + ", '2199-12-31' FROM seq_1_to_150");
             T.Exec("INSERT INTO tabvyroba (IDDopyt, IDUsers) SELECT IDCPOBJ, 1 FROM tabdopyt WHERE ZakCislo LIKE '" + zak + "-P%'");
             var png = new System.IO.MemoryStream();
             new Bitmap(23, 9).Save(png, System.Drawing.Imaging.ImageFormat.Png);
@@ -157,6 +157,10 @@ namespace Drarivel.Tests
                 strana.Value = 2;
                 Assert.Equal("2/" + strana.Maximum, T.C<Label>(main, page == "tabPage3" ? "label22" : "label20").Text);
                 Assert.DoesNotContain(g.Rows.Cast<DataGridViewRow>(), r => prva.Contains((int)r.Cells["IDCPOBJ"].Value));
+                strana.Value = 1;
+                T.Page(main, "tabPage1"); T.Page(main, page); // the page entered twice: one wheel step still moves one page
+                T.Raise(g, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 5, 5, 120));
+                Assert.Equal(2, strana.Value);
                 strana.Value = 1;
                 T.C<TextBox>(main, search).Text = zak + "-A";
                 Assert.True(has(a) && !has(b));

@@ -367,6 +367,7 @@ namespace Drarivel
 
         private void tabPage3_Enter(object sender, EventArgs e)
         {
+            dGVVydajMat.MouseWheel -= dGVVydajMat_MouseWheel;
             dGVVydajMat.MouseWheel += dGVVydajMat_MouseWheel;
             refreshVydajMat();
         }
@@ -415,8 +416,8 @@ namespace Drarivel
 
 
             int pocetStran = Convert.ToInt32(Math.Ceiling((double)classSQL.intCelkovyPocetZazanmov / (double)classSQL.intPocetNaStranu));
-            label22.Text = numericUpDown14.Value.ToString() + "/" + pocetStran.ToString();
             if (pocetStran < 1) pocetStran = 1;
+            label22.Text = numericUpDown14.Value.ToString() + "/" + pocetStran.ToString();
             numericUpDown14.Maximum = pocetStran;
             dataGVSetColumnSortMode(dGVVydajMat, DataGridViewColumnSortMode.NotSortable);
             setDGV(dGVVydajMat, classUser.IndexVydajMat, textBox17);
@@ -567,7 +568,7 @@ namespace Drarivel
         {
             TextBox tB = sender as TextBox;
             if (tB.Text != "")
-                lpocet = Convert.ToInt32(tB.Text);
+                int.TryParse(tB.Text, out lpocet); // vložený text nemusí byť číslo: 0
             else
                 lpocet = 0;
         }
