@@ -574,6 +574,7 @@ namespace Drarivel
 
 		private void button63_Click(object sender, EventArgs e)
 		{
+			if (dataGridView1.Rows.Count == 0) return; // prázdny zoznam: setDGV nezmenil IndexDopyt z ID záznamu na riadok
 			DataGridViewRow row = dataGridView1.Rows[classUser.IndexDopyt];
 
 			string xQuerry;

@@ -251,6 +251,9 @@ namespace Drarivel.Tests
                     seen.Add((string)Dopyt("StatusDopytu", N(i)));
                     Assert.Equal(seen.Last(), G(m).Rows[T.Row(G(m), "CisloOBJ", N(i))].Cells["StatusDopytu"].Value);
                 }
+                T.Click(G(m), -1, "CisloOBJ");
+                T.C<TextBox>(m, "textBox4").Text = zak + "-nikto"; // no row listed: the kept index is still a record ID
+                T.C<Button>(m, "button63").PerformClick();
             });
             Assert.Equal(new[] { "Pozastavená", "Zrušená", "Prijatá", "Pozastavený", "Na lapovni" }, seen);
         }
