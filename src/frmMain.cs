@@ -621,6 +621,7 @@ namespace Drarivel
 
 		private void btnEditOBJ_Click(object sender, EventArgs e)
 		{
+			if (dataGridView1.CurrentRow == null) return;
 			if (dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Odoslaná" && dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Pozastavená" && dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Zrušená"
 				&& dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Odoslaný" && dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Pozastavený" && dataGridView1.CurrentRow.Cells["StatusDopytu"].Value.ToString() != "Zrušený")
 			{

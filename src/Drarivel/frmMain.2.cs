@@ -337,6 +337,7 @@ namespace Drarivel
 
         private void dataGridView7_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (dataGridView7.SelectedRows.Count == 0) return;
             if (classUser.ID == 1 || classUser.ID == 4)  //kompletny pristup
             {
                 frmNacenovanie frmNacenovanie = new frmNacenovanie(Convert.ToInt32(dataGridView7.SelectedRows[0].Cells["IDNacenovanie"].Value),
