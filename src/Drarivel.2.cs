@@ -250,6 +250,7 @@ namespace Drarivel
 
         private void comboBox8_SelectedValueChanged(object sender, EventArgs e)
         {
+            comboBox6.DataSource = null;
             comboBox6.Items.Clear();
             string StrSQL = "SELECT CONCAT (`Vyrobca`, ' - ', `ModelStroja`) AS `Stroj`, `IDStroj` FROM `drarivel`.tabstroje WHERE `Dielna` = '" + MySqlHelper.EscapeString(comboBox8.Text) + "';";
             DataTable dtZakazkyVstroji = new DataTable();
@@ -329,6 +330,7 @@ namespace Drarivel
                 //-------------------- Plánovaná údržba -----------------
                 if (comboBox5.Text == "Plánovaná údržba")
                 {
+                    comboBox15.DataSource = null;
                     comboBox15.Items.Clear();
                     string StrSQL = "select `popisPU`, `IDUdrzba` from `tabudrzba` where IDstroja =" + comboBox6.SelectedValue.ToString() + ";";
                     DataTable dt = new DataTable();
@@ -467,7 +469,7 @@ namespace Drarivel
             if (dataGridView3.Controls.OfType<HScrollBar>().First().Visible == true) intPomocnaPremenna = dataGridView3.Controls.OfType<HScrollBar>().First().Height;
             int intPomocnaPremenna2 = dataGridView3.ColumnHeadersHeight;
             if (intPomocnaPremenna2 < 25) intPomocnaPremenna2 = 34;
-            classSQL.intPocetNaStranu = Convert.ToInt32(Math.Floor((double)((dataGridView3.Height - intPomocnaPremenna2 - intPomocnaPremenna - 2) / 22)));
+            classSQL.intPocetNaStranu = Math.Max(1, Convert.ToInt32(Math.Floor((double)((dataGridView3.Height - intPomocnaPremenna2 - intPomocnaPremenna - 2) / 22))));
             if (dataGridView3.SelectedRows.Count > 0) classUser.IndexZmatkovitost = Convert.ToInt32(dataGridView3[dataGridView3.Columns["IDCPOBJ"].Index, dataGridView3.SelectedRows[0].Index].Value.ToString());
             else classUser.IndexZmatkovitost = 0;
             string strChangedColorColumn = "";
@@ -522,6 +524,7 @@ namespace Drarivel
             textBox30.Enabled = false;
             radioButton2.Checked = true;
             if (!ZmatkovitostColorIndex.Equals(-1)) dataGridView3.Columns[ZmatkovitostColorIndex].DefaultCellStyle.BackColor = Color.Empty;
+            ZmatkovitostColorIndex = -1;
         }
 
         private void dateTimePicker2_ValueChanged(object sender, EventArgs e)

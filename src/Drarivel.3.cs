@@ -130,6 +130,7 @@ namespace Drarivel
 
         private void panel41_Click(object sender, EventArgs e)
         {
+            if (dataGridView11.SelectedRows.Count == 0) return;
             Form frm = new frmAddFirma(Convert.ToInt32(dataGridView11.SelectedRows[0].Cells["IDFirma"].Value.ToString()));
             frm.Location = new Point(trackBar1.Location.X + 20, trackBar1.Location.Y + 116);
             frm.ShowDialog();
@@ -139,6 +140,7 @@ namespace Drarivel
 
         private void panel64_Click(object sender, EventArgs e)
         {
+            if (dataGridView11.SelectedRows.Count == 0) return;
             Form frm = new frmAddFirma(Convert.ToInt32(dataGridView11.SelectedRows[0].Cells["IDFirma"].Value.ToString()), true);
             frm.Location = new Point(trackBar1.Location.X + 20, trackBar1.Location.Y + 116);
             frm.ShowDialog();
@@ -238,7 +240,7 @@ namespace Drarivel
             monthcal.YearChanged -= new MonthCalendar.ChangeYearEventHandler(yearChange);
 
             // zneovidelnenie vysúvacieho menu na kliknutie - výber dňa
-            if (e.Button == MouseButtons.Right)
+            if (e.Button == MouseButtons.Right && e.RowIndex >= 0 && e.ColumnIndex >= 0)
             {
                 eRowIndexRV = e.RowIndex;
                 eColumnIndexRV = e.ColumnIndex;
@@ -253,6 +255,7 @@ namespace Drarivel
 
         private void dataGridView16_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
         {
+            if (e.ColumnIndex < 0) return;
             if (dataGridView16.Columns[e.ColumnIndex].Name == "Dátum schválenia" || dataGridView16.Columns[e.ColumnIndex].Name == "Dátum odoslania" || dataGridView16.Columns[e.ColumnIndex].Name == "Potvrdený dátum" || dataGridView16.Columns[e.ColumnIndex].Name == "Dátum prijatia" || dataGridView16.Columns[e.ColumnIndex].Name == "Dátum vybavenia" || dataGridView16.Columns[e.ColumnIndex].Name == "Termín")
             {
                 if (bSignalRight)

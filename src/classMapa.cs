@@ -89,6 +89,7 @@ namespace Drarivel
         public static void SearchGoogleAPI(string hladanyNazov, string paramArr)
         {
             RootObject rootObject = new RootObject();
+            if (dataTable != null) dataTable.Rows.Clear();
             string Url = "http://maps.googleapis.com/maps/api/geocode/json?" + paramArr + hladanyNazov + "&sensor=false";
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url);
 

@@ -186,7 +186,7 @@ namespace Drarivel
                 classUser.IndexPoziadavka = 0;
 
             #region automaticke zistenie poctu noznamov
-            classSQL.intPocetNaStranu = Convert.ToInt32(Math.Floor((Double)((dataGridView14.Height - vyskaHeaders - posunuty - 2) / 22))); //nastavenie poctu zaznamov
+            classSQL.intPocetNaStranu = Math.Max(1, Convert.ToInt32(Math.Floor((Double)((dataGridView14.Height - vyskaHeaders - posunuty - 2) / 22)))); //nastavenie poctu zaznamov
             #endregion
 
             string queryFilter2 = " (`StatusPoziadavky` = 'Prázdna hodnota'";
@@ -743,6 +743,7 @@ namespace Drarivel
             label92.Text = row.Cells["Počet brúsení"].Value.ToString();
             if(row.Cells["Dátum vyradenia"].Value.ToString() != "")
             label98.Text = Convert.ToDateTime(row.Cells["Dátum vyradenia"].Value).ToString("yyyy.MM.dd");
+            else label98.Text = "";
             flowLayoutPanel2.Controls.Clear();
             flowLayoutPanel3.Controls.Clear();
             DataTable dataTable = new DataTable();

@@ -110,7 +110,7 @@ namespace Drarivel
         {
             if (textBox44.Text != "")
             {
-                if (Convert.ToInt32(textBox44.Text) > 0)
+                if (int.TryParse(textBox44.Text, out int pocet) && pocet > 0)
                     button192.Enabled = true;
                 else
                     button192.Enabled = false;

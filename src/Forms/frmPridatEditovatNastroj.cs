@@ -71,12 +71,13 @@ namespace Drarivel
         private void btnOK_Click(object sender, EventArgs e)
         {
             dgvSpec.EndEdit();
+            BindingContext[tabSpec].EndCurrentEdit(); // aj úprava riadku, inak ostane Unchanged a UPDATE sa nevykoná
             foreach (DataRow r in tabSpec.Rows)
             {
-                // frmMain ukazuje brúsiteľnú špecifikáciu v NumericUpDown (Convert.ToInt32, 0 - 9999)
-                if (r.RowState != DataRowState.Deleted && r["Brúsiteľný"] is bool b && b && !(int.TryParse(r["Dáta špecifikácie"].ToString(), out int d) && d >= 0 && d <= 9999))
+                // frmMain ukazuje brúsiteľnú špecifikáciu v NumericUpDown (číslo 0 - 9999, desatinná čiarka alebo bodka)
+                if (r.RowState != DataRowState.Deleted && r["Brúsiteľný"] is bool b && b && !(decimal.TryParse(r["Dáta špecifikácie"].ToString().Replace(",", "."), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out decimal d) && d >= 0 && d <= 9999))
                 {
-                    MessageBox.Show("Brúsiteľná špecifikácia '" + r["Názov špecifikácie"] + "' musí mať dáta celé číslo 0 - 9999!");
+                    MessageBox.Show("Brúsiteľná špecifikácia '" + r["Názov špecifikácie"] + "' musí mať dáta číslo 0 - 9999!");
                     return;
                 }
             }

@@ -52,7 +52,8 @@ namespace Drarivel
             PrintDocument pd = new PrintDocument();
             pd.DocumentName = "Štatistika zmätkovitosti";
             pd.PrintPage += pd_PrintPage;
-            pd.Print();
+            try { pd.Print(); }
+            catch (Exception ex) { MessageBox.Show("Tlač sa nepodarila: " + ex.Message); return; }
             Close();
         }
 
@@ -63,7 +64,7 @@ namespace Drarivel
             float l = e.MarginBounds.Left * 0.72f, y = e.MarginBounds.Top * 0.72f;
             if (Index == 0)
             {
-                e.Graphics.DrawString("Štatistika zmätkovitosti", new Font("Arial", 16, FontStyle.Bold), Brushes.Black, l, y);
+                using (Font ft = new Font("Arial", 16, FontStyle.Bold)) e.Graphics.DrawString("Štatistika zmätkovitosti", ft, Brushes.Black, l, y);
                 e.Graphics.DrawString(Suhrn, f, Brushes.Black, l, y + 30);
                 y += 60 + Suhrn.Split('\n').Length * 12;
             }
@@ -83,6 +84,7 @@ namespace Drarivel
                 if (r >= 0) Index++;
                 y += 14;
             }
+            f.Dispose(); fb.Dispose();
             e.HasMorePages = Index < Riadky.Length;
         }
 

@@ -47,7 +47,8 @@ namespace Drarivel
             }
             Index = 0;
             pd.PrintPage += pd_PrintPage;
-            pd.Print();
+            try { pd.Print(); }
+            catch (Exception ex) { MessageBox.Show("Tlač sa nepodarila: " + ex.Message); return; }
             DialogResult = DialogResult.OK;
             Close();
         }
@@ -55,12 +56,13 @@ namespace Drarivel
         private void pd_PrintPage(object sender, PrintPageEventArgs e)
         {
             Font f = new Font("Arial", 8), fb = new Font("Arial", 8, FontStyle.Bold), fn = new Font("Arial", 10);
+            int od = Index;
             e.Graphics.PageUnit = GraphicsUnit.Point; // v bodoch (1/72"); MarginBounds je v 1/100"
             float l = e.MarginBounds.Left * 0.72f, y = e.MarginBounds.Top * 0.72f;
             if (Index == 0)
             {
                 string hlavicka = "Dátum: " + DateTime.Today.ToString("dd.MM.yyyy") + "\n\nAdresát:\n" + tbAdresat.Text.Replace("\r", "");
-                e.Graphics.DrawString(cbFormular.Text.ToUpper(), new Font("Arial", 16, FontStyle.Bold), Brushes.Black, l, y);
+                using (Font ft = new Font("Arial", 16, FontStyle.Bold)) e.Graphics.DrawString(cbFormular.Text.ToUpper(), ft, Brushes.Black, l, y);
                 e.Graphics.DrawString(hlavicka, fn, Brushes.Black, l, y + 30);
                 y += 45 + hlavicka.Split('\n').Length * 12;
             }
@@ -80,10 +82,13 @@ namespace Drarivel
                 if (r >= 0) Index++;
                 y += 12;
             }
-            if (Index >= Riadky.Length)
-                e.Graphics.DrawString("Poznámka:\n" + tbPoznamka.Text.Replace("\r", "") + "\n\nVypracoval(a): " + (classUser.Titul + " " + classUser.Meno + " " + classUser.Priezvisko).Trim(),
-                    fn, Brushes.Black, l, y + 15);
-            e.HasMorePages = Index < Riadky.Length;
+            string blok = "Poznámka:\n" + tbPoznamka.Text.Replace("\r", "") + "\n\nVypracoval(a): " + (classUser.Titul + " " + classUser.Meno + " " + classUser.Priezvisko).Trim();
+            // poznámka a autor na ďalšiu stranu, ak sa nezmestia pod posledné riadky (na strane bez riadkov sa tlačia vždy)
+            bool tlacitBlok = Index >= Riadky.Length && (Index == od || y + 15 + blok.Split('\n').Length * 12 < e.MarginBounds.Bottom * 0.72f);
+            if (tlacitBlok)
+                e.Graphics.DrawString(blok, fn, Brushes.Black, l, y + 15);
+            f.Dispose(); fb.Dispose(); fn.Dispose();
+            e.HasMorePages = !tlacitBlok;
         }
 
         private void btnZrusit_Click(object sender, EventArgs e)

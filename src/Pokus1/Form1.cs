@@ -304,15 +304,15 @@ namespace Drarivel
         {
             if (dataGridView18.SelectedRows.Count > 0)
             {
-                label176.Text = dataGridView18.SelectedRows[0].Cells["Zákazník"].Value.ToString();
-                label178.Text = dataGridView18.SelectedRows[0].Cells["Spojené rozmery"].Value.ToString();
-                label180.Text = dataGridView18.SelectedRows[0].Cells["Materiál"].Value.ToString() + "+" + dataGridView18.SelectedRows[0].Cells["Úprava materiálu"].Value.ToString();
-                label162.Text = dataGridView18.SelectedRows[0].Cells["Rezanie"].Value.ToString();
-                label163.Text = dataGridView18.SelectedRows[0].Cells["Klasika"].Value.ToString();
-                label164.Text = dataGridView18.SelectedRows[0].Cells["Impregnacia"].Value.ToString();
-                label165.Text = dataGridView18.SelectedRows[0].Cells["CNC"].Value.ToString();
-                label166.Text = dataGridView18.SelectedRows[0].Cells["KontrolaLapovanie"].Value.ToString();
-                label167.Text = dataGridView18.SelectedRows[0].Cells["ChybyMaterialu"].Value.ToString();
+                label176.Text = dataGridView18.Rows[e.RowIndex].Cells["Zákazník"].Value.ToString();
+                label178.Text = dataGridView18.Rows[e.RowIndex].Cells["Spojené rozmery"].Value.ToString();
+                label180.Text = dataGridView18.Rows[e.RowIndex].Cells["Materiál"].Value.ToString() + "+" + dataGridView18.Rows[e.RowIndex].Cells["Úprava materiálu"].Value.ToString();
+                label162.Text = dataGridView18.Rows[e.RowIndex].Cells["Rezanie"].Value.ToString();
+                label163.Text = dataGridView18.Rows[e.RowIndex].Cells["Klasika"].Value.ToString();
+                label164.Text = dataGridView18.Rows[e.RowIndex].Cells["Impregnacia"].Value.ToString();
+                label165.Text = dataGridView18.Rows[e.RowIndex].Cells["CNC"].Value.ToString();
+                label166.Text = dataGridView18.Rows[e.RowIndex].Cells["KontrolaLapovanie"].Value.ToString();
+                label167.Text = dataGridView18.Rows[e.RowIndex].Cells["ChybyMaterialu"].Value.ToString();
             }
         }
 
@@ -653,7 +653,7 @@ namespace Drarivel
 
         private void dataGridView19_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView19.SelectedRows.Count > 0) infoNastroja(dataGridView19.SelectedRows[0]);
+            if (dataGridView19.SelectedRows.Count > 0) infoNastroja(dataGridView19.Rows[e.RowIndex]);
         }
 
         private void infoNastroja(DataGridViewRow dgvr)
@@ -682,17 +682,17 @@ namespace Drarivel
 
         private void dataGridView20_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView20.SelectedRows.Count > 0) infoNastroja(dataGridView20.SelectedRows[0]);
+            if (dataGridView20.SelectedRows.Count > 0) infoNastroja(dataGridView20.Rows[e.RowIndex]);
         }
 
         private void dataGridView22_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView22.SelectedRows.Count > 0) infoNastroja(dataGridView22.SelectedRows[0]);
+            if (dataGridView22.SelectedRows.Count > 0) infoNastroja(dataGridView22.Rows[e.RowIndex]);
         }
 
         private void dataGridView21_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView21.SelectedRows.Count > 0) infoNastroja(dataGridView21.SelectedRows[0]);
+            if (dataGridView21.SelectedRows.Count > 0) infoNastroja(dataGridView21.Rows[e.RowIndex]);
         }
 
         private void button184_Click(object sender, EventArgs e)
@@ -758,7 +758,7 @@ namespace Drarivel
         {
             if (textBox40.Text != "")
             {
-                if (Convert.ToInt32(textBox40.Text) - Convert.ToInt32(label210.Text) == 1) button187.Enabled = true;
+                if (int.TryParse(textBox40.Text, out int cislo) && cislo - Convert.ToInt32(label210.Text) == 1) button187.Enabled = true;
                 else button187.Enabled = false;
             }
         }

@@ -87,25 +87,32 @@ namespace Drarivel.Tests
                 {
                     T.C<TextBox>(f, "tbPoradoveCislo").Text = p + "-1";
                     T.C<ComboBox>(f, "cbKategoria").Text = "Fréza";
+                    var vyradenie = T.C<DateTimePicker>(f, "dtpDatumVyradenia");
+                    vyradenie.Value = new DateTime(2020, 1, 2);
+                    vyradenie.Checked = true;
                     T.C<Button>(f, "btnOK").PerformClick();
                 });
                 T.Modal(() => Klik(T.C<Button>(main, "button138")), f =>
                 {
                     T.C<TextBox>(f, "tbPoradoveCislo").Text = p + "-2";
                     T.C<ComboBox>(f, "cbKategoria").Text = "Vrták";
-                    T.C<TextBox>(f, "tbNazovSpec").Text = "Priemer"; T.C<TextBox>(f, "tbDataSpec").Text = "12";
+                    T.C<TextBox>(f, "tbNazovSpec").Text = "Priemer"; T.C<TextBox>(f, "tbDataSpec").Text = "12,5";
                     T.C<CheckBox>(f, "chkBrusitelny").Checked = true;
                     T.C<Button>(f, "btnPridatSpec").PerformClick();
                     T.C<TextBox>(f, "tbNazovSpec").Text = "Materiál"; T.C<TextBox>(f, "tbDataSpec").Text = "HSS";
                     T.C<Button>(f, "btnPridatSpec").PerformClick();
                     T.C<Button>(f, "btnOK").PerformClick();
                 });
-                Assert.Equal("", Specs(T.Scalar("SELECT `IDNástroj` FROM tabnastroje WHERE `Poradové číslo` = '" + p + "-1'")));
+                object id1 = T.Scalar("SELECT `IDNástroj` FROM tabnastroje WHERE `Poradové číslo` = '" + p + "-1'");
+                Assert.Equal("", Specs(id1));
                 object id = T.Scalar("SELECT `IDNástroj` FROM tabnastroje WHERE `Poradové číslo` = '" + p + "-2'");
-                Assert.Equal("1:Priemer:12|0:Materiál:HSS", Specs(id));
+                Assert.Equal("1:Priemer:12,5|0:Materiál:HSS", Specs(id));
                 var g = T.C<DataGridView>(main, "dataGridView17");
+                T.Click(g, T.Row(g, "IDNástroj", id1), "Poradové číslo");
+                Assert.Equal("2020.01.02", T.C<Label>(main, "label98").Text);
                 T.Click(g, T.Row(g, "IDNástroj", id), "Poradové číslo");
-                Assert.Equal(p + "-2|Vrták", T.C<Label>(main, "label82").Text + "|" + T.C<Label>(main, "label78").Text);
+                Assert.Equal(p + "-2|Vrták|", T.C<Label>(main, "label82").Text + "|" + T.C<Label>(main, "label78").Text + "|" + T.C<Label>(main, "label98").Text);
+                Assert.Equal(12.5m, T.C<FlowLayoutPanel>(main, "flowLayoutPanel3").Controls[0].Controls.OfType<NumericUpDown>().Single().Value);
                 Assert.Equal(2, T.C<FlowLayoutPanel>(main, "flowLayoutPanel2").Controls.Count + T.C<FlowLayoutPanel>(main, "flowLayoutPanel3").Controls.Count);
                 T.Modal(() => Klik(T.C<Button>(main, "button137")), f =>
                 {
@@ -116,15 +123,20 @@ namespace Drarivel.Tests
                     T.C<Button>(f, "btnOdobratSpec").PerformClick();
                     T.C<Button>(f, "btnOK").PerformClick();
                 });
-                Assert.Equal("1:Priemer:12", Specs(id));
+                Assert.Equal("1:Priemer:12,5", Specs(id));
                 T.Click(g, T.Row(g, "IDNástroj", id), "Poradové číslo");
                 T.Modal(() => Klik(T.C<Button>(main, "button137")), f =>
                 {
                     Assert.Equal("upravený", T.C<TextBox>(f, "tbPoznamka").Text);
                     T.C<NumericUpDown>(f, "nudPocetPouziti").Value = 3;
+                    var dgv = T.C<DataGridView>(f, "dgvSpec");
+                    dgv.CurrentCell = dgv.Rows[0].Cells["Dáta špecifikácie"];
+                    dgv.BeginEdit(true);
+                    dgv.EditingControl.Text = "13"; // typed into the cell, then OK without leaving the row
                     T.C<Button>(f, "btnOK").PerformClick();
                 });
                 Assert.Equal("upravený|3", T.Scalar("SELECT CONCAT(`Poznámka`, '|', `Počet použití`) FROM tabnastroje WHERE `IDNástroj` = " + id));
+                Assert.Equal("1:Priemer:13", Specs(id));
             });
         }
     }

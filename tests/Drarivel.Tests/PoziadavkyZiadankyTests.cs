@@ -19,7 +19,7 @@ namespace Drarivel.Tests
 
         public PoziadavkyZiadankyTests()
         {
-            idf = T.Exec("INSERT INTO tabfirmy (FirmaMeno, FirmaUlica, FirmaMesto) VALUES ('" + U + "-F', 'Hlavná', 'Žilina')");
+            idf = T.Exec("INSERT INTO tabfirmy (FirmaMeno, FirmaUlica, FirmaMesto) VALUES ('" + U + "-F (SK)', 'Hlavná', 'Žilina')");
         }
 
         public void Dispose()
@@ -221,7 +221,7 @@ namespace Drarivel.Tests
                     for (int i = 0; i < 3; i++) T.C<Button>(f, "button1").PerformClick();
                     Panel p1 = T.C<Panel>(f, "1"), p2 = T.C<Panel>(f, "2"), p3 = T.C<Panel>(f, "3");
                     T.C<TextBox>(p1, "tbNazov").Text = U + "-Vzo";
-                    Assert.Equal(U + "-F   (" + idf + ")", T.C<TextBox>(p1, "tbFirma").Text);
+                    Assert.Equal(U + "-F (SK)   (" + idf + ")", T.C<TextBox>(p1, "tbFirma").Text);
                     T.C<NumericUpDown>(p1, "nudPocet").Value = 5;
                     T.C<NumericUpDown>(p1, "nudMnozstvo").Value = 2.5m;
                     T.Modal(() => T.C<Button>(p1, "btnJednotka").PerformClick(), m => { T.C<TextBox>(m, "tbHodnota").Text = U + "zrus"; T.C<Button>(m, "btnCancel").PerformClick(); });
@@ -264,6 +264,7 @@ namespace Drarivel.Tests
                 Assert.False(Je(main, zm));
                 Vyber(main, vzor, "button129");
                 Assert.False(Je(main, vzor));
+                T.Modal(() => Vyber(main, posledna, "button128"), f => T.Modal(() => T.C<Button>(f, "btnOK").PerformClick()));
             });
             File.Delete(file);
             var r = T.Q("SELECT * FROM tabziadanka WHERE `Názov` = '" + U + "-Vzo'").Rows[0];
@@ -276,7 +277,7 @@ namespace Drarivel.Tests
             Assert.Equal(0L, T.Scalar("SELECT COUNT(*) FROM tabpomocnychudajov WHERE Hodnota = '" + U + "zrus'"));
             Assert.Equal("7|" + T.Scalar("SELECT IDFirma FROM tabfirmy WHERE FirmaMeno = '" + U + "-NovaE'"), Q(ed, "Počet kusov") + "|" + Q(ed, "Firma"));
             Assert.Equal(Png(16, 8), (byte[])T.Scalar("SELECT NakresData FROM tabziadankanakres WHERE IDZiadanka = " + ed));
-            Assert.Equal("False|false|True", Q(zm, "Status") + "|" + Q(vzor, "Status") + "|" + Q(posledna, "Status"));
+            Assert.Equal("False|false|True|" + idf, Q(zm, "Status") + "|" + Q(vzor, "Status") + "|" + Q(posledna, "Status") + "|" + Q(posledna, "Firma"));
         }
 
         [Fact]

@@ -80,8 +80,8 @@ namespace Drarivel
                 numeric1B.DecimalPlaces = 3;
                 numeric1B.Name = "Dáta špecifikácie";
                 numeric1B.Maximum = 9999;
-                numeric1B.Value = Convert.ToInt32(_DataSpec);
-                numeric1B.Tag = Convert.ToInt32(_DataSpec);
+                numeric1B.Value = Convert.ToDecimal(_DataSpec.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+                numeric1B.Tag = numeric1B.Value;
                 numeric1B.Margin = new System.Windows.Forms.Padding(1, 1, 1, 1);
 
 
@@ -147,6 +147,7 @@ namespace Drarivel
                 button70.Enabled = false;
 
                 comboBox8.Items.Clear();
+                comboBox6.DataSource = null;
                 comboBox6.Items.Clear();
                 comboBox5.Items.Clear();
                 comboBox7.Items.Clear();
@@ -405,6 +406,7 @@ namespace Drarivel
 
         private void button145_Click(object sender, EventArgs e)
         {
+            if (dataGridView8.SelectedRows.Count == 0) return;
             if (dataGridView8.Rows[dataGridView8.SelectedRows[0].Index].Cells["CasUkoncenia"].Value.ToString() == "")
             {
                 DateTime casZaciatku = Convert.ToDateTime(dataGridView8.Rows[dataGridView8.SelectedRows[0].Index].Cells["CasZacatia"].Value);
@@ -602,7 +604,7 @@ namespace Drarivel
         {
             if (flowLayoutPanel4.Visible == true)
             {
-                flowLayoutPanel4.Controls.Clear();
+                for (int index = flowLayoutPanel4.Controls.Count - 1; index >= 0; index--) flowLayoutPanel4.Controls[index].Dispose();
 
                 Padding p = new Padding(1, 1, 1, 1);
 
@@ -634,7 +636,7 @@ namespace Drarivel
                 flowLayoutPanel4.BringToFront();
             }
             else
-                flowLayoutPanel4.Controls.Clear();
+                for (int index = flowLayoutPanel4.Controls.Count - 1; index >= 0; index--) flowLayoutPanel4.Controls[index].Dispose();
         }
 
         private void button151_Click(object sender, EventArgs e)

@@ -88,7 +88,7 @@ namespace Drarivel
             FirmaMenoID = tbFirma.Text;
             if (FirmaMenoID != "")
             {
-                FirmaMeno = FirmaMenoID.Substring(FirmaMenoID.IndexOf("(") + 1, FirmaMenoID.Length - FirmaMenoID.IndexOf("(") - 2);
+                FirmaMeno = FirmaMenoID.Substring(FirmaMenoID.LastIndexOf("(") + 1, FirmaMenoID.Length - FirmaMenoID.LastIndexOf("(") - 2);
                 if (!int.TryParse(FirmaMeno, out int _))
                 {
                     int firmaID = 0;

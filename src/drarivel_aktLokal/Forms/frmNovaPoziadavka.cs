@@ -782,7 +782,7 @@ namespace Drarivel
                     if (firma != "")
                     {
                         // z krajneho textu orezem text medzi zatvorkami
-                        IDfirma = firma.Substring(firma.IndexOf("(") + 1, firma.Length - firma.IndexOf("(") - 2); // '231'
+                        IDfirma = firma.Substring(firma.LastIndexOf("(") + 1, firma.Length - firma.LastIndexOf("(") - 2); // '231'
                         int n;
                         bool isNumeric = int.TryParse(IDfirma, out n); // ak nie je cislo tak je to text, cize nova firma
 
