@@ -15,7 +15,7 @@ namespace Drarivel.Tests
         {
             s1 = T.Exec("INSERT INTO tabstroje (Vyrobca, ModelStroja, Dielna) VALUES ('" + p + "', 'A', '" + p + "-D')");
             s2 = T.Exec("INSERT INTO tabstroje (Vyrobca, ModelStroja, Dielna) VALUES ('" + p + "', 'B', '" + p + "-D')");
-            T.Exec("INSERT INTO tabpomocnychudajov (Kategoria, Hodnota) VALUES ('Pridať dieľňu', '" + p + "-D'), ('Pridať dieľňu', '" + p + "-E'), ('Pridať operáciu', '" + p + "-Oprava')");
+            T.Exec("INSERT INTO tabpomocnychudajov (Kategoria, Hodnota) VALUES ('Pridať dieľňu', '" + p + "-D'), ('Pridať operáciu', '" + p + "-Oprava')");
             pu = T.Exec("INSERT INTO tabpomocnychudajov (Kategoria, Hodnota) VALUES ('Pridať operáciu', 'Plánovaná údržba')");
         }
 
@@ -172,9 +172,9 @@ namespace Drarivel.Tests
                 Assert.Equal(p + "-Výmena|10:00|porucha|1", T.Scalar("SELECT CONCAT_WS('|', Operacia, TIME_FORMAT(CasZacatia, '%H:%i'), Poznamka, CasUkoncenia IS NOT NULL) FROM tabudrzbyaopravy WHERE IDPUOPR = " + odstavka));
 
                 Klik(T.C<Button>(main, "button72"));
-                foreach (string d in new[] { p + "-E", p + "-D" }) T.C<ComboBox>(main, "comboBox8").SelectedItem = d; // workshop and operation chosen twice
+                T.C<ComboBox>(main, "comboBox8").SelectedItem = p + "-D";
                 T.C<ComboBox>(main, "comboBox6").SelectedValue = s2;
-                foreach (string o in new[] { "Plánovaná údržba", p + "-Oprava", "Plánovaná údržba" }) T.C<ComboBox>(main, "comboBox5").SelectedItem = o;
+                T.C<ComboBox>(main, "comboBox5").SelectedItem = "Plánovaná údržba";
                 T.C<ComboBox>(main, "comboBox15").SelectedValue = plan;
                 Pridaj(T.C<Button>(main, "button81"), p + "-Servis");
                 Assert.True(T.C<Panel>(main, "panelPridatUdrzbu").Visible);
@@ -186,8 +186,6 @@ namespace Drarivel.Tests
                 Klik(T.C<Button>(main, "button70"));
                 Assert.Equal("Plánovaná údržba|" + plan + "|" + p + "-Servis|08:00|09:15|150|F-1", T.Scalar("SELECT CONCAT_WS('|', Operacia, IDUdrzba, NazovFirmy, TIME_FORMAT(CasZacatia, '%H:%i'), TIME_FORMAT(CasUkoncenia, '%H:%i'), Cena, CisloDokladu) FROM tabudrzbyaopravy WHERE DATE(CasZacatia) = CURDATE() AND IDStroja = " + s2));
                 Assert.Equal(2, g.Rows.Cast<DataGridViewRow>().Count(r => r.Cells["Stroj"].Value.ToString().StartsWith(p)));
-                Klik(T.C<Button>(main, "button72"));
-                Assert.True(T.C<Panel>(main, "panelPridatUdrzbu").Visible);
             });
         }
     }

@@ -147,7 +147,6 @@ namespace Drarivel
                 button70.Enabled = false;
 
                 comboBox8.Items.Clear();
-                comboBox6.DataSource = null;
                 comboBox6.Items.Clear();
                 comboBox5.Items.Clear();
                 comboBox7.Items.Clear();
