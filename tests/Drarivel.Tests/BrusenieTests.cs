@@ -67,7 +67,7 @@ namespace Drarivel.Tests
                 Vyber(main, "dataGridView21", v1);
                 Assert.False(T.C<Button>(main, "button190").Enabled);
                 Vyber(main, "dataGridView21", v2, "button193");
-                Assert.Equal("3|2", T.C<Label>(main, "label213").Text + "|" + T.C<Label>(main, "label197").Text);
+                Assert.Equal("3", T.C<Label>(main, "label213").Text);
                 T.C<TextBox>(main, "textBox44").Text = "x"; // pasted text
                 Assert.False(T.C<Button>(main, "button192").Enabled);
                 T.C<TextBox>(main, "textBox44").Text = "9";

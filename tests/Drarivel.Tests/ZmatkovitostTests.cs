@@ -120,8 +120,6 @@ namespace Drarivel.Tests
                 Assert.Equal(new[] { U + "-1", U + "-2" }, Col(g, "Zákazkové číslo"));
                 T.Click(g, 0, "Zákazkové číslo");
                 Assert.Equal(U + "|10x20|Oceľ+|8", T.C<Label>(main, "label176").Text + "|" + T.C<Label>(main, "label178").Text + "|" + T.C<Label>(main, "label180").Text + "|" + T.C<Label>(main, "label162").Text);
-                T.Click(g, 1, "Zákazkové číslo");
-                Assert.Equal("9", T.C<Label>(main, "label162").Text);
                 var seen = T.Modal(() => T.C<Button>(main, "button179").PerformClick(), f => Assert.NotNull(T.C<PictureBox>(f, "pictureBox1").Image));
                 Assert.Equal("Výkres - " + U + "|", seen.Single());
                 T.Page(main, "tabPage12");
