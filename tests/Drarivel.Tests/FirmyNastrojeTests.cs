@@ -73,6 +73,8 @@ namespace Drarivel.Tests
                     T.C<Button>(f, "button4").PerformClick();
                 });
                 Assert.Equal(new[] { p + "-A" }, g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Názovfirmy"].Value).Where(n => n.ToString().StartsWith(p)));
+                filter.Text = p + "-C";
+                Assert.Empty(T.Modal(() => { Klik(T.C<Panel>(main, "panel41")); Klik(T.C<Panel>(main, "panel64")); })); // no company listed
             });
             Assert.Equal(p + "-A", T.Scalar("SELECT GROUP_CONCAT(FirmaMeno) FROM tabfirmy WHERE FirmaMeno LIKE '" + p + "%'"));
         }

@@ -93,6 +93,10 @@ namespace Drarivel.Tests
                 T.C<CheckBox>(main, "checkBox55").Checked = false;
                 Assert.Throws<InvalidOperationException>(() => T.Row(g, "IDPoziadavka", id("-57")));
                 T.Row(g, "IDPoziadavka", id("-58"));
+                main.Height = 200; // a window too low for one row, then a filter
+                T.Pump();
+                T.C<CheckBox>(main, "checkBox55").Checked = true;
+                Assert.Equal(1, g.Rows.Count);
             });
             var r = T.Q("SELECT * FROM tabpoziadavky WHERE Poziadavka = '" + U + "-nova'").Rows[0];
             Assert.Equal("Zadaná| Admin Drarivel|" + DateTime.Today, r["StatusPoziadavky"] + "|" + r["Uzivatel"] + "|" + r["DatumZadania"]);
