@@ -83,8 +83,8 @@ namespace Drarivel
                 y += 12;
             }
             string blok = "Poznámka:\n" + tbPoznamka.Text.Replace("\r", "") + "\n\nVypracoval(a): " + (classUser.Titul + " " + classUser.Meno + " " + classUser.Priezvisko).Trim();
-            // poznámka a autor na ďalšiu stranu, ak sa nezmestia pod posledné riadky (na strane bez riadkov sa tlačia vždy)
-            bool tlacitBlok = Index >= Riadky.Length && (Index == od || y + 15 + blok.Split('\n').Length * 12 < e.MarginBounds.Bottom * 0.72f);
+            // poznámka a autor na ďalšiu stranu, ak sa nezmestia pod posledné riadky (na strane bez riadkov sa tlačia vždy); riadok písma fn má pod Mono ~13,6 b.
+            bool tlacitBlok = Index >= Riadky.Length && (Index == od || y + 15 + blok.Split('\n').Length * 14 < e.MarginBounds.Bottom * 0.72f);
             if (tlacitBlok)
                 e.Graphics.DrawString(blok, fn, Brushes.Black, l, y + 15);
             f.Dispose(); fb.Dispose(); fn.Dispose();

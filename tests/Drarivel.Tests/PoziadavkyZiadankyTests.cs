@@ -330,14 +330,14 @@ namespace Drarivel.Tests
                     var seen = T.Modal(() => T.C<Button>(main, x[1]).PerformClick(), f =>
                     {
                         adresat = T.C<TextBox>(f, "tbAdresat").Text;
-                        T.C<TextBox>(f, "tbPoznamka").Text = U + "-pozn";
+                        T.C<TextBox>(f, "tbPoznamka").Text = string.Concat(Enumerable.Repeat("riadok\r\n", 45)) + U + "-pozn"; // lower than the page's rest
                         T.C<Button>(f, "btnOK").PerformClick();
                     });
                     Assert.Single(seen);
                 });
                 Assert.Contains(U + "-F", adresat);
                 string s = T.Pdf(od, U + x[3]);
-                foreach (string h in new[] { x[2], U + "-F", "Hlavná", U + x[3], "kg", "01.05.2091", U + "-pozn" })
+                foreach (string h in new[] { x[2], U + "-F", "Hlavná", U + x[3], "kg", "01.05.2091", U + "-pozn", "Vypracoval(a): Admin Drarivel" })
                     Assert.Contains(h, s);
                 Assert.DoesNotContain(U + x[4], s);
             }
