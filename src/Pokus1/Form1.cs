@@ -550,17 +550,17 @@ namespace Drarivel
             DataView vo_vyrobe = new DataView(dt);
             DataView zo_skladu = new DataView(dt);
 
-            string vyraz = "Status = 'Na sklade' AND Typ LIKE '%" + textBox39.Text.Replace("'", "''") + "%'";
+            string vyraz = "Status = 'Na sklade' AND Typ LIKE '%" + System.Text.RegularExpressions.Regex.Replace(textBox39.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]") + "%'";
             na_sklade.RowFilter = vyraz;
 
-            string vyraz2 = "Status = 'Na brúsení' AND Typ LIKE '%" + textBox41.Text.Replace("'", "''") + "%'";
+            string vyraz2 = "Status = 'Na brúsení' AND Typ LIKE '%" + System.Text.RegularExpressions.Regex.Replace(textBox41.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]") + "%'";
             na_brusenii.RowFilter = vyraz2;
             label211.Text = na_brusenii.Count.ToString();
 
-            string vyraz3 = "Status = 'Vo výrobe' AND Typ LIKE '%" + textBox43.Text.Replace("'", "''") + "%'";
+            string vyraz3 = "Status = 'Vo výrobe' AND Typ LIKE '%" + System.Text.RegularExpressions.Regex.Replace(textBox43.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]") + "%'";
             vo_vyrobe.RowFilter = vyraz3;
 
-            string vyraz4 = "Status = 'Vyradený' AND Typ LIKE '%" + textBox42.Text.Replace("'", "''") + "%'";
+            string vyraz4 = "Status = 'Vyradený' AND Typ LIKE '%" + System.Text.RegularExpressions.Regex.Replace(textBox42.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]") + "%'";
             zo_skladu.RowFilter = vyraz4;
 
             //zobrazenie v dgv
