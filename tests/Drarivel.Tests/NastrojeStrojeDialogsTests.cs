@@ -9,17 +9,17 @@ namespace Drarivel.Tests
     public class NastrojeStrojeDialogsTests
     {
         [Fact]
-        public void BrusitelnaSpecifikaciaBezCelehoCislaSaNeulozi()
+        public void BrusitelnaSpecifikaciaBezCislaSaNeulozi()
         {
             T.Ui(() =>
             {
                 var f = T.Show(new frmPridatEditovatNastroj(null));
                 T.C<TextBox>(f, "tbPoradoveCislo").Text = "TEST-issue8-N2";
-                T.C<TextBox>(f, "tbNazovSpec").Text = "Uhol"; T.C<TextBox>(f, "tbDataSpec").Text = "12,5";
+                T.C<TextBox>(f, "tbNazovSpec").Text = "Uhol"; T.C<TextBox>(f, "tbDataSpec").Text = "12 mm";
                 T.C<CheckBox>(f, "chkBrusitelny").Checked = true;
                 T.C<Button>(f, "btnPridatSpec").PerformClick();
                 var seen = T.Modal(() => T.C<Button>(f, "btnOK").PerformClick());
-                Assert.Contains("celé číslo", string.Join(";", seen));
+                Assert.Contains("dáta číslo 0 - 9999", string.Join(";", seen));
                 Assert.True(f.Visible);
                 f.Close(); f.Dispose();
             });
