@@ -19,7 +19,7 @@ namespace Drarivel.Tests
 
         public PoziadavkyZiadankyTests()
         {
-            idf = T.Exec("INSERT INTO tabfirmy (FirmaMeno, FirmaUlica, FirmaMesto) VALUES ('" + U + "-F', 'Hlavná', 'Žilina')");
+            idf = T.Exec("INSERT INTO tabfirmy (FirmaMeno, FirmaUlica, FirmaMesto) VALUES ('" + U + "-F (SK)', 'Hlavná', 'Žilina')");
         }
 
         public void Dispose()
@@ -93,6 +93,10 @@ namespace Drarivel.Tests
                 T.C<CheckBox>(main, "checkBox55").Checked = false;
                 Assert.Throws<InvalidOperationException>(() => T.Row(g, "IDPoziadavka", id("-57")));
                 T.Row(g, "IDPoziadavka", id("-58"));
+                main.Height = 200; // a window too low for one row, then a filter
+                T.Pump();
+                T.C<CheckBox>(main, "checkBox55").Checked = true;
+                Assert.Equal(1, g.Rows.Count);
             });
             var r = T.Q("SELECT * FROM tabpoziadavky WHERE Poziadavka = '" + U + "-nova'").Rows[0];
             Assert.Equal("Zadaná| Admin Drarivel|" + DateTime.Today, r["StatusPoziadavky"] + "|" + r["Uzivatel"] + "|" + r["DatumZadania"]);
@@ -221,7 +225,7 @@ namespace Drarivel.Tests
                     for (int i = 0; i < 3; i++) T.C<Button>(f, "button1").PerformClick();
                     Panel p1 = T.C<Panel>(f, "1"), p2 = T.C<Panel>(f, "2"), p3 = T.C<Panel>(f, "3");
                     T.C<TextBox>(p1, "tbNazov").Text = U + "-Vzo";
-                    Assert.Equal(U + "-F   (" + idf + ")", T.C<TextBox>(p1, "tbFirma").Text);
+                    Assert.Equal(U + "-F (SK)   (" + idf + ")", T.C<TextBox>(p1, "tbFirma").Text);
                     T.C<NumericUpDown>(p1, "nudPocet").Value = 5;
                     T.C<NumericUpDown>(p1, "nudMnozstvo").Value = 2.5m;
                     T.Modal(() => T.C<Button>(p1, "btnJednotka").PerformClick(), m => { T.C<TextBox>(m, "tbHodnota").Text = U + "zrus"; T.C<Button>(m, "btnCancel").PerformClick(); });
@@ -264,6 +268,7 @@ namespace Drarivel.Tests
                 Assert.False(Je(main, zm));
                 Vyber(main, vzor, "button129");
                 Assert.False(Je(main, vzor));
+                T.Modal(() => Vyber(main, posledna, "button128"), f => T.Modal(() => T.C<Button>(f, "btnOK").PerformClick()));
             });
             File.Delete(file);
             var r = T.Q("SELECT * FROM tabziadanka WHERE `Názov` = '" + U + "-Vzo'").Rows[0];
@@ -276,7 +281,7 @@ namespace Drarivel.Tests
             Assert.Equal(0L, T.Scalar("SELECT COUNT(*) FROM tabpomocnychudajov WHERE Hodnota = '" + U + "zrus'"));
             Assert.Equal("7|" + T.Scalar("SELECT IDFirma FROM tabfirmy WHERE FirmaMeno = '" + U + "-NovaE'"), Q(ed, "Počet kusov") + "|" + Q(ed, "Firma"));
             Assert.Equal(Png(16, 8), (byte[])T.Scalar("SELECT NakresData FROM tabziadankanakres WHERE IDZiadanka = " + ed));
-            Assert.Equal("False|false|True", Q(zm, "Status") + "|" + Q(vzor, "Status") + "|" + Q(posledna, "Status"));
+            Assert.Equal("False|false|True|" + idf, Q(zm, "Status") + "|" + Q(vzor, "Status") + "|" + Q(posledna, "Status") + "|" + Q(posledna, "Firma"));
         }
 
         [Fact]
@@ -325,14 +330,14 @@ namespace Drarivel.Tests
                     var seen = T.Modal(() => T.C<Button>(main, x[1]).PerformClick(), f =>
                     {
                         adresat = T.C<TextBox>(f, "tbAdresat").Text;
-                        T.C<TextBox>(f, "tbPoznamka").Text = U + "-pozn";
+                        T.C<TextBox>(f, "tbPoznamka").Text = string.Concat(Enumerable.Repeat("riadok\r\n", 45)) + U + "-pozn"; // lower than the page's rest
                         T.C<Button>(f, "btnOK").PerformClick();
                     });
                     Assert.Single(seen);
                 });
                 Assert.Contains(U + "-F", adresat);
                 string s = T.Pdf(od, U + x[3]);
-                foreach (string h in new[] { x[2], U + "-F", "Hlavná", U + x[3], "kg", "01.05.2091", U + "-pozn" })
+                foreach (string h in new[] { x[2], U + "-F", "Hlavná", U + x[3], "kg", "01.05.2091", U + "-pozn", "Vypracoval(a): Admin Drarivel" })
                     Assert.Contains(h, s);
                 Assert.DoesNotContain(U + x[4], s);
             }
