@@ -354,8 +354,9 @@ CREATE VIEW pohladudrzbyplanovanie AS SELECT u.IDStroja, u.IDUdrzba, u.PeriodaPU
   ON o.IDUdrzba = u.IDUdrzba;
 CREATE VIEW `pohladstroje-zaradenie` AS SELECT z.IDUser AS iduser, z.IDStroj AS IDStrojZaradenie, CONCAT(s.Vyrobca, ' - ', s.ModelStroja) AS Stroj
   FROM tabzaradeniestrojov z JOIN tabstroje s ON s.IDStroj = z.IDStroj;
--- Seed: the administrator who starts the program (password 'admin'); PristupovePrava 1048575 = bits 0-19, every tab page
+-- Seed: the administrator who starts the program (password 'admin', stored as classGlobal.HashHesla makes it: salt:PBKDF2, Base64);
+-- PristupovePrava 1048575 = bits 0-19, every tab page
 INSERT INTO tabusers (IDUsers, Meno, Priezvisko, Titul, Heslo, OnlineStatus, PristupovePrava, Status, Zaradenie)
-  VALUES (1, 'Admin', 'Drarivel', '', 'admin', 'Offline', 1048575, 'Aktívny', 'Administratíva');
+  VALUES (1, 'Admin', 'Drarivel', '', '2owrMM6RF2ZxfnrySuK8Bg==:0E2IzYI8t7ZxaKfwkrgblqlbhJYVmyKsYKu9Os9l2Bw=', 'Offline', 1048575, 'Aktívny', 'Administratíva');
 -- IDs 1 and 2 belong to the administrators (the users list shows IDUsers > 2): the first user added gets ID 3
 ALTER TABLE tabusers AUTO_INCREMENT = 3;

@@ -10,10 +10,11 @@ namespace Drarivel
         {
             protected override void OnPaint(PaintEventArgs e)
             {
-                String text = this.Name;
-                text = this.Parent.Name;
+                String text = this.Text;
                 Graphics g = e.Graphics;
-                g.DrawString(text, new Font("Tahoma", 10), Brushes.Black, 0, 0, new StringFormat(StringFormatFlags.DirectionVertical));
+                using (Font font = new Font("Tahoma", 10))
+                using (StringFormat format = new StringFormat(StringFormatFlags.DirectionVertical))
+                    g.DrawString(text, font, Brushes.Black, 0, 0, format);
             }
         }
         public class NoScrollPanel : Panel
@@ -61,32 +62,32 @@ namespace Drarivel
             public float LargeChange
             {
                 get { return base.LargeChange * precision; }
-                set { base.LargeChange = (int)(value / precision); }
+                set { base.LargeChange = (int)Math.Round(value / precision); }
             }
 
             public float Maximum
             {
                 get { return base.Maximum * precision; }
-                set { base.Maximum = (int)(value / precision); }
+                set { base.Maximum = (int)Math.Round(value / precision); }
             }
 
 
             public float Minimum
             {
                 get { return base.Minimum * precision; }
-                set { base.Minimum = (int)(value / precision); }
+                set { base.Minimum = (int)Math.Round(value / precision); }
             }
 
             public float SmallChange
             {
                 get { return base.SmallChange * precision; }
-                set { base.SmallChange = (int)(value / precision); }
+                set { base.SmallChange = (int)Math.Round(value / precision); }
             }
 
             public float Value
             {
                 get { return base.Value * precision; }
-                set { base.Value = (int)(value / precision); }
+                set { base.Value = (int)Math.Round(value / precision); }
             }
         }
     }

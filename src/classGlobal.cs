@@ -32,6 +32,20 @@ namespace Drarivel
 
 
         }
+        //###################################### H E S L O ##############################################
+        // heslo sa ukladá ako "soľ:odtlačok" (PBKDF2, Base64), nikdy nie ako text
+        public static string HashHesla(string _heslo)
+        {
+            using (var kdf = new System.Security.Cryptography.Rfc2898DeriveBytes(_heslo, 16, 10000))
+                return Convert.ToBase64String(kdf.Salt) + ":" + Convert.ToBase64String(kdf.GetBytes(32));
+        }
+        public static bool OverHeslo(string _heslo, string _hash)
+        {
+            string[] casti = (_hash ?? "").Split(':');
+            if (casti.Length != 2) return false;
+            using (var kdf = new System.Security.Cryptography.Rfc2898DeriveBytes(_heslo, Convert.FromBase64String(casti[0]), 10000))
+                return Convert.ToBase64String(kdf.GetBytes(32)) == casti[1];
+        }
         //######################################  C B ##############################################
         private static string EscapeSqlValue(string _value)
         {
@@ -395,6 +409,7 @@ namespace Drarivel
                     
                 }
             }
+            pingSender.Dispose();
         }
         // ###############################DOUBLE BUFFERED DATAGRIDVIEW################################
         public class DoubleBufferedDataGridView : DataGridView

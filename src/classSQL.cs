@@ -38,7 +38,7 @@ namespace Drarivel
             MyCommand.Parameters.AddWithValue("@NazovSuboru", "%" + _nazov + "%");
             MyConnection.Open();
             myData = MyCommand.ExecuteReader();
-            myData.Read();
+            if (!myData.Read()) { MyConnection.Close(); MessageBox.Show("Formulár " + _nazov + " sa v databáze nenašiel!"); return; }
             FileData = new byte[Convert.ToInt32(myData[1])];
             Array.Copy((byte[])myData[0], FileData, Convert.ToInt32(myData[1]));
 
@@ -80,24 +80,26 @@ namespace Drarivel
             myData.Read();
             FileData = new byte[Convert.ToInt32(myData[1])];
             Array.Copy((byte[])myData[0], FileData, Convert.ToInt32(myData[1]));
+            MyConnection.Close();
 
             RotateImage(ref FileData);
 
             FileStream fs = new FileStream(_filepath, FileMode.CreateNew, FileAccess.Write);
             fs.Write(FileData, 0, FileData.Length);
-            MyConnection.Close();
             fs.Close();
         }
         public static void RotateImage(ref byte[] _filedata)
         {
-            MemoryStream ms = new MemoryStream(_filedata);
-            System.Drawing.Image FromFile = System.Drawing.Image.FromStream(ms);
-            if (FromFile.Height > FromFile.Width)
+            using (MemoryStream ms = new MemoryStream(_filedata))
+            using (System.Drawing.Image FromFile = System.Drawing.Image.FromStream(ms))
+            using (MemoryStream save = new MemoryStream())
             {
-                FromFile.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                MemoryStream save = new MemoryStream();
-                FromFile.Save(save, System.Drawing.Imaging.ImageFormat.Jpeg);
-                _filedata = save.ToArray();
+                if (FromFile.Height > FromFile.Width)
+                {
+                    FromFile.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                    FromFile.Save(save, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    _filedata = save.ToArray();
+                }
             }
         }
         public static void SaveFormToSQL(string _meno, byte[] _FormularData)
@@ -204,7 +206,7 @@ namespace Drarivel
         {
             MariaDBConnection.Close();
         }
-        private static void MariaDBCommand(string Command, bool Zistipocet)
+        private static bool MariaDBCommand(string Command, bool Zistipocet)
         {
             string pripravit = Command.ToString();
             if (pripravit.Substring(0, 6).ToUpper() == "SELECT")
@@ -231,16 +233,18 @@ namespace Drarivel
             catch (MySqlException ex)
             {
                 MessageBox.Show("MariaDB Chyba: " + ex.Message);
+                return false; // príkaz zlyhal: volajúci ho nespúšťa znova ani nečíta jeho výsledok
             }
+            return true;
         }
         public static void SQL(string _cmd, out DataTable outDataTable)
         {
             if (classUser.mainWindowState != FormWindowState.Minimized && classUser.boolComputerAsleep != true)
             {
                 ConnectMariaDB();
-                MariaDBCommand(_cmd, true);
+                bool bVykonany = MariaDBCommand(_cmd, true);
                 ReturnDataTable = new DataTable();
-                MariaDBdataAdapter.Fill(ReturnDataTable);
+                if (bVykonany) MariaDBdataAdapter.Fill(ReturnDataTable);
                 outDataTable = ReturnDataTable;
                 DisConnectMariaDB();
             }
@@ -259,9 +263,9 @@ namespace Drarivel
             if (classUser.mainWindowState != FormWindowState.Minimized && classUser.boolComputerAsleep != true)
             {
                 ConnectMariaDB();
-                MariaDBCommand(_cmd, true);
+                bool bVykonany = MariaDBCommand(_cmd, true);
                 ReturnDataTable = new DataTable();
-                MariaDBdataAdapter.Fill(_intStart, _intCount, ReturnDataTable);
+                if (bVykonany) MariaDBdataAdapter.Fill(_intStart, _intCount, ReturnDataTable);
                 outDataTable = ReturnDataTable;
                 DisConnectMariaDB();
             }
@@ -290,10 +294,10 @@ namespace Drarivel
             if (classUser.mainWindowState != FormWindowState.Minimized && classUser.boolComputerAsleep != true)
             {
                 ConnectMariaDB();
-                MariaDBCommand(_cmd, true);
+                bool bVykonany = MariaDBCommand(_cmd, true);
                 ReturnDataTable = new DataTable();
-                MariaDBdataAdapter.Fill(ReturnDataTable);
-                if (intCelkovyPocetZazanmov == 1)
+                if (bVykonany) MariaDBdataAdapter.Fill(ReturnDataTable);
+                if (bVykonany && intCelkovyPocetZazanmov == 1)
                     outString = ReturnDataTable.Rows[0][0].ToString();
                 else
                     outString = "";
@@ -316,9 +320,9 @@ namespace Drarivel
             if (classUser.mainWindowState != FormWindowState.Minimized && classUser.boolComputerAsleep != true)
             {
                 ConnectMariaDB();
-                MariaDBCommand(_cmd, zistiPocet);
+                bool bVykonany = MariaDBCommand(_cmd, zistiPocet);
                 ReturnDataTable = new DataTable();
-                MariaDBdataAdapter.Fill(_intStart, _intCount, ReturnDataTable);
+                if (bVykonany) MariaDBdataAdapter.Fill(_intStart, _intCount, ReturnDataTable);
                 outDataTable = ReturnDataTable;
                 DisConnectMariaDB();
             }
@@ -335,11 +339,11 @@ namespace Drarivel
             if (classUser.mainWindowState != FormWindowState.Minimized && classUser.boolComputerAsleep != true)
             {
                 ConnectMariaDB();
-                MariaDBCommand(_cmd, true);
+                bool bVykonany = MariaDBCommand(_cmd, true);
                 ReturnDataTable = new DataTable();
-                MariaDBdataAdapter.Fill(ReturnDataTable);
+                if (bVykonany) MariaDBdataAdapter.Fill(ReturnDataTable);
 
-                if (intCelkovyPocetZazanmov == 1)
+                if (bVykonany && intCelkovyPocetZazanmov == 1)
                     filedata = (byte[])ReturnDataTable.Rows[0][0];
                 else
                     filedata = null;

@@ -16,7 +16,7 @@ namespace Drarivel
 
         private void frmLogin_Load(object sender, EventArgs e)
         {
-            classSQL.SQL("SELECT `IDUsers`, CONCAT_WS(' ', `Meno`, `Priezvisko`) AS `Uzivatel`, `Titul`, `Meno`, `Priezvisko`, `Heslo`, `Status`, `Zaradenie`, `PristupovePrava` FROM `tabusers` ORDER BY `Priezvisko`, `Meno`;", out tblUzivatelia);
+            classSQL.SQL("SELECT `IDUsers`, CONCAT_WS(' ', `Meno`, `Priezvisko`) AS `Uzivatel`, `Titul`, `Meno`, `Priezvisko`, `Status`, `Zaradenie`, `PristupovePrava` FROM `tabusers` ORDER BY `Priezvisko`, `Meno`;", out tblUzivatelia);
             cbUzivatel.DisplayMember = "Uzivatel";
             cbUzivatel.DataSource = tblUzivatelia;
             cbUzivatel.SelectedIndex = -1;
@@ -31,7 +31,8 @@ namespace Drarivel
                 return;
             }
             DataRow row = tblUzivatelia.Rows[i];
-            if (row["Heslo"].ToString() != tbHeslo.Text)
+            classSQL.SQL("SELECT `Heslo` FROM `tabusers` WHERE `IDUsers` = " + row["IDUsers"].ToString() + ";", out string heslo);
+            if (!classGlobal.OverHeslo(tbHeslo.Text, heslo))
             {
                 MessageBox.Show("Nesprávne heslo!", "Prihlásenie");
                 tbHeslo.Clear();

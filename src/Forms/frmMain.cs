@@ -285,7 +285,7 @@ namespace Drarivel
             checkBox78.Checked, checkBox77.Checked, checkBox82.Checked, checkBox81.Checked,
             checkBox80.Checked, checkBox85.Checked, checkBox84.Checked, checkBox83.Checked,
             checkBox88.Checked, checkBox87.Checked, checkBox86.Checked, checkBox94.Checked,
-            checkBox93.Checked, checkBox92.Checked, checkBox91.Checked, checkBox90.Checked};
+            checkBox93.Checked, checkBox92.Checked, checkBox91.Checked, checkBox90.Checked, checkBox89.Checked};
             label225.Text = convertToInt(convertToBinary(list));
         }
 
@@ -418,12 +418,13 @@ namespace Drarivel
 
         private void button195_Click_1(object sender, EventArgs e)
         {
+            if (dataGridView2.SelectedRows.Count == 0) return;
             classSQL.SQL("UPDATE `drarivel`.`tabusers` SET `OnlineStatus`='Offline' WHERE  `IDUsers`=" + classUser.ID.ToString() + ";");
             string sql = "";
             sql = "UPDATE `drarivel`.`tabusers` SET `Meno` = '" + MySqlHelper.EscapeString(textBox46.Text) +
                 "', `Priezvisko` = '" + MySqlHelper.EscapeString(textBox47.Text) +
                 "', `Titul` = '" + MySqlHelper.EscapeString(textBox48.Text) +
-                "', `Heslo` = '" + MySqlHelper.EscapeString(textBox49.Text) +
+                (textBox49.Text == "" ? "" : "', `Heslo` = '" + MySqlHelper.EscapeString(classGlobal.HashHesla(textBox49.Text))) + // prázdne pole: heslo sa nemení
                 "', `OnlineStatus` = '" + MySqlHelper.EscapeString(label221.Text) +
                 "', `PristupovePrava` = " + label225.Text +
                 ", `Status` = '" + MySqlHelper.EscapeString(label222.Text) +

@@ -449,11 +449,12 @@ namespace Drarivel
 
         private void dataGridView2_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             dataGridView2.ClearSelection(); dataGridView2.Rows[e.RowIndex].Selected = true; // Mono vyvolá CellClick skôr, ako označí kliknutý riadok (riadok na pozícii zdroja dát neoznačí vôbec)
             textBox46.Text = dataGridView2.SelectedRows[0].Cells["Meno"].Value.ToString();
             textBox47.Text = dataGridView2.SelectedRows[0].Cells["Priezvisko"].Value.ToString();
             textBox48.Text = dataGridView2.SelectedRows[0].Cells["Titul"].Value.ToString();
-            textBox49.Text = dataGridView2.SelectedRows[0].Cells["Heslo"].Value.ToString();
+            textBox49.Text = ""; // heslo sa nezobrazuje, prázdne pole ho pri uložení nemení
 
             label221.Text = dataGridView2.SelectedRows[0].Cells["OnlineStatus"].Value.ToString();
             label222.Text = dataGridView2.SelectedRows[0].Cells["Status"].Value.ToString();
@@ -495,7 +496,7 @@ namespace Drarivel
             checkBox91.Checked = arr[1];
             checkBox90.Checked = arr[0];
 
-            checkBox89.Checked = false;
+            checkBox89.Checked = (Convert.ToInt32(text) & (1 << 20)) != 0;
         }
 
         private string convertToBinary(bool[] array)

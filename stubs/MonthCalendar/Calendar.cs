@@ -1,6 +1,6 @@
 // Stand-in for the MonthCalendar control library (namespace MonthCalendar: Calendar, DateItem, ...),
 // which cannot be had here. Built on System.Windows.Forms.MonthCalendar: clicking a day raises SelectDay,
-// moving to another month or year raises MonthChanged or YearChanged, then SelectDay with the new date; added Dates are shown bold.
+// moving to another month or year raises MonthChanged or YearChanged, then SelectDay with the new date; added Dates are shown bold (Dates.Clear removes them).
 using System;
 using System.Drawing;
 
@@ -25,6 +25,7 @@ namespace MonthCalendar
         readonly Calendar owner;
         internal DateItemCollection(Calendar owner) { this.owner = owner; }
         public void Add(DateItem item) { owner.AddBoldedDate(item.Date); owner.UpdateBoldedDates(); }
+        public void Clear() { owner.RemoveAllBoldedDates(); owner.UpdateBoldedDates(); }
     }
 
     public class SelectDayEventArgs : EventArgs

@@ -101,6 +101,28 @@ namespace Drarivel.Tests
             finally { Directory.Delete(dir, true); }
         }
 
+        [Fact]
+        public void Rotated_label_draws_its_text_and_float_track_bar_rounds()
+        {
+            var t = new CustomControls.FloatTrackBar { Precision = 0.1F, Maximum = 10 };
+            t.Value = 1.3F; // 1.3 / 0.1 vychádza tesne pod 13
+            Assert.Equal(13, ((TrackBar)t).Value);
+            Func<Action<Graphics>, byte[]> kresli = d =>
+            {
+                using (var bmp = new Bitmap(20, 80))
+                using (var ms = new MemoryStream())
+                {
+                    using (var g = Graphics.FromImage(bmp)) { g.Clear(Color.White); g.TranslateTransform(0, 80); d(g); } // libgdiplus kreslí zvislý text nad počiatok
+                    bmp.Save(ms, ImageFormat.Png);
+                    return ms.ToArray();
+                }
+            };
+            var l = new CustomControls.RotatedLabel { Text = "Dopyty", Size = new Size(20, 80) };
+            new Panel { Name = "panel1" }.Controls.Add(l);
+            Assert.Equal(kresli(g => g.DrawString("Dopyty", new Font("Tahoma", 10), Brushes.Black, 0, 0, new StringFormat(StringFormatFlags.DirectionVertical))),
+                kresli(g => T.Raise(l, "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, 20, 80)))));
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]

@@ -30,7 +30,7 @@ namespace Drarivel.Tests
 
         int User(string priezvisko, string status, int tab) =>
             T.Exec("INSERT INTO tabusers (Meno, Priezvisko, Titul, Heslo, OnlineStatus, PristupovePrava, Status, Zaradenie) VALUES ('"
-                + p + "', '" + priezvisko + "', '', 'h', 'Offline', " + tab + ", '" + status + "', 'Výroba')");
+                + p + "', '" + priezvisko + "', '', '" + classGlobal.HashHesla("h") + "', 'Offline', " + tab + ", '" + status + "', 'Výroba')");
 
         void As(string priezvisko, Action<frmMain> test) => T.Main(test, login => T.Login(login, p + " " + priezvisko, "h"));
 
@@ -67,6 +67,7 @@ namespace Drarivel.Tests
             var seen = new System.Collections.Generic.List<string>();
             T.Main(main => Assert.Equal(a, classUser.ID), login =>
             {
+                Assert.False(((System.Data.DataTable)typeof(frmLogin).GetField("tblUzivatelia", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(login)).Columns.Contains("Heslo"));
                 seen.AddRange(T.Modal(() => T.Login(login, p + " Nikto", "h")));
                 seen.AddRange(T.Modal(() => T.Login(login, p + " A", "zle")));
                 seen.AddRange(T.Modal(() => T.Login(login, p + " Neaktivny", "h")));
@@ -108,6 +109,7 @@ namespace Drarivel.Tests
                 T.Raise(main.Controls["pCislo0"].Controls[0], "OnClick", EventArgs.Empty);
                 T.Raise(T.C<PictureBox>(main, "pBMarkAsRead"), "OnClick", EventArgs.Empty);
                 Assert.Equal("Prečítaná", T.Scalar("SELECT StatusPoznamky FROM tabkalendar WHERE IDuser = " + a));
+                Assert.DoesNotContain(day, cal.BoldedDates);
                 T.Raise(main.Controls["pCislo0"].Controls[0], "OnClick", EventArgs.Empty);
                 Assert.False(T.C<PictureBox>(main, "pBMarkAsRead").Visible);
                 T.Raise(T.C<PictureBox>(main, "pBDelete"), "OnClick", EventArgs.Empty);
@@ -142,6 +144,11 @@ namespace Drarivel.Tests
                 Assert.Equal("3.14159*(1+2)", keys("C π * ( 1 + 7 ← 2 )"));
                 keys("=");
                 Assert.Equal("9.42477", T.C<Label>(main, "label7").Text);
+                box.Text = "2^3"; // v SQL XOR, nie mocnina: text, ktorý nie je aritmetický výraz, sa odmietne
+                Assert.Equal(new[] { "Kalkulačka|Zadaný text nie je aritmetický výraz!" }, T.Modal(() => keys("=")));
+                box.Text = "2*(3"; // chybný výraz: chyba servera sa ukáže a program beží ďalej
+                Assert.StartsWith("|MariaDB Chyba", T.Modal(() => keys("=")).Single());
+                Assert.Equal("", T.C<Label>(main, "label7").Text);
                 keys("C 1 2 3");
                 box.SelectionStart = 0;
                 Assert.Equal("23", keys("Del"));

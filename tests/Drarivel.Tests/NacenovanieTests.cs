@@ -114,7 +114,7 @@ namespace Drarivel.Tests
         public void Nacenit_PouzivatelBezPrav_LenKalkulacka()
         {
             int idu = 900000 + new Random().Next(90000);
-            T.Exec("INSERT INTO tabusers (IDUsers, Meno, Priezvisko, Titul, Heslo, OnlineStatus, PristupovePrava, Status, Zaradenie) VALUES (" + idu + ", '" + U + "', 'Kalk', '', 'k', 'Offline', " + (1 << 11) + ", 'Aktívny', 'Výroba')");
+            T.Exec("INSERT INTO tabusers (IDUsers, Meno, Priezvisko, Titul, Heslo, OnlineStatus, PristupovePrava, Status, Zaradenie) VALUES (" + idu + ", '" + U + "', 'Kalk', '', '" + classGlobal.HashHesla("k") + "', 'Offline', " + (1 << 11) + ", 'Aktívny', 'Výroba')");
             try
             {
                 T.Main(main =>

@@ -48,14 +48,23 @@ namespace Drarivel.Tests
                 Assert.True(T.C<GroupBox>(main, "groupBox1").Enabled);
                 var g = T.C<DataGridView>(main, "dataGridView2");
                 T.Click(g, T.Row(g, "Priezvisko", p + "-B"), "Meno");
-                Assert.Equal("Boris|" + p + "-B|Ing.|b|Neaktívny|Administratíva", string.Join("|", new[] { "textBox46", "textBox47", "textBox48", "textBox49" }.Select(n => T.C<TextBox>(main, n).Text))
+                Assert.Equal("Boris|" + p + "-B|Ing.||Neaktívny|Administratíva", string.Join("|", new[] { "textBox46", "textBox47", "textBox48", "textBox49" }.Select(n => T.C<TextBox>(main, n).Text))
                     + "|" + T.C<Label>(main, "label222").Text + "|" + T.C<Label>(main, "label223").Text);
                 Assert.Equal(new[] { true, false, true, false }, new[] { "checkBox74", "checkBox75", "checkBox76", "checkBox79" }.Select(n => T.C<CheckBox>(main, n).Checked));
                 T.C<TextBox>(main, "textBox46").Text = "Bohuš";
                 Klik(T.C<CheckBox>(main, "checkBox85"));
                 Klik(T.C<Label>(main, "label222"));
+                Klik(T.C<CheckBox>(main, "checkBox89"));
+                T.C<TextBox>(main, "textBox49").Text = "nove";
                 Klik(T.C<Button>(main, "button195"));
-                Assert.Equal("Bohuš|517|Aktívny", T.Scalar("SELECT CONCAT(Meno, '|', PristupovePrava, '|', Status) FROM tabusers WHERE Priezvisko = '" + p + "-B'"));
+                Assert.Equal("Bohuš|1049093|Aktívny", T.Scalar("SELECT CONCAT(Meno, '|', PristupovePrava, '|', Status) FROM tabusers WHERE Priezvisko = '" + p + "-B'"));
+                string hash = (string)T.Scalar("SELECT Heslo FROM tabusers WHERE Priezvisko = '" + p + "-B'");
+                Assert.True(classGlobal.OverHeslo("nove", hash), hash);
+                T.Click(g, T.Row(g, "Priezvisko", p + "-B"), "Meno");
+                Assert.True(T.C<CheckBox>(main, "checkBox89").Checked);
+                Assert.Equal("", T.C<TextBox>(main, "textBox49").Text);
+                Klik(T.C<Button>(main, "button195"));
+                Assert.Equal(hash, T.Scalar("SELECT Heslo FROM tabusers WHERE Priezvisko = '" + p + "-B'"));
                 Klik(T.C<Button>(main, "btnPridatUzivatela"));
                 Assert.Equal("NoveMeno", T.C<TextBox>(main, "textBox46").Text);
                 T.C<TextBox>(main, "textBox47").Text = p + "-C";
@@ -63,6 +72,22 @@ namespace Drarivel.Tests
                 Klik(T.C<Button>(main, "button195"));
             });
             Assert.Equal("NoveMeno|2|Neaktívny", T.Scalar("SELECT CONCAT(Meno, '|', PristupovePrava, '|', Status) FROM tabusers WHERE Priezvisko = '" + p + "-C'"));
+        }
+
+        [Fact]
+        public void Save_without_a_chosen_user_changes_nothing()
+        {
+            T.Exec("INSERT INTO tabusers (Meno, Priezvisko, PristupovePrava, Status) VALUES ('Cyril', '" + p + "-A', 1, 'Aktívny')");
+            T.Main(main =>
+            {
+                T.Page(main, "tpNastavenia");
+                T.C<TextBox>(main, "textBox50").Text = "<ADMIN_UNLOCK_CODE>";
+                Klik(T.C<Button>(main, "button196"));
+                var g = T.C<DataGridView>(main, "dataGridView2");
+                Assert.Empty(g.SelectedRows);
+                Klik(T.C<Button>(main, "button195"));
+                Assert.Equal("Cyril", T.Scalar("SELECT Meno FROM tabusers WHERE Priezvisko = '" + p + "-A'"));
+            });
         }
 
         [Fact]

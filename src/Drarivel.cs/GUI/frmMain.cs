@@ -243,9 +243,18 @@ namespace Drarivel
         {
             String vysledok;
 
+            if (!jeVyraz(textBox1.Text)) return;
             classSQL.SQL("SELECT " + textBox1.Text.ToString().Replace(",", ".") + ";", out vysledok);
 
             label7.Text = vysledok;
+        }
+
+        // do SQL smie ísť len aritmetický výraz: číslice, desatinná čiarka/bodka, + - * / ( ) a medzery
+        private bool jeVyraz(string vyraz)
+        {
+            if (System.Text.RegularExpressions.Regex.IsMatch(vyraz, @"^[0-9.,+\-*/() ]*$")) return true;
+            MessageBox.Show("Zadaný text nie je aritmetický výraz!", "Kalkulačka");
+            return false;
         }
 
         private void button32_Click(object sender, EventArgs e)
@@ -267,6 +276,7 @@ namespace Drarivel
         private void button41_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
+            if (!jeVyraz(textBox1.SelectedText.Length == 0 ? textBox1.Text : textBox1.SelectedText)) return;
             if (textBox1.SelectedText.Length == 0)
             {
                 String fx;
@@ -305,6 +315,7 @@ namespace Drarivel
         private void button40_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
+            if (!jeVyraz(textBox1.SelectedText.Length == 0 ? textBox1.Text : textBox1.SelectedText)) return;
 
             if (textBox1.SelectedText.Length == 0)
             {
@@ -327,6 +338,7 @@ namespace Drarivel
         private void button35_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
+            if (!jeVyraz(textBox1.SelectedText.Length == 0 ? textBox1.Text : textBox1.SelectedText)) return;
 
             if (textBox1.SelectedText.Length == 0)
             {
@@ -349,6 +361,7 @@ namespace Drarivel
         private void button34_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
+            if (!jeVyraz(textBox1.SelectedText.Length == 0 ? textBox1.Text : textBox1.SelectedText)) return;
 
             if (textBox1.SelectedText.Length == 0)
             {
@@ -371,6 +384,7 @@ namespace Drarivel
         private void button27_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
+            if (!jeVyraz(textBox1.SelectedText.Length == 0 ? textBox1.Text : textBox1.SelectedText)) return;
 
             if (button37.UseVisualStyleBackColor == true)
             {
@@ -420,6 +434,7 @@ namespace Drarivel
         private void button28_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
+            if (!jeVyraz(textBox1.SelectedText.Length == 0 ? textBox1.Text : textBox1.SelectedText)) return;
 
             if (button37.UseVisualStyleBackColor == true)
             {
@@ -468,6 +483,7 @@ namespace Drarivel
         private void button29_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
+            if (!jeVyraz(textBox1.SelectedText.Length == 0 ? textBox1.Text : textBox1.SelectedText)) return;
 
             if (button37.UseVisualStyleBackColor == true)
             {
@@ -516,6 +532,7 @@ namespace Drarivel
         private void button30_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
+            if (!jeVyraz(textBox1.SelectedText.Length == 0 ? textBox1.Text : textBox1.SelectedText)) return;
 
             if (button37.UseVisualStyleBackColor == true)
             {
@@ -611,6 +628,7 @@ namespace Drarivel
 
             DataRow fx;
             DateItem[] _dates = new DateItem[dttblKalendar.Rows.Count];
+            monthCalendar1.Dates.Clear();
 
             for (int i = 0; i < dttblKalendar.Rows.Count; i++)
             {
@@ -834,12 +852,12 @@ namespace Drarivel
         {
             for (int i = 0; i < this.i; i++)
             {
-                this.Controls.RemoveByKey("pPoznamka" + i);
+                this.Controls["pPoznamka" + i]?.Dispose();
             }
 
             for (int i = 0; i < this.i; i++)
             {
-                this.Controls.RemoveByKey("pCislo" + i);
+                this.Controls["pCislo" + i]?.Dispose();
             }
             pBDelete.Visible = false;
             pBMarkAsRead.Visible = false;

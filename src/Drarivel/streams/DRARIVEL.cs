@@ -21,7 +21,7 @@ namespace Drarivel
         private void btnObnovit_Click(object sender, EventArgs e)
         {
             DataTable newDT = new DataTable();
-            classSQL.SQL("SELECT * from tabusers where `IDUsers` > 2 ORDER BY priezvisko", out newDT);
+            classSQL.SQL("SELECT `IDUsers`, `Meno`, `Priezvisko`, `Titul`, `OnlineStatus`, `PristupovePrava`, `Status`, `Zaradenie` from tabusers where `IDUsers` > 2 ORDER BY priezvisko", out newDT);
             dataGridView2.DataSource = newDT;
             dataGridView2.Columns["IDUsers"].Visible = false;
             dataGridView2.ClearSelection();
@@ -47,7 +47,7 @@ namespace Drarivel
             textBox46.Text = dataGridView2.SelectedRows[0].Cells["Meno"].Value.ToString();
             textBox47.Text = dataGridView2.SelectedRows[0].Cells["Priezvisko"].Value.ToString();
             textBox48.Text = dataGridView2.SelectedRows[0].Cells["Titul"].Value.ToString();
-            textBox49.Text = dataGridView2.SelectedRows[0].Cells["Heslo"].Value.ToString();
+            textBox49.Text = ""; // heslo sa nezobrazuje, prázdne pole ho pri uložení nemení
             label221.Text = dataGridView2.SelectedRows[0].Cells["OnlineStatus"].Value.ToString();
             label222.Text = dataGridView2.SelectedRows[0].Cells["Status"].Value.ToString();
             label223.Text = dataGridView2.SelectedRows[0].Cells["Zaradenie"].Value.ToString();
@@ -62,6 +62,7 @@ namespace Drarivel
 
         private void btnExportFrm_Click(object sender, EventArgs e)
         {
+            if (dataGridView9.CurrentRow == null) return;
             if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 DataRow drceko = globNastaveniadtbl.Rows[dataGridView9.CurrentRow.Index];
@@ -70,11 +71,14 @@ namespace Drarivel
 
         }
 
+        System.Windows.Forms.ToolTip nastaveniaToolTip = null;
+
         private void tpNastavenia_Refresh()
         {
             classSQL.SQL("SELECT `NazovSuboru`,`PoznamkaFormulara`,`IDFormulara` FROM `tabformular`", out globNastaveniadtbl);
             dataGridView9.DataSource = globNastaveniadtbl;
-            System.Windows.Forms.ToolTip myToolTip = new System.Windows.Forms.ToolTip();
+            nastaveniaToolTip?.Dispose(); // predošlý ToolTip (a jeho okno) sa uvoľní
+            System.Windows.Forms.ToolTip myToolTip = nastaveniaToolTip = new System.Windows.Forms.ToolTip();
             myToolTip.AutoPopDelay = 7000;
             myToolTip.InitialDelay = 150;
             myToolTip.ReshowDelay = 100;
@@ -129,6 +133,7 @@ namespace Drarivel
 
         private void btnZmazatFrm_Click(object sender, EventArgs e)
         {
+            if (dataGridView9.CurrentRow == null) return;
             DataRow drceko = globNastaveniadtbl.Rows[dataGridView9.CurrentRow.Index];
             classSQL.SQL("DELETE FROM `tabformular` WHERE `IDFormulara`=" + drceko["IDFormulara"].ToString() + ";");
             tpNastavenia_Refresh();
@@ -159,7 +164,7 @@ namespace Drarivel
 
         private void button55_Click(object sender, EventArgs e)
         {
-            MessageBox.Show(LocalIPAddress().ToString());
+            MessageBox.Show(LocalIPAddress()?.ToString() ?? "Sieť nie je dostupná!");
         }
 
         private IPAddress LocalIPAddress()
@@ -212,6 +217,7 @@ namespace Drarivel
             else
             {
                 MessageBox.Show("Aplikácia DRARIVEL bude kliknutím OK ukončená!");
+                Environment.Exit(0);
             }
         }
 
