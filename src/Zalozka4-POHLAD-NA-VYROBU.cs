@@ -123,7 +123,7 @@ namespace Drarivel
                 if (radioButton4.Checked == true) order = " ORDER BY `DatumPotvrdeny` DESC, `Zakaznik` ASC, `DatumPrijatiaOBJ` DESC";
                 if (radioButton5.Checked == true) order = " ORDER BY `ZakCislo` DESC";
                  
-                if (RVColorIndex > 0) Filter = " AND INSTR(`" + dGVRV.Columns[RVColorIndex].Name + "`, '" + MySqlHelper.EscapeString(textBox15.Text) + "')>0 ";
+                if (RVColorIndex != -1) Filter = " AND INSTR(`" + dGVRV.Columns[RVColorIndex].Name + "`, '" + MySqlHelper.EscapeString(textBox15.Text) + "')>0 ";
 
                 string sql = "SELECT * FROM `drarivel`.`pohladvyroba` WHERE " +
                              "(`TypDopytu` = 'Objednávka' OR `TypDopytu` = 'Objednávka do kontraktu') " + strDop + Filter + order + ";";
