@@ -103,7 +103,7 @@ namespace Drarivel
             if(dgv.DataSource != null && dgv.Columns["StatusDopytu"] != null)
             {
                 if (eColumnIndex == dgv.Columns["StatusDopytu"].Index)
-                    switch (eValue.ToString())
+                    switch (eValue)
                     {
 
                         case "Prijatý":
@@ -242,7 +242,7 @@ namespace Drarivel
             if(dgv.DataSource != null)
             {
                 if (eColumnIndex == dgv.Columns["OnlineStatus"].Index)
-                    switch (eValue.ToString())
+                    switch (eValue)
                     {
                         case "Online":
                             dgv.Rows[eRowIndex].Cells[eColumnIndex].Style.ForeColor = System.Drawing.Color.Green;
@@ -253,7 +253,7 @@ namespace Drarivel
                     }
                 if (eColumnIndex == dgv.Columns["Meno"].Index) 
                     if(dgv.Rows[eRowIndex].Cells["NoveSpravy"].Value.ToString() == "True")
-                        switch (eValue.ToString())
+                        switch (eValue)
                         {
                             default:
                                 dgv.Rows[eRowIndex].DefaultCellStyle.BackColor = System.Drawing.Color.Gold;
@@ -271,14 +271,14 @@ namespace Drarivel
             if (dgv.DataSource != null)
             {
                 if (eColumnIndex == dgv.Columns["StatusSkladOperacie"].Index)
-                    switch (eValue.ToString())
+                    switch (eValue)
                     {
 
                         case "Nevybavený":
                             for (int i = 0; i < dgv.Columns.Count; i++)
                             {
                                 dgv.Rows[eRowIndex].Cells[i].Style.ForeColor = System.Drawing.Color.Green;
-                                if (dgv.Columns[i].Name.ToString() == "DatumOperacie" || dgv.Columns[i].Name.ToString() == "SkladOperacia" || dgv.Columns[i].Name.ToString() == "StatusSkladOperacie")
+                                if (dgv.Columns[i].Name == "DatumOperacie" || dgv.Columns[i].Name == "SkladOperacia" || dgv.Columns[i].Name == "StatusSkladOperacie")
                                 dgv.Rows[eRowIndex].Cells[i].ReadOnly = true;
                                 
                             }
@@ -288,7 +288,7 @@ namespace Drarivel
                             for (int i = 0; i < dgv.Columns.Count; i++)
                             {
                                 dgv.Rows[eRowIndex].Cells[i].Style.ForeColor = System.Drawing.Color.Green;
-                                if (dgv.Columns[i].Name.ToString() == "DatumOperacie" || dgv.Columns[i].Name.ToString() == "SkladOperacia" || dgv.Columns[i].Name.ToString() == "StatusSkladOperacie")
+                                if (dgv.Columns[i].Name == "DatumOperacie" || dgv.Columns[i].Name == "SkladOperacia" || dgv.Columns[i].Name == "StatusSkladOperacie")
                                 dgv.Rows[eRowIndex].Cells[i].ReadOnly = true;
 
                             }
@@ -309,7 +309,7 @@ namespace Drarivel
         //####################################GENERALNE########################################
         public static void RowColor(DataGridView _dgv, int _cI)
         {
-            switch(_dgv.Name.ToString())
+            switch(_dgv.Name)
             {
                 case "dataGridView16":
                     for(int i = 0; i< _dgv.RowCount; i++)

@@ -208,7 +208,7 @@ namespace Drarivel
         }
         private static bool MariaDBCommand(string Command, bool Zistipocet)
         {
-            string pripravit = Command.ToString();
+            string pripravit = Command;
             if (pripravit.Substring(0, 6).ToUpper() == "SELECT")
             {
                 if (pripravit.EndsWith(";"))
