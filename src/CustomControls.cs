@@ -56,7 +56,7 @@ namespace Drarivel
             public float Precision
             {
                 get { return precision; }
-                set { precision = (float)value; }
+                set { precision = value; }
             }
 
             public float LargeChange
