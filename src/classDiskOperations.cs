@@ -74,9 +74,8 @@ namespace Drarivel
 
         public static void RemoveCurrentUserProtecion(string _Directory)
         {
-            var username = "";
             //pre potreby pridania prav na vytvorenie pre vsetkych - je mozne zistit hodnoty aktualneho uzivatela
-            username = Environment.UserDomainName + "\\" + Environment.UserName;
+            var username = Environment.UserDomainName + "\\" + Environment.UserName;
 
             System.Security.AccessControl.DirectorySecurity ds = System.IO.Directory.GetAccessControl(_Directory);
             System.Security.AccessControl.FileSystemAccessRule fsar = new System.Security.AccessControl.FileSystemAccessRule(username, System.Security.AccessControl.FileSystemRights.FullControl, System.Security.AccessControl.AccessControlType.Deny);
@@ -87,10 +86,9 @@ namespace Drarivel
 
         public static void AddCurrentUserProtecion(string _Directory)
         {
-            var username = "";
 
             //pre potreby pridania prav na vytvorenie pre vsetkych - je mozne zistit hodnoty aktualneho uzivatela
-            username = Environment.UserDomainName + "\\" + Environment.UserName;
+            var username = Environment.UserDomainName + "\\" + Environment.UserName;
 
             System.Security.AccessControl.DirectorySecurity ds = System.IO.Directory.GetAccessControl(_Directory);
             System.Security.AccessControl.FileSystemAccessRule fsar = new System.Security.AccessControl.FileSystemAccessRule(username, System.Security.AccessControl.FileSystemRights.FullControl, System.Security.AccessControl.AccessControlType.Deny);

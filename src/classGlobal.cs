@@ -375,8 +375,7 @@ namespace Drarivel
         public static void SetServerIP()
         {
             System.Net.NetworkInformation.Ping pingSender = new System.Net.NetworkInformation.Ping();
-            string _strAddress = "";
-            _strAddress = Environment.GetEnvironmentVariable("DRARIVEL_SERVER") ?? "192.168.1.12";
+            string _strAddress = Environment.GetEnvironmentVariable("DRARIVEL_SERVER") ?? "192.168.1.12";
             System.Net.NetworkInformation.PingReply reply = pingSender.Send(_strAddress);        
 
             if (reply.Status.ToString() == "Success")
@@ -429,9 +428,7 @@ namespace Drarivel
        public static bool PristupovePrava(int _IDUSER,string _NAZOVPRISTUPU)
         {
             bool bReturn = false;
-            string strPristupoveprava = _NAZOVPRISTUPU;          
-            int IDUSER = _IDUSER;
-            switch(strPristupoveprava)
+            switch(_NAZOVPRISTUPU)
             {
                 case "Ziadanka-zobrazit vymazane":
                     switch (_IDUSER)

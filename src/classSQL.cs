@@ -124,8 +124,6 @@ namespace Drarivel
         }
         public static System.Drawing.Image VykresZSQLDoPictureBox(int _IDVykresu)
         {
-            PictureBox pb = new PictureBox();
-
             string sql = "SELECT `VykresData` FROM `tabvykres` WHERE `IDVykres` = " + _IDVykresu.ToString() + ";";
 
             DataTable table = new DataTable();
@@ -166,9 +164,7 @@ namespace Drarivel
         {
             if (MariaDBConnection != null)
                 MariaDBConnection.Close();
-            string strPopojeniaDB;
-
-            strPopojeniaDB = string.Format("server={0}; database={1}; user id={2}; password={3}; pooling={4}; default command timeout={5};",
+            string strPopojeniaDB = string.Format("server={0}; database={1}; user id={2}; password={3}; pooling={4}; default command timeout={5};",
             classUser.MariaDBServerIPAddress, "drarivel", "drarivel", "<password>", "false", "3000");
 
             MariaDBConnection = new MySqlConnection(strPopojeniaDB);
