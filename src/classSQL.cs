@@ -91,13 +91,13 @@ namespace Drarivel
         public static void RotateImage(ref byte[] _filedata)
         {
             using (MemoryStream ms = new MemoryStream(_filedata))
-            using (System.Drawing.Image FromFile = System.Drawing.Image.FromStream(ms))
+            using (System.Drawing.Image image = System.Drawing.Image.FromStream(ms))
             using (MemoryStream save = new MemoryStream())
             {
-                if (FromFile.Height > FromFile.Width)
+                if (image.Height > image.Width)
                 {
-                    FromFile.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                    FromFile.Save(save, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                    image.Save(save, System.Drawing.Imaging.ImageFormat.Jpeg);
                     _filedata = save.ToArray();
                 }
             }
