@@ -103,19 +103,19 @@ namespace Drarivel
         private void button5_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            SendKeys.Send(((Control)sender).Text);
         }
 
         private void button7_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            SendKeys.Send(((Control)sender).Text);
         }
 
         private void button8_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            SendKeys.Send(((Control)sender).Text);
         }
 
         private void button15_Click(object sender, EventArgs e)
@@ -127,49 +127,49 @@ namespace Drarivel
         private void button14_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            SendKeys.Send(((Control)sender).Text);
         }
 
         private void button13_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            SendKeys.Send(((Control)sender).Text);
         }
 
         private void button20_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            SendKeys.Send(((Control)sender).Text);
         }
 
         private void button19_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            SendKeys.Send(((Control)sender).Text);
         }
 
         private void button18_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            SendKeys.Send(((Control)sender).Text);
         }
 
         private void button25_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            SendKeys.Send(((Control)sender).Text);
         }
 
         private void button24_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            SendKeys.Send(((Control)sender).Text);
         }
 
         private void button23_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            SendKeys.Send(((Control)sender).Text);
         }
 
         private void button22_Click(object sender, EventArgs e)
@@ -181,19 +181,19 @@ namespace Drarivel
         private void button17_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            SendKeys.Send(((Control)sender).Text);
         }
 
         private void button12_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            SendKeys.Send(((Control)sender).Text);
         }
 
         private void button9_Click(object sender, EventArgs e)
         {
             textBox1.Focus();
-            SendKeys.Send(((Control)sender).Text.ToString());
+            SendKeys.Send(((Control)sender).Text);
         }
 
         private void button11_Click(object sender, EventArgs e)
@@ -244,7 +244,7 @@ namespace Drarivel
             String vysledok;
 
             if (!jeVyraz(textBox1.Text)) return;
-            classSQL.SQL("SELECT " + textBox1.Text.ToString().Replace(",", ".") + ";", out vysledok);
+            classSQL.SQL("SELECT " + textBox1.Text.Replace(",", ".") + ";", out vysledok);
 
             label7.Text = vysledok;
         }
@@ -280,7 +280,7 @@ namespace Drarivel
             if (textBox1.SelectedText.Length == 0)
             {
                 String fx;
-                String sql = "SELECT ROUND (POWER (" + textBox1.Text.ToString().Replace(",", ".") + ", 2),5);";
+                String sql = "SELECT ROUND (POWER (" + textBox1.Text.Replace(",", ".") + ", 2),5);";
 
                 classSQL.SQL(sql, out fx);
                 textBox1.Text = "";
@@ -290,7 +290,7 @@ namespace Drarivel
             else
             {
                 String fx;
-                String sql = "SELECT ROUND (POWER (" + textBox1.SelectedText.ToString().Replace(",", ".") + ", 2),5);";
+                String sql = "SELECT ROUND (POWER (" + textBox1.SelectedText.Replace(",", ".") + ", 2),5);";
 
                 classSQL.SQL(sql, out fx);
 
@@ -320,7 +320,7 @@ namespace Drarivel
             if (textBox1.SelectedText.Length == 0)
             {
                 String fx;
-                String sql = "SELECT ROUND (POWER (" + textBox1.Text.ToString().Replace(",", ".") + ", 3),5);";
+                String sql = "SELECT ROUND (POWER (" + textBox1.Text.Replace(",", ".") + ", 3),5);";
                 classSQL.SQL(sql, out fx);
                 textBox1.Text = "";
                 SendKeys.Send(fx);
@@ -329,7 +329,7 @@ namespace Drarivel
             else
             {
                 String fx;
-                String sql = "SELECT ROUND (POWER (" + textBox1.SelectedText.ToString().Replace(",", ".") + ", 3),5);";
+                String sql = "SELECT ROUND (POWER (" + textBox1.SelectedText.Replace(",", ".") + ", 3),5);";
                 classSQL.SQL(sql, out fx);
                 SendKeys.Send(fx);
             }
@@ -343,7 +343,7 @@ namespace Drarivel
             if (textBox1.SelectedText.Length == 0)
             {
                 String fx;
-                String sql = "SELECT ROUND (POWER (" + textBox1.Text.ToString().Replace(",", ".") + ", 0.5),5);";
+                String sql = "SELECT ROUND (POWER (" + textBox1.Text.Replace(",", ".") + ", 0.5),5);";
                 classSQL.SQL(sql, out fx);
                 textBox1.Text = "";
                 SendKeys.Send(fx);
@@ -352,7 +352,7 @@ namespace Drarivel
             else
             {
                 String fx;
-                String sql = "SELECT ROUND (POWER (" + textBox1.SelectedText.ToString().Replace(",", ".") + ", 0.5),5);";
+                String sql = "SELECT ROUND (POWER (" + textBox1.SelectedText.Replace(",", ".") + ", 0.5),5);";
                 classSQL.SQL(sql, out fx);
                 SendKeys.Send(fx);
             }
@@ -366,7 +366,7 @@ namespace Drarivel
             if (textBox1.SelectedText.Length == 0)
             {
                 String fx;
-                String sql = "SELECT ROUND (POWER (" + textBox1.Text.ToString().Replace(",", ".") + ", 1/3),5);";
+                String sql = "SELECT ROUND (POWER (" + textBox1.Text.Replace(",", ".") + ", 1/3),5);";
                 classSQL.SQL(sql, out fx);
                 textBox1.Text = "";
                 SendKeys.Send(fx);
@@ -375,7 +375,7 @@ namespace Drarivel
             else
             {
                 String fx;
-                String sql = "SELECT ROUND (POWER (" + textBox1.SelectedText.ToString().Replace(",", ".") + ", 1/3),5);";
+                String sql = "SELECT ROUND (POWER (" + textBox1.SelectedText.Replace(",", ".") + ", 1/3),5);";
                 classSQL.SQL(sql, out fx);
                 SendKeys.Send(fx);
             }
@@ -391,7 +391,7 @@ namespace Drarivel
                 if (textBox1.SelectedText.Length == 0)
                 {
                     String sin;
-                    String sql = "SELECT ROUND (SIN (PI()*(" + textBox1.Text.ToString().Replace(",", ".") + ")/180),5);";
+                    String sql = "SELECT ROUND (SIN (PI()*(" + textBox1.Text.Replace(",", ".") + ")/180),5);";
                     classSQL.SQL(sql, out sin);
                     textBox1.Text = "";
                     SendKeys.Send(sin);
@@ -400,7 +400,7 @@ namespace Drarivel
                 else
                 {
                     String sin;
-                    String sql = "SELECT ROUND (SIN (PI()*(" + textBox1.SelectedText.ToString().Replace(",", ".") + ")/180),5);";
+                    String sql = "SELECT ROUND (SIN (PI()*(" + textBox1.SelectedText.Replace(",", ".") + ")/180),5);";
                     classSQL.SQL(sql, out sin);
                     SendKeys.Send(sin);
                 }
@@ -410,7 +410,7 @@ namespace Drarivel
                 if (textBox1.SelectedText.Length == 0)
                 {
                     String sin;
-                    String sql = "SELECT ROUND ((ASIN(" + textBox1.Text.ToString().Replace(",", ".") + ")/PI()*180),5);";
+                    String sql = "SELECT ROUND ((ASIN(" + textBox1.Text.Replace(",", ".") + ")/PI()*180),5);";
                     classSQL.SQL(sql, out sin);
                     textBox1.Text = "";
                     SendKeys.Send(sin);
@@ -421,7 +421,7 @@ namespace Drarivel
                 else
                 {
                     String sin;
-                    String sql = "SELECT ROUND ((ASIN(" + textBox1.SelectedText.ToString().Replace(",", ".") + ")/PI()*180),5);";
+                    String sql = "SELECT ROUND ((ASIN(" + textBox1.SelectedText.Replace(",", ".") + ")/PI()*180),5);";
                     classSQL.SQL(sql, out sin);
 
                     SendKeys.Send(sin);
@@ -441,7 +441,7 @@ namespace Drarivel
                 if (textBox1.SelectedText.Length == 0)
                 {
                     String cos;
-                    String sql = "SELECT ROUND (COS (PI()*(" + textBox1.Text.ToString().Replace(",", ".") + ")/180),5);";
+                    String sql = "SELECT ROUND (COS (PI()*(" + textBox1.Text.Replace(",", ".") + ")/180),5);";
                     classSQL.SQL(sql, out cos);
                     textBox1.Text = "";
                     SendKeys.Send(cos);
@@ -450,7 +450,7 @@ namespace Drarivel
                 else
                 {
                     String cos;
-                    String sql = "SELECT ROUND (COS (PI()*(" + textBox1.SelectedText.ToString().Replace(",", ".") + ")/180),5);";
+                    String sql = "SELECT ROUND (COS (PI()*(" + textBox1.SelectedText.Replace(",", ".") + ")/180),5);";
                     classSQL.SQL(sql, out cos);
                     SendKeys.Send(cos);
                 }
@@ -460,7 +460,7 @@ namespace Drarivel
                 if (textBox1.SelectedText.Length == 0)
                 {
                     String sin;
-                    String sql = "SELECT ROUND ((ACOS(" + textBox1.Text.ToString().Replace(",", ".") + ")/PI()*180),5);";
+                    String sql = "SELECT ROUND ((ACOS(" + textBox1.Text.Replace(",", ".") + ")/PI()*180),5);";
                     classSQL.SQL(sql, out sin);
                     textBox1.Text = "";
                     SendKeys.Send(sin);
@@ -471,7 +471,7 @@ namespace Drarivel
                 else
                 {
                     String sin;
-                    String sql = "SELECT ROUND ((ACOS(" + textBox1.SelectedText.ToString().Replace(",", ".") + ")/PI()*180),5);";
+                    String sql = "SELECT ROUND ((ACOS(" + textBox1.SelectedText.Replace(",", ".") + ")/PI()*180),5);";
                     classSQL.SQL(sql, out sin);
                     SendKeys.Send(sin);
                     this.button37.BackColor = new System.Drawing.Color();
@@ -490,7 +490,7 @@ namespace Drarivel
                 if (textBox1.SelectedText.Length == 0)
                 {
                     String tan;
-                    String sql = "SELECT ROUND (TAN (PI()*(" + textBox1.Text.ToString().Replace(",", ".") + ")/180),5);";
+                    String sql = "SELECT ROUND (TAN (PI()*(" + textBox1.Text.Replace(",", ".") + ")/180),5);";
                     classSQL.SQL(sql, out tan);
                     textBox1.Text = "";
                     SendKeys.Send(tan);
@@ -499,7 +499,7 @@ namespace Drarivel
                 else
                 {
                     String tan;
-                    String sql = "SELECT ROUND (TAN (PI()*(" + textBox1.SelectedText.ToString().Replace(",", ".") + ")/180),5);";
+                    String sql = "SELECT ROUND (TAN (PI()*(" + textBox1.SelectedText.Replace(",", ".") + ")/180),5);";
                     classSQL.SQL(sql, out tan);
                     SendKeys.Send(tan);
                 }
@@ -509,7 +509,7 @@ namespace Drarivel
                 if (textBox1.SelectedText.Length == 0)
                 {
                     String sin;
-                    String sql = "SELECT ROUND ((ATAN(" + textBox1.Text.ToString().Replace(",", ".") + ")/PI()*180),5);";
+                    String sql = "SELECT ROUND ((ATAN(" + textBox1.Text.Replace(",", ".") + ")/PI()*180),5);";
                     classSQL.SQL(sql, out sin);
                     textBox1.Text = "";
                     SendKeys.Send(sin);
@@ -520,7 +520,7 @@ namespace Drarivel
                 else
                 {
                     String sin;
-                    String sql = "SELECT ROUND ((ATAN(" + textBox1.SelectedText.ToString().Replace(",", ".") + ")/PI()*180),5);";
+                    String sql = "SELECT ROUND ((ATAN(" + textBox1.SelectedText.Replace(",", ".") + ")/PI()*180),5);";
                     classSQL.SQL(sql, out sin);
                     SendKeys.Send(sin);
                     this.button37.BackColor = new System.Drawing.Color();
@@ -539,7 +539,7 @@ namespace Drarivel
                 if (textBox1.SelectedText.Length == 0)
                 {
                     String cot;
-                    String sql = "SELECT ROUND (COT (PI()*(" + textBox1.Text.ToString().Replace(",", ".") + ")/180),5);";
+                    String sql = "SELECT ROUND (COT (PI()*(" + textBox1.Text.Replace(",", ".") + ")/180),5);";
                     classSQL.SQL(sql, out cot);
                     textBox1.Text = "";
                     SendKeys.Send(cot);
@@ -548,7 +548,7 @@ namespace Drarivel
                 else
                 {
                     String cot;
-                    String sql = "SELECT ROUND (COT (PI()*(" + textBox1.SelectedText.ToString().Replace(",", ".") + ")/180),5);";
+                    String sql = "SELECT ROUND (COT (PI()*(" + textBox1.SelectedText.Replace(",", ".") + ")/180),5);";
                     classSQL.SQL(sql, out cot);
                     SendKeys.Send(cot);
                 }
@@ -558,7 +558,7 @@ namespace Drarivel
                 if (textBox1.SelectedText.Length == 0)
                 {
                     String sin;
-                    String sql = "SELECT ROUND ((ATAN (1/(" + textBox1.Text.ToString().Replace(",", ".") + "))/PI()*180),5);";
+                    String sql = "SELECT ROUND ((ATAN (1/(" + textBox1.Text.Replace(",", ".") + "))/PI()*180),5);";
                     classSQL.SQL(sql, out sin);
                     textBox1.Text = "";
                     SendKeys.Send(sin);
@@ -569,7 +569,7 @@ namespace Drarivel
                 else
                 {
                     String sin;
-                    String sql = "SELECT ROUND ((ATAN (1/(" + textBox1.SelectedText.ToString().Replace(",", ".") + "))/PI()*180),5);";
+                    String sql = "SELECT ROUND ((ATAN (1/(" + textBox1.SelectedText.Replace(",", ".") + "))/PI()*180),5);";
                     classSQL.SQL(sql, out sin);
                     SendKeys.Send(sin);
                     this.button37.BackColor = new System.Drawing.Color();
@@ -692,7 +692,7 @@ namespace Drarivel
             fx = monthCalendar1.SelectedDate.ToString(format_Datumu);
 
             sql = @"INSERT INTO `drarivel`.`tabkalendar` (`IDuser`, `DatumPoznamky`, `DatumPridania`, `StatusPoznamky`, `TextPoznamky`) 
-					VALUES (" + classUser.ID.ToString() + ", '" + fx + "', DATE(NOW()), 'Neprečítaná', '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(textBox2.Text.ToString()) + "');";
+					VALUES (" + classUser.ID.ToString() + ", '" + fx + "', DATE(NOW()), 'Neprečítaná', '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(textBox2.Text) + "');";
 
             classSQL.SQL(sql);
 
@@ -885,7 +885,7 @@ namespace Drarivel
                 pBMarkAsRead.Visible = false;
             }
 
-            indexSender = Convert.ToInt16(clickedLabel.Text.ToString()) - 1;
+            indexSender = Convert.ToInt16(clickedLabel.Text) - 1;
             nameSender = clickedLabel as Label;
             colorSender = clickedLabel.BackColor;
 
