@@ -31,10 +31,8 @@ namespace Drarivel
         {
             if (dataGridView21.SelectedRows.Count != 0)
             {
-                int id = 0;
-                int pocet = 0;
-                id = Convert.ToInt32(dataGridView21.SelectedRows[0].Cells["Index brusenie"].Value.ToString());
-                pocet = Convert.ToInt32(dataGridView21.SelectedRows[0].Cells["Počet brúsení"].Value.ToString()) - 1;
+                int id = Convert.ToInt32(dataGridView21.SelectedRows[0].Cells["Index brusenie"].Value.ToString());
+                int pocet = Convert.ToInt32(dataGridView21.SelectedRows[0].Cells["Počet brúsení"].Value.ToString()) - 1;
                 string sql = "update `drarivel`.`tab-evidenciabruseni` SET `Počet brúsení` = " + pocet.ToString() + " where `Index brusenie` = " + id.ToString() + ";";
                 classSQL.SQL(sql);
                 refreshEvidenciuBruseni();
@@ -202,8 +200,7 @@ namespace Drarivel
 
         private void SaveClosePanelBruseniePoznamka(object sender, EventArgs e)
         {
-            string sql = "";
-            sql = "update `drarivel`.`tab-evidenciabruseni` SET `Poznámka` = '" + MySqlHelper.EscapeString(PoznamkaText ?? "") + "' where `Index brusenie` = " + intBrusenieIndex.ToString() + ";";
+            string sql = "update `drarivel`.`tab-evidenciabruseni` SET `Poznámka` = '" + MySqlHelper.EscapeString(PoznamkaText ?? "") + "' where `Index brusenie` = " + intBrusenieIndex.ToString() + ";";
 
             classSQL.SQL(sql);
             PoznamkaText = "";
@@ -420,8 +417,7 @@ namespace Drarivel
         {
             if (dataGridView2.SelectedRows.Count == 0) return;
             classSQL.SQL("UPDATE `drarivel`.`tabusers` SET `OnlineStatus`='Offline' WHERE  `IDUsers`=" + classUser.ID.ToString() + ";");
-            string sql = "";
-            sql = "UPDATE `drarivel`.`tabusers` SET `Meno` = '" + MySqlHelper.EscapeString(textBox46.Text) +
+            string sql = "UPDATE `drarivel`.`tabusers` SET `Meno` = '" + MySqlHelper.EscapeString(textBox46.Text) +
                 "', `Priezvisko` = '" + MySqlHelper.EscapeString(textBox47.Text) +
                 "', `Titul` = '" + MySqlHelper.EscapeString(textBox48.Text) +
                 (textBox49.Text == "" ? "" : "', `Heslo` = '" + MySqlHelper.EscapeString(classGlobal.HashHesla(textBox49.Text))) + // prázdne pole: heslo sa nemení

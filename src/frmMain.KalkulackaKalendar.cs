@@ -688,8 +688,7 @@ namespace Drarivel
 
             format_Datumu = "yyyy-MM-dd";
 
-            String fx = "";
-            fx = monthCalendar1.SelectedDate.ToString(format_Datumu);
+            String fx = monthCalendar1.SelectedDate.ToString(format_Datumu);
 
             sql = @"INSERT INTO `drarivel`.`tabkalendar` (`IDuser`, `DatumPoznamky`, `DatumPridania`, `StatusPoznamky`, `TextPoznamky`) 
 					VALUES (" + classUser.ID.ToString() + ", '" + fx + "', DATE(NOW()), 'Neprečítaná', '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(textBox2.Text) + "');";

@@ -36,8 +36,7 @@ namespace Drarivel
 
         private void btnPridatUzivatela_Click(object sender, EventArgs e)
         {
-            string Prikaz = "";
-            Prikaz = "INSERT INTO `drarivel`.`tabusers` (`Meno`, `Priezvisko`, `OnlineStatus`, `PristupovePrava`, `Status`, `Zaradenie`) VALUES ('NoveMeno', '', 'Offline', 0, 'Neaktívny', 'Administratíva');";
+            string Prikaz = "INSERT INTO `drarivel`.`tabusers` (`Meno`, `Priezvisko`, `OnlineStatus`, `PristupovePrava`, `Status`, `Zaradenie`) VALUES ('NoveMeno', '', 'Offline', 0, 'Neaktívny', 'Administratíva');";
             int newIDUser;
             classSQL.SQL(Prikaz, out newIDUser);
 
@@ -444,12 +443,9 @@ namespace Drarivel
         }
         private void SaveClosePanel(object sender, EventArgs e)
         {
-            int IDVyr = 0;
-            int IDDopyt = 0;
-            string StatusDopytu = "";
-            IDVyr = Convert.ToInt32(dGVVydajMat.Rows[eRowIndex].Cells["IDVyroba"].Value);
-            IDDopyt = Convert.ToInt32(dGVVydajMat.Rows[eRowIndex].Cells["IDDopyt"].Value);
-            StatusDopytu = dGVVydajMat.Rows[eRowIndex].Cells["StatusDopytu"].Value.ToString();
+            int IDVyr = Convert.ToInt32(dGVVydajMat.Rows[eRowIndex].Cells["IDVyroba"].Value);
+            int IDDopyt = Convert.ToInt32(dGVVydajMat.Rows[eRowIndex].Cells["IDDopyt"].Value);
+            string StatusDopytu = dGVVydajMat.Rows[eRowIndex].Cells["StatusDopytu"].Value.ToString();
             string Prikaz = "UPDATE `drarivel`.`tabvyroba` SET `PocetVydkusov`=" + lpocet.ToString() + ", `DatumVydMat` = DATE(NOW()) WHERE  `IDVyroba`=" + IDVyr.ToString() + ";";
             classSQL.SQL(Prikaz);
             Prikaz = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Vo výrobe' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
