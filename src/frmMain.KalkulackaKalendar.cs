@@ -640,9 +640,9 @@ namespace Drarivel
                 {
                     DateTime datum = (DateTime)fx["DatumPoznamky"];
 
-                    int rok = Convert.ToInt32(datum.Year.ToString());
-                    int mesiac = Convert.ToInt32(datum.Month.ToString());
-                    int den = Convert.ToInt32(datum.Day.ToString());
+                    int rok = datum.Year;
+                    int mesiac = datum.Month;
+                    int den = datum.Day;
 
                     _dates[i].Date = new DateTime(rok, mesiac, den);
                     _dates[i].Background.Style = EStyle.Gradient;
@@ -885,7 +885,7 @@ namespace Drarivel
             }
 
             indexSender = Convert.ToInt16(clickedLabel.Text) - 1;
-            nameSender = clickedLabel as Label;
+            nameSender = clickedLabel;
             colorSender = clickedLabel.BackColor;
 
             for (int i = 0; i < dttblPoznamkyNaDen.Rows.Count; i++)
