@@ -121,9 +121,9 @@ namespace Drarivel
                 fStream.Read(rawdata, 0, fileLength);
                 fStream.Close();
 
-                string cislaKomponentu = Path.GetFileName(fStream.Name);
+                string nazovSuboru = Path.GetFileName(fStream.Name);
 
-                classSQL.SaveFormToSQL(cislaKomponentu, rawdata);
+                classSQL.SaveFormToSQL(nazovSuboru, rawdata);
 
                 tpNastavenia_Refresh();
             }
