@@ -626,19 +626,19 @@ namespace Drarivel
 
             classSQL.SQL("SELECT * FROM `tabkalendar` WHERE `IDuser` =" + classUser.ID.ToString() + " AND `StatusPoznamky` != 'Vymazaná';", out dttblKalendar);
 
-            DataRow fx;
+            DataRow idr;
             DateItem[] _dates = new DateItem[dttblKalendar.Rows.Count];
             monthCalendar1.Dates.Clear();
 
             for (int i = 0; i < dttblKalendar.Rows.Count; i++)
             {
-                fx = dttblKalendar.Rows[i];
+                idr = dttblKalendar.Rows[i];
 
                 _dates[i] = new DateItem();
 
-                if (fx["StatusPoznamky"].ToString() == "Neprečítaná")
+                if (idr["StatusPoznamky"].ToString() == "Neprečítaná")
                 {
-                    DateTime datum = (DateTime)fx["DatumPoznamky"];
+                    DateTime datum = (DateTime)idr["DatumPoznamky"];
 
                     int rok = datum.Year;
                     int mesiac = datum.Month;
@@ -688,10 +688,10 @@ namespace Drarivel
 
             format_Datumu = "yyyy-MM-dd";
 
-            String fx = monthCalendar1.SelectedDate.ToString(format_Datumu);
+            String datum = monthCalendar1.SelectedDate.ToString(format_Datumu);
 
             sql = @"INSERT INTO `drarivel`.`tabkalendar` (`IDuser`, `DatumPoznamky`, `DatumPridania`, `StatusPoznamky`, `TextPoznamky`) 
-					VALUES (" + classUser.ID.ToString() + ", '" + fx + "', DATE(NOW()), 'Neprečítaná', '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(textBox2.Text) + "');";
+					VALUES (" + classUser.ID.ToString() + ", '" + datum + "', DATE(NOW()), 'Neprečítaná', '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(textBox2.Text) + "');";
 
             classSQL.SQL(sql);
 
@@ -730,7 +730,7 @@ namespace Drarivel
         {
             String format_Datumu = "yyyy-MM-dd";
 
-            String fx, sql, result;
+            String datum, sql, result;
 
             int Count;
 
@@ -739,9 +739,9 @@ namespace Drarivel
             Label[] lPopis;
             Label[] lbText;
 
-            fx = monthCalendar1.SelectedDate.Date.ToString(format_Datumu);
+            datum = monthCalendar1.SelectedDate.Date.ToString(format_Datumu);
 
-            sql = "SELECT COUNT(*) FROM `tabkalendar` where `IDUser` = " + classUser.ID.ToString() + " AND `DatumPoznamky` = '" + fx + "' AND `StatusPoznamky` != 'Vymazaná';";
+            sql = "SELECT COUNT(*) FROM `tabkalendar` where `IDUser` = " + classUser.ID.ToString() + " AND `DatumPoznamky` = '" + datum + "' AND `StatusPoznamky` != 'Vymazaná';";
 
             classSQL.SQL(sql, out result);
 
@@ -749,7 +749,7 @@ namespace Drarivel
 
             label11.Text = result;
 
-            classSQL.SQL("SELECT * FROM `tabkalendar` where `IDUser` = " + classUser.ID.ToString() + " AND `DatumPoznamky` = '" + fx + "' AND `StatusPoznamky` != 'Vymazaná';", out dttblPoznamkyNaDen);
+            classSQL.SQL("SELECT * FROM `tabkalendar` where `IDUser` = " + classUser.ID.ToString() + " AND `DatumPoznamky` = '" + datum + "' AND `StatusPoznamky` != 'Vymazaná';", out dttblPoznamkyNaDen);
             dttblPoznamkyNaDen.Columns.Add("indexSender");
 
             panel = new Panel[Count];
