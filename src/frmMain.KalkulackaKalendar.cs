@@ -922,9 +922,9 @@ namespace Drarivel
 
         private void btnNewOBJ_Click(object sender, EventArgs e)
         {
-            Form newFrmChat = new frmNewDopyt();
-            newFrmChat.ShowDialog();
-            newFrmChat.Dispose();
+            Form newFrmDopyt = new frmNewDopyt();
+            newFrmDopyt.ShowDialog();
+            newFrmDopyt.Dispose();
             check();
         }
 
