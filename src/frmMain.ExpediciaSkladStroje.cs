@@ -266,12 +266,12 @@ namespace Drarivel
             if (checkBox8.Checked) out4 = "Nevybaveny";
 
             if (textBox9.Text == "") sqlStore1 = "";
-            else sqlStore1 = " AND INSTR(`" + dGVSkladPrijem.Columns[Convert.ToInt32(numericUpDown6.Value)].Name.ToString() + "`, '" + MySqlHelper.EscapeString(textBox9.Text) + "')>0";
+            else sqlStore1 = " AND INSTR(`" + dGVSkladPrijem.Columns[Convert.ToInt32(numericUpDown6.Value)].Name + "`, '" + MySqlHelper.EscapeString(textBox9.Text) + "')>0";
 
             if (textBox8.Text == "") sqlStore2 = "";
-            else sqlStore2 = " AND INSTR(`" + dGVSkladPrijem.Columns[Convert.ToInt32(numericUpDown5.Value)].Name.ToString() + "`, '" + MySqlHelper.EscapeString(textBox8.Text) + "')>0";
+            else sqlStore2 = " AND INSTR(`" + dGVSkladPrijem.Columns[Convert.ToInt32(numericUpDown5.Value)].Name + "`, '" + MySqlHelper.EscapeString(textBox8.Text) + "')>0";
 
-            sqlStore = sqlStore1.ToString() + sqlStore2.ToString();
+            sqlStore = sqlStore1 + sqlStore2;
 
             string sql = "SELECT * FROM `pohladskladprijem` WHERE (`SkladOperacia` = '"
                 + out1 + "' OR `SkladOperacia` = '"
@@ -303,12 +303,12 @@ namespace Drarivel
             if (checkBox10.Checked) out4 = "Nevybaveny";
 
             if (textBox11.Text == "") sqlStore1 = "";
-            else sqlStore1 = " AND INSTR(`" + dGVSkladVydaj.Columns[Convert.ToInt32(numericUpDown8.Value)].Name.ToString() + "`, '" + MySqlHelper.EscapeString(textBox11.Text) + "')>0";
+            else sqlStore1 = " AND INSTR(`" + dGVSkladVydaj.Columns[Convert.ToInt32(numericUpDown8.Value)].Name + "`, '" + MySqlHelper.EscapeString(textBox11.Text) + "')>0";
 
             if (textBox10.Text == "") sqlStore2 = "";
-            else sqlStore2 = " AND INSTR(`" + dGVSkladVydaj.Columns[Convert.ToInt32(numericUpDown7.Value)].Name.ToString() + "`, '" + MySqlHelper.EscapeString(textBox10.Text) + "')>0";
+            else sqlStore2 = " AND INSTR(`" + dGVSkladVydaj.Columns[Convert.ToInt32(numericUpDown7.Value)].Name + "`, '" + MySqlHelper.EscapeString(textBox10.Text) + "')>0";
 
-            sqlStore = sqlStore1.ToString() + sqlStore2.ToString();
+            sqlStore = sqlStore1 + sqlStore2;
 
             string sql = "SELECT * FROM `pohladskladvydaj` WHERE (`SkladOperacia` = '"
                 + out1 + "' OR `SkladOperacia` = '"
@@ -840,9 +840,9 @@ namespace Drarivel
                 "', '" + MySqlHelper.EscapeString(textBox25.Text) +
                 "', '" + MySqlHelper.EscapeString(comboBox2.Text) +
                 "', '" + dateTimePicker1.Value.ToString(input) +
-                "', '" + MySqlHelper.EscapeString(comboBox3.Text.ToString()) +
-                "', '" + MySqlHelper.EscapeString(textBox26.Text.ToString()) +
-                "', '" + MySqlHelper.EscapeString(textBox27.Text.ToString()) + "')";
+                "', '" + MySqlHelper.EscapeString(comboBox3.Text) +
+                "', '" + MySqlHelper.EscapeString(textBox26.Text) +
+                "', '" + MySqlHelper.EscapeString(textBox27.Text) + "')";
 
             classSQL.SQL(sql);
             panelPridajStroj.Visible = false;
@@ -856,12 +856,12 @@ namespace Drarivel
             string strFiltr = "";
 
             if (textBox19.Text == "") strFiltr1 = "";
-            else strFiltr1 = " AND INSTR(`" + dGVStroje.Columns[Convert.ToInt32(numericUpDown16.Value)].Name.ToString() + "`, '" + MySqlHelper.EscapeString(textBox19.Text) + "')>0";
+            else strFiltr1 = " AND INSTR(`" + dGVStroje.Columns[Convert.ToInt32(numericUpDown16.Value)].Name + "`, '" + MySqlHelper.EscapeString(textBox19.Text) + "')>0";
 
             if (textBox18.Text == "") strFiltr2 = "";
-            else strFiltr2 = " AND INSTR(`" + dGVStroje.Columns[Convert.ToInt32(numericUpDown15.Value)].Name.ToString() + "`, '" + MySqlHelper.EscapeString(textBox18.Text) + "')>0";
+            else strFiltr2 = " AND INSTR(`" + dGVStroje.Columns[Convert.ToInt32(numericUpDown15.Value)].Name + "`, '" + MySqlHelper.EscapeString(textBox18.Text) + "')>0";
 
-            strFiltr = strFiltr1.ToString() + strFiltr2.ToString();
+            strFiltr = strFiltr1 + strFiltr2;
 
             string sql = "SELECT * FROM `drarivel`.`tabstroje` WHERE `Vyrobca` != ''" + strFiltr + ";";
 

@@ -193,7 +193,7 @@ namespace Drarivel
                 IDVyroba = Convert.ToInt32(dGVRV.Rows[e.RowIndex].Cells["IDVyroba"].Value);
                 IDDopyt = Convert.ToInt32(dGVRV.Rows[e.RowIndex].Cells["IDDopyt"].Value);
 
-                string cVybranyZoznam = dGVRV.Columns[e.ColumnIndex].Name.ToString();
+                string cVybranyZoznam = dGVRV.Columns[e.ColumnIndex].Name;
 
                 string SQLDatum = "UPDATE `drarivel`.`tabvyroba` SET `" + cVybranyZoznam + "` = DATE(NOW()) WHERE  `IDVyroba`=" + IDVyroba.ToString() + ";";
                 classSQL.SQL(SQLDatum);
@@ -283,7 +283,7 @@ namespace Drarivel
                 IDVyroba = Convert.ToInt32(dGVRV.Rows[eRowIndexRV].Cells["IDVyroba"].Value);
                 IDDopyt = Convert.ToInt32(dGVRV.Rows[eRowIndexRV].Cells["IDDopyt"].Value);
 
-                string cVybranyZoznam = dGVRV.Columns[eColumnIndexRV].Name.ToString();
+                string cVybranyZoznam = dGVRV.Columns[eColumnIndexRV].Name;
 
 
                 string SQLDatum = "UPDATE `drarivel`.`tabvyroba` SET `" + cVybranyZoznam + "` = '" + editDateRV + "' WHERE  `IDVyroba`=" + IDVyroba.ToString() + ";";
@@ -570,7 +570,7 @@ namespace Drarivel
                 string str = "";
                 // filter podla vybraneho stlpca
                 if (textBox6.Text == "") str = "";
-                else str = " AND INSTR(`" + dGVZoznamVyrobkov.Columns[intIndexZV].Name.ToString() + "`, '" + MySqlHelper.EscapeString(textBox6.Text) + "')>0";
+                else str = " AND INSTR(`" + dGVZoznamVyrobkov.Columns[intIndexZV].Name + "`, '" + MySqlHelper.EscapeString(textBox6.Text) + "')>0";
 
                 string sql = "SELECT * FROM `drarivel`.`pohladvyrobok` WHERE `NazovVyrobku` != ''" + str + ";";
 
@@ -631,7 +631,7 @@ namespace Drarivel
         private void button50_Click(object sender, EventArgs e)
         {
             panelPridatVyrobok.Visible = false;
-            Form f2 = new frmPridatVyrobok(cBPridajvyrobok.Text.ToString());
+            Form f2 = new frmPridatVyrobok(cBPridajvyrobok.Text);
             cBPridajvyrobok.SelectedIndex = -1;
             f2.ShowDialog();
             f2.Dispose();

@@ -285,7 +285,7 @@ namespace Drarivel
                 editDateRV = e.Date.ToString(dateFormat);
                 int id = 0;
                 id = Convert.ToInt32(dataGridView16.Rows[eRowIndexRV].Cells["IDZiadanka"].Value);
-                string column = dataGridView16.Columns[eColumnIndexRV].Name.ToString();
+                string column = dataGridView16.Columns[eColumnIndexRV].Name;
                 string sql = "UPDATE `drarivel`.`tabziadanka` SET `" + column + "` = '" + editDateRV + "' WHERE  `IDZiadanka`=" + id.ToString() + ";";
                 classSQL.SQL(sql);
                 monthcal.SelectDay -= new MonthCalendar.SelectDayEventHandler(monthcalSelectRemove2);
