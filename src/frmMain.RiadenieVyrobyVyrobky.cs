@@ -129,7 +129,7 @@ namespace Drarivel
                              "(`TypDopytu` = 'Objednávka' OR `TypDopytu` = 'Objednávka do kontraktu') " + strDop + Filter + order + ";";
 
                 DataTable dt = new DataTable();
-                int offset = (Convert.ToInt32(numericUpDown12.Value) * classSQL.intPocetNaStranu) - classSQL.intPocetNaStranu; ;
+                int offset = (Convert.ToInt32(numericUpDown12.Value) * classSQL.intPocetNaStranu) - classSQL.intPocetNaStranu;
                 classSQL.SQL(sql, offset, classSQL.intPocetNaStranu, out dt);
 
                 dGVRV.DataSource = dt;
@@ -575,7 +575,7 @@ namespace Drarivel
                 string sql = "SELECT * FROM `drarivel`.`pohladvyrobok` WHERE `NazovVyrobku` != ''" + str + ";";
 
                 DataTable dt = new DataTable();
-                int offset = (Convert.ToInt32(numericUpDown4.Value) * classSQL.intPocetNaStranu) - classSQL.intPocetNaStranu; ;
+                int offset = (Convert.ToInt32(numericUpDown4.Value) * classSQL.intPocetNaStranu) - classSQL.intPocetNaStranu;
                 classSQL.SQL(sql, offset, classSQL.intPocetNaStranu, out dt);
 
                 dGVZoznamVyrobkov.DataSource = dt;

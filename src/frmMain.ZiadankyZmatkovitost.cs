@@ -708,7 +708,7 @@ namespace Drarivel
                 foreach (DataRowView t in _DataView)
                     priemernyPriemer += Convert.ToDecimal(t["Percento"]);
 
-                if (_DataView.Count != 0) c = Convert.ToDecimal(priemernyPriemer / _DataView.Count);
+                if (_DataView.Count != 0) c = priemernyPriemer / _DataView.Count;
                 else c = 0;
             }
             else
@@ -719,7 +719,7 @@ namespace Drarivel
                     vyrobneKusy += Convert.ToDecimal(t["Počet vydaných kusov"]);
                     pocetZmatkov += Convert.ToDecimal(t["PocetZmatkov"]);
                 }
-                if (vyrobneKusy != 0) c = Convert.ToDecimal(pocetZmatkov / vyrobneKusy) * 100;
+                if (vyrobneKusy != 0) c = pocetZmatkov / vyrobneKusy * 100;
                 else c = 0;
             }
             return Math.Round(c, 3);
