@@ -291,11 +291,8 @@ namespace Drarivel
         }
         private void SaveClosePanelExp(object sender, EventArgs e)
         {
-            Int32 iID = 0;
-            Int32 iIDDopyt = 0;
-
-            iID = Convert.ToInt32(dGVExpedicia.Rows[eRowIndex].Cells["IDVyrobok"].Value);
-            iIDDopyt = Convert.ToInt32(dGVExpedicia.Rows[eRowIndex].Cells["IDCPOBJ"].Value);
+            Int32 iID = Convert.ToInt32(dGVExpedicia.Rows[eRowIndex].Cells["IDVyrobok"].Value);
+            Int32 iIDDopyt = Convert.ToInt32(dGVExpedicia.Rows[eRowIndex].Cells["IDCPOBJ"].Value);
 
             var MaterialExp = dGVExpedicia.Rows[eRowIndex].Cells["Materiál"].Value.ToString();
             var UpravaMatExp = dGVExpedicia.Rows[eRowIndex].Cells["Úprava materiálu"].Value.ToString();
@@ -370,14 +367,12 @@ namespace Drarivel
                 {
                     string eInputZoSkl = "";
                     Int32 eInt = 0, eOdomiestnenie = 0;
-                    Int32 eIDvyr = 0;
-                    Int32 eIDdopyt = 0;
 
                     Int32 textBoxN = Convert.ToInt32(lTextBoxDobVyrKus.Text);
                     Int32 textBoxO = Convert.ToInt32(lTextBoxOdoslKus.Text);
 
-                    eIDvyr = Convert.ToInt32(dGVExpedicia.Rows[dGVExpedicia.SelectedRows[0].Index].Cells["IDVyrobok"].Value);
-                    eIDdopyt = Convert.ToInt32(dGVExpedicia.Rows[dGVExpedicia.SelectedRows[0].Index].Cells["IDCPOBJ"].Value);
+                    Int32 eIDvyr = Convert.ToInt32(dGVExpedicia.Rows[dGVExpedicia.SelectedRows[0].Index].Cells["IDVyrobok"].Value);
+                    Int32 eIDdopyt = Convert.ToInt32(dGVExpedicia.Rows[dGVExpedicia.SelectedRows[0].Index].Cells["IDCPOBJ"].Value);
                     var eMaterial = dGVExpedicia.Rows[dGVExpedicia.SelectedRows[0].Index].Cells["Materiál"].Value.ToString();
                     var eUpravaMat = dGVExpedicia.Rows[dGVExpedicia.SelectedRows[0].Index].Cells["Úprava materiálu"].Value.ToString();
                     var eMaterialExp = "";

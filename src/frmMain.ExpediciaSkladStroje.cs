@@ -531,10 +531,8 @@ namespace Drarivel
             #region Upraviť Príjem/Inventárny príjem
             if (dGVSkladPrijem.Rows[e.RowIndex].Cells["StatusSkladOperacie"].Value.ToString() == "Nevybavený")
             {
-                int out1 = 0;
-
-                out1 = Convert.ToInt32(dGVSkladPrijem.Rows[e.RowIndex].Cells["IDOperacia"].Value);
-                Form f = new frmPrijemDoSkladu(out1);
+                int idOperacia = Convert.ToInt32(dGVSkladPrijem.Rows[e.RowIndex].Cells["IDOperacia"].Value);
+                Form f = new frmPrijemDoSkladu(idOperacia);
                 f.ShowDialog();
                 f.Dispose();
                 refreshSkladPrijem();
@@ -548,9 +546,8 @@ namespace Drarivel
             #region Upraviť Výdaj/Inventárny výdaj
             if (dGVSkladVydaj.Rows[e.RowIndex].Cells["StatusSkladOperacie"].Value.ToString() == "Nevybavený")
             {     
-                int out1 = 0;
-                out1 = Convert.ToInt32(dGVSkladVydaj.Rows[e.RowIndex].Cells["IDOperacia"].Value);
-                Form f = new frmVydajZoSkladu(out1);
+                int idOperacia = Convert.ToInt32(dGVSkladVydaj.Rows[e.RowIndex].Cells["IDOperacia"].Value);
+                Form f = new frmVydajZoSkladu(idOperacia);
                 f.ShowDialog();
                 f.Dispose();
                 refreshSkladVydaj();
@@ -688,9 +685,7 @@ namespace Drarivel
 
         private void button71_Click(object sender, EventArgs e)
         {
-            string machineName = "";
-
-            machineName = dGVStroje.Rows[dGVStroje.SelectedRows[0].Index].Cells["Vyrobca"].Value.ToString() + " - " + dGVStroje.Rows[dGVStroje.SelectedRows[0].Index].Cells["ModelStroja"].Value.ToString();
+            string machineName = dGVStroje.Rows[dGVStroje.SelectedRows[0].Index].Cells["Vyrobca"].Value.ToString() + " - " + dGVStroje.Rows[dGVStroje.SelectedRows[0].Index].Cells["ModelStroja"].Value.ToString();
 
             label38.Text = machineName;
 
@@ -829,17 +824,15 @@ namespace Drarivel
 
         private void button76_Click(object sender, EventArgs e)
         {
-            string sql = "";
+            string format = "yyyy-MM-dd";
 
-            string input = "yyyy-MM-dd";
-
-            sql = "INSERT INTO `drarivel`.`tabstroje` ( `Vyrobca`,\r\n" +
+            string sql = "INSERT INTO `drarivel`.`tabstroje` ( `Vyrobca`,\r\n" +
                                         "\t\t\t\t\t\t\t\t\t\t\t\t\t`ModelStroja`,\r\n\t\t\t\t\t\t\t\t\t\t\t\t\t`TypStroja`,\r\n" +
                                         "\t\t\t\t\t\t\t\t\t\t\t\t\t`DatumZaradenia`,\r\n\t\t\t\t\t\t\t\t\t\t\t\t\t`Dielna`,\r\n\t\t\t\t\t\t\t\t\t\t\t\t\t`Poznamka`,\r\n\t\t\t\t\t\t\t\t\t\t\t\t\t`INVCislo`) " +
                                         "VALUES ('" + MySqlHelper.EscapeString(textBox24.Text) +
                 "', '" + MySqlHelper.EscapeString(textBox25.Text) +
                 "', '" + MySqlHelper.EscapeString(comboBox2.Text) +
-                "', '" + dateTimePicker1.Value.ToString(input) +
+                "', '" + dateTimePicker1.Value.ToString(format) +
                 "', '" + MySqlHelper.EscapeString(comboBox3.Text) +
                 "', '" + MySqlHelper.EscapeString(textBox26.Text) +
                 "', '" + MySqlHelper.EscapeString(textBox27.Text) + "')";

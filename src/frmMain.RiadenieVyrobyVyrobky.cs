@@ -188,10 +188,8 @@ namespace Drarivel
                 ((dGVRV.Columns[e.ColumnIndex].Name == "DatumPrijatiaDoVyr" && dGVRV.Rows[e.RowIndex].Cells["StatusDopytu"].Value.ToString() == "Prijatá") ||
                 (dGVRV.Columns[e.ColumnIndex].Name == "DatumOdosNaKontr" && dGVRV.Rows[e.RowIndex].Cells["StatusDopytu"].Value.ToString() == "Vo výrobe")))
             {
-                int IDVyroba = 0;
-                int IDDopyt = 0;
-                IDVyroba = Convert.ToInt32(dGVRV.Rows[e.RowIndex].Cells["IDVyroba"].Value);
-                IDDopyt = Convert.ToInt32(dGVRV.Rows[e.RowIndex].Cells["IDDopyt"].Value);
+                int IDVyroba = Convert.ToInt32(dGVRV.Rows[e.RowIndex].Cells["IDVyroba"].Value);
+                int IDDopyt = Convert.ToInt32(dGVRV.Rows[e.RowIndex].Cells["IDDopyt"].Value);
 
                 string cVybranyZoznam = dGVRV.Columns[e.ColumnIndex].Name;
 
@@ -278,10 +276,8 @@ namespace Drarivel
                 string formatter = "yyyy-MM-dd";
                 editDateRV = e.Date.ToString(formatter);
 
-                int IDVyroba = 0;
-                int IDDopyt = 0;
-                IDVyroba = Convert.ToInt32(dGVRV.Rows[eRowIndexRV].Cells["IDVyroba"].Value);
-                IDDopyt = Convert.ToInt32(dGVRV.Rows[eRowIndexRV].Cells["IDDopyt"].Value);
+                int IDVyroba = Convert.ToInt32(dGVRV.Rows[eRowIndexRV].Cells["IDVyroba"].Value);
+                int IDDopyt = Convert.ToInt32(dGVRV.Rows[eRowIndexRV].Cells["IDDopyt"].Value);
 
                 string cVybranyZoznam = dGVRV.Columns[eColumnIndexRV].Name;
 

@@ -283,8 +283,7 @@ namespace Drarivel
             {
                 string dateFormat = "yyyy-MM-dd";
                 editDateRV = e.Date.ToString(dateFormat);
-                int id = 0;
-                id = Convert.ToInt32(dataGridView16.Rows[eRowIndexRV].Cells["IDZiadanka"].Value);
+                int id = Convert.ToInt32(dataGridView16.Rows[eRowIndexRV].Cells["IDZiadanka"].Value);
                 string column = dataGridView16.Columns[eColumnIndexRV].Name;
                 string sql = "UPDATE `drarivel`.`tabziadanka` SET `" + column + "` = '" + editDateRV + "' WHERE  `IDZiadanka`=" + id.ToString() + ";";
                 classSQL.SQL(sql);
@@ -586,8 +585,7 @@ namespace Drarivel
         private void tabPage8_Enter(object sender, EventArgs e)
         {
             // ------------------ Inicializácia - naplnenie dát do daných comboboxov a tabPage dataGridView atď. -----------------
-            string sql;
-            sql = "select * from `pohladzmetkovitost-export` order by `Percento` DESC";
+            string sql = "select * from `pohladzmetkovitost-export` order by `Percento` DESC";
             classSQL.SQL(sql, out tabZmatky);
 
             sql = "select distinct `Obdobie` from `pohladzmetkovitost-export` order by `Obdobie`;";
