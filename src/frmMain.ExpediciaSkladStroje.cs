@@ -36,24 +36,24 @@ namespace Drarivel
             {
                 if (dGVExpedicia.SelectedRows.Count > 0) classUser.IndexExpedicia = dGVExpedicia.SelectedRows[0].Index;
                 else classUser.IndexExpedicia = 0;
-                string sqlDotaz1 = " AND(`StatusDopytu` = 'Prázdna hodnota'";
+                string sqlDotazStatus = " AND(`StatusDopytu` = 'Prázdna hodnota'";
                 foreach (CheckBox ch in groupBox23.Controls)
                 {
-                    if (ch.Checked) sqlDotaz1 = sqlDotaz1 + " OR `StatusDopytu` = '" + ch.Text + "'";
+                    if (ch.Checked) sqlDotazStatus = sqlDotazStatus + " OR `StatusDopytu` = '" + ch.Text + "'";
                 }
-                sqlDotaz1 += ")";
+                sqlDotazStatus += ")";
 
-                string sqlDotaz2 = " (`Typ Dopytu` = 'Prázdna hodnota'";
+                string sqlDotazTyp = " (`Typ Dopytu` = 'Prázdna hodnota'";
                 foreach (CheckBox chb in groupBox15.Controls)
                 {
-                    if (chb.Checked) sqlDotaz2 = sqlDotaz2 + " OR `Typ Dopytu` = '" + chb.Text + "'";
+                    if (chb.Checked) sqlDotazTyp = sqlDotazTyp + " OR `Typ Dopytu` = '" + chb.Text + "'";
                 }
-                sqlDotaz2 += ")";
+                sqlDotazTyp += ")";
 
-                string sqlDotaz4 = "";
-                if (!(EXPColorIndex < 0)) sqlDotaz4 = " AND INSTR(`" + dGVExpedicia.Columns[EXPColorIndex].Name + "`, '" + MySqlHelper.EscapeString(textBox13.Text) + "')>0 ";
+                string sqlDotazHladanie = "";
+                if (!(EXPColorIndex < 0)) sqlDotazHladanie = " AND INSTR(`" + dGVExpedicia.Columns[EXPColorIndex].Name + "`, '" + MySqlHelper.EscapeString(textBox13.Text) + "')>0 ";
 
-                string sql = "SELECT * FROM `pohladexpedicia` WHERE " + sqlDotaz2 + sqlDotaz1 + sqlDotaz4 + " ORDER BY `Potvrdený dátum`, `Zákazník`, `IDCPOBJ`;";
+                string sql = "SELECT * FROM `pohladexpedicia` WHERE " + sqlDotazTyp + sqlDotazStatus + sqlDotazHladanie + " ORDER BY `Potvrdený dátum`, `Zákazník`, `IDCPOBJ`;";
 
                 DataTable dtbl = new DataTable();
                 int positionSqlPage = Convert.ToInt32(numericUpDown10.Value) * classSQL.intPocetNaStranu - classSQL.intPocetNaStranu;
@@ -256,14 +256,14 @@ namespace Drarivel
             string sqlStore1 = "";
             string sqlStore2 = "";
             string sqlStore = "";
-            string out1 = "";
-            if (checkBox4.Checked) out1 = "Príjem";
-            string out2 = "";
-            if (checkBox5.Checked) out2 = "Inventárny príjem";
-            string out3 = "";
-            if (checkBox9.Checked) out3 = "Vybavený";
-            string out4 = "";
-            if (checkBox8.Checked) out4 = "Nevybaveny";
+            string operacia1 = "";
+            if (checkBox4.Checked) operacia1 = "Príjem";
+            string operacia2 = "";
+            if (checkBox5.Checked) operacia2 = "Inventárny príjem";
+            string status1 = "";
+            if (checkBox9.Checked) status1 = "Vybavený";
+            string status2 = "";
+            if (checkBox8.Checked) status2 = "Nevybaveny";
 
             if (textBox9.Text == "") sqlStore1 = "";
             else sqlStore1 = " AND INSTR(`" + dGVSkladPrijem.Columns[Convert.ToInt32(numericUpDown6.Value)].Name + "`, '" + MySqlHelper.EscapeString(textBox9.Text) + "')>0";
@@ -274,10 +274,10 @@ namespace Drarivel
             sqlStore = sqlStore1 + sqlStore2;
 
             string sql = "SELECT * FROM `pohladskladprijem` WHERE (`SkladOperacia` = '"
-                + out1 + "' OR `SkladOperacia` = '"
-                + out2 + "') AND (`StatusSkladOperacie` = '"
-                + out3 + "' OR `StatusSkladOperacie` = '"
-                + out4 + "')"
+                + operacia1 + "' OR `SkladOperacia` = '"
+                + operacia2 + "') AND (`StatusSkladOperacie` = '"
+                + status1 + "' OR `StatusSkladOperacie` = '"
+                + status2 + "')"
                 + sqlStore + " ORDER BY `DatumPotvrdeny` ;";
 
             DataTable dtbl = new DataTable();
@@ -293,14 +293,14 @@ namespace Drarivel
             string sqlStore1 = "";
             string sqlStore2 = "";
             string sqlStore = "";
-            string out1 = "";
-            if (checkBox7.Checked) out1 = "Výdaj";
-            string out2 = "";
-            if (checkBox6.Checked) out2 = "Inventárny výdaj";
-            string out3 = "";
-            if (checkBox11.Checked) out3 = "Vybavený";
-            string out4 = "";
-            if (checkBox10.Checked) out4 = "Nevybaveny";
+            string operacia1 = "";
+            if (checkBox7.Checked) operacia1 = "Výdaj";
+            string operacia2 = "";
+            if (checkBox6.Checked) operacia2 = "Inventárny výdaj";
+            string status1 = "";
+            if (checkBox11.Checked) status1 = "Vybavený";
+            string status2 = "";
+            if (checkBox10.Checked) status2 = "Nevybaveny";
 
             if (textBox11.Text == "") sqlStore1 = "";
             else sqlStore1 = " AND INSTR(`" + dGVSkladVydaj.Columns[Convert.ToInt32(numericUpDown8.Value)].Name + "`, '" + MySqlHelper.EscapeString(textBox11.Text) + "')>0";
@@ -311,10 +311,10 @@ namespace Drarivel
             sqlStore = sqlStore1 + sqlStore2;
 
             string sql = "SELECT * FROM `pohladskladvydaj` WHERE (`SkladOperacia` = '"
-                + out1 + "' OR `SkladOperacia` = '"
-                + out2 + "') AND (`StatusSkladOperacie` = '"
-                + out3 + "' OR `StatusSkladOperacie` = '"
-                + out4 + "')"
+                + operacia1 + "' OR `SkladOperacia` = '"
+                + operacia2 + "') AND (`StatusSkladOperacie` = '"
+                + status1 + "' OR `StatusSkladOperacie` = '"
+                + status2 + "')"
                 + sqlStore + " ORDER BY `DatumPotvrdeny`;";
 
             DataTable dtbl = new DataTable();
