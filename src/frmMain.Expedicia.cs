@@ -64,8 +64,8 @@ namespace Drarivel
                             dGVExpedicia.Rows[e.RowIndex].Cells["StatusDopytu"].Value.ToString() == "Zaradená do výroby" ||
                             dGVExpedicia.Rows[e.RowIndex].Cells["StatusDopytu"].Value.ToString() == "Vo výrobe")
                         {
-                            var input22 = MessageBox.Show("Objednávka má status: " + dGVExpedicia.Rows[e.RowIndex].Cells["StatusDopytu"].Value.ToString()+ ", Expedovať ?", "Upozornenie!", MessageBoxButtons.YesNo);
-                            if (input22 == DialogResult.Yes)
+                            var odpoved = MessageBox.Show("Objednávka má status: " + dGVExpedicia.Rows[e.RowIndex].Cells["StatusDopytu"].Value.ToString()+ ", Expedovať ?", "Upozornenie!", MessageBoxButtons.YesNo);
+                            if (odpoved == DialogResult.Yes)
                             {
                                 Int32 iNumKusDoVyroby = 0;
                                 string s_Pocet = "";
@@ -88,13 +88,13 @@ namespace Drarivel
                                     } while (int.TryParse(s_Pocet, out iNumKusDoVyroby) == false && !bol_cancel);
                                 if (!bol_cancel)
                                 {
-                                    String s_Insert_tabVyroba = @"UPDATE `drarivel`.`tabvyroba` SET `DatumPrijatiaDoVyr` = DATE(NOW()), 
+                                    String s_Update_tabVyroba = @"UPDATE `drarivel`.`tabvyroba` SET `DatumPrijatiaDoVyr` = DATE(NOW()), 
 																	`DatumVydMat` = DATE(NOW()),
 																	`DatumOdosNaKontr` = DATE(NOW()),
 																	`PocetVydKusov` =" + iNumKusDoVyroby.ToString()
                                                                                                    + " WHERE `IDDopyt`=" + iIDDopytu.ToString() + ";";
 
-                                    classSQL.SQL(s_Insert_tabVyroba);
+                                    classSQL.SQL(s_Update_tabVyroba);
 
                                     eRowIndex = e.RowIndex;
                                     bool_ZobrazVstupExp = true;
@@ -108,8 +108,8 @@ namespace Drarivel
                          && dGVExpedicia.Rows[e.RowIndex].Cells["Výdaj zo skladu"].Value.ToString() == "Vybavený"
                          && dGVExpedicia.Rows[e.RowIndex].Cells["StatusDopytu"].Value.ToString() == "Na lapovni")
                     {
-                        var input22 = MessageBox.Show("Výrobky pre tento Call Off boli vyskladnené!, Expedovať Call Off?", "Upozornenie!", MessageBoxButtons.YesNo);
-                        if (input22 == DialogResult.Yes)
+                        var odpoved = MessageBox.Show("Výrobky pre tento Call Off boli vyskladnené!, Expedovať Call Off?", "Upozornenie!", MessageBoxButtons.YesNo);
+                        if (odpoved == DialogResult.Yes)
                         {
                             string StatusKontraktu = "Odoslaný";
                             string sql = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`='"+ StatusKontraktu + "' WHERE  `IDCPOBJ`=" + dGVExpedicia.Rows[e.RowIndex].Cells["IDCPOBJ"].Value.ToString() + ";";
@@ -328,8 +328,8 @@ namespace Drarivel
                     EXPoperaciaOdosli = "'Výdaj'";
 
                 s_status_insert = "SELECT IFNULL ((SELECT IDOperacia FROM tabskladvyrobkov WHERE IDDopyt = " + iIDDopyt.ToString() + " AND IDVyr = " + iID.ToString() + "),0) AS IDOperacia;";
-                string VOUSIDskladvyrobkov;
-                classSQL.SQL(s_status_insert, out VOUSIDskladvyrobkov);
+                string IDskladvyrobkov;
+                classSQL.SQL(s_status_insert, out IDskladvyrobkov);
 
                 s_status_insert = @"INSERT INTO `drarivel`.`tabskladvyrobkov` (`SkladOperacia`, `StatusSkladOperacie`, `IDvyr`, `IDExpedicia`, `IDDopyt`, `MaterialSUpravouMat`, `Pocet`, `DatumVytvorenia`) VALUES ("
                     + EXPoperaciaOdosli + ", 'Nevybavený', "
@@ -341,7 +341,7 @@ namespace Drarivel
                     + dtpDatum.Value.ToString("yyyy-MM-dd") + "');";
                 if (EXPoperaciaOdosli == "'Príjem'" && lTextKusNaSklad.Text != "0")
                     classSQL.SQL(s_status_insert);
-                if (EXPoperaciaOdosli == "'Výdaj'" && lTextKusNaSklad.Text != "0" && VOUSIDskladvyrobkov == "0")
+                if (EXPoperaciaOdosli == "'Výdaj'" && lTextKusNaSklad.Text != "0" && IDskladvyrobkov == "0")
                     classSQL.SQL(s_status_insert);
             }
             else
