@@ -366,10 +366,10 @@ namespace Drarivel
                 if (lTextBoxDobVyrKus.Text != lTextBoxOdoslKus.Text)
                 {
                     string eInputZoSkl = "";
-                    Int32 eInt = 0, eOdomiestnenie = 0;
+                    Int32 eKusNaSklad = 0, eNaSklade = 0;
 
-                    Int32 textBoxN = Convert.ToInt32(lTextBoxDobVyrKus.Text);
-                    Int32 textBoxO = Convert.ToInt32(lTextBoxOdoslKus.Text);
+                    Int32 eDobVyrKus = Convert.ToInt32(lTextBoxDobVyrKus.Text);
+                    Int32 eOdoslKus = Convert.ToInt32(lTextBoxOdoslKus.Text);
 
                     Int32 eIDvyr = Convert.ToInt32(dGVExpedicia.Rows[dGVExpedicia.SelectedRows[0].Index].Cells["IDVyrobok"].Value);
                     Int32 eIDdopyt = Convert.ToInt32(dGVExpedicia.Rows[dGVExpedicia.SelectedRows[0].Index].Cells["IDCPOBJ"].Value);
@@ -400,26 +400,26 @@ namespace Drarivel
 								AS `TotalNaSklade`";
                     classSQL.SQL(eSQLrealNaSklade, out eInputZoSkl);
                     if (eInputZoSkl != "")
-                        eOdomiestnenie = Convert.ToInt32(eInputZoSkl);
+                        eNaSklade = Convert.ToInt32(eInputZoSkl);
                     else
-                        eOdomiestnenie = 0;
+                        eNaSklade = 0;
                     btnButtonExp.Enabled = false;
                     if (lTextKusNaSklad.Text != "")
-                        eInt = Convert.ToInt32(lTextKusNaSklad.Text);
+                        eKusNaSklad = Convert.ToInt32(lTextKusNaSklad.Text);
                     else
-                        eInt = 0;
+                        eKusNaSklad = 0;
 
-                    if (textBoxN > textBoxO)
+                    if (eDobVyrKus > eOdoslKus)
                     {
-                        lPocetKusNaSklad.Text = "Počet ks NA SKLAD:  (" + eOdomiestnenie + ")";
-                        if (textBoxN >= textBoxO + eInt && lTextKusNaSklad.Text != "")
+                        lPocetKusNaSklad.Text = "Počet ks NA SKLAD:  (" + eNaSklade + ")";
+                        if (eDobVyrKus >= eOdoslKus + eKusNaSklad && lTextKusNaSklad.Text != "")
                             btnButtonExp.Enabled = true;
                     }
-                    if (textBoxN < textBoxO)
+                    if (eDobVyrKus < eOdoslKus)
                     {
-                        lPocetKusNaSklad.Text = "Počet ks ZO SKLADU:  (" + eOdomiestnenie + ")";
-                        lTextKusNaSklad.Text = (textBoxO - textBoxN).ToString();
-                        if (eOdomiestnenie >= eInt && textBoxO == textBoxN + eInt)
+                        lPocetKusNaSklad.Text = "Počet ks ZO SKLADU:  (" + eNaSklade + ")";
+                        lTextKusNaSklad.Text = (eOdoslKus - eDobVyrKus).ToString();
+                        if (eNaSklade >= eKusNaSklad && eOdoslKus == eDobVyrKus + eKusNaSklad)
                             btnButtonExp.Enabled = true;
 
                     }
