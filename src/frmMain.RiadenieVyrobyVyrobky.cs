@@ -191,13 +191,13 @@ namespace Drarivel
                 int IDVyroba = Convert.ToInt32(dGVRV.Rows[e.RowIndex].Cells["IDVyroba"].Value);
                 int IDDopyt = Convert.ToInt32(dGVRV.Rows[e.RowIndex].Cells["IDDopyt"].Value);
 
-                string cVybranyZoznam = dGVRV.Columns[e.ColumnIndex].Name;
+                string cVybranyStlpec = dGVRV.Columns[e.ColumnIndex].Name;
 
-                string SQLDatum = "UPDATE `drarivel`.`tabvyroba` SET `" + cVybranyZoznam + "` = DATE(NOW()) WHERE  `IDVyroba`=" + IDVyroba.ToString() + ";";
+                string SQLDatum = "UPDATE `drarivel`.`tabvyroba` SET `" + cVybranyStlpec + "` = DATE(NOW()) WHERE  `IDVyroba`=" + IDVyroba.ToString() + ";";
                 classSQL.SQL(SQLDatum);
 
-                if (cVybranyZoznam == "DatumPrijatiaDoVyr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Zaradená do výroby' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
-                if (cVybranyZoznam == "DatumOdosNaKontr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Na lapovni' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
+                if (cVybranyStlpec == "DatumPrijatiaDoVyr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Zaradená do výroby' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
+                if (cVybranyStlpec == "DatumOdosNaKontr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Na lapovni' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
                 classSQL.SQL(SQLDatum);
 
                 refreshRV();
@@ -279,14 +279,14 @@ namespace Drarivel
                 int IDVyroba = Convert.ToInt32(dGVRV.Rows[eRowIndexRV].Cells["IDVyroba"].Value);
                 int IDDopyt = Convert.ToInt32(dGVRV.Rows[eRowIndexRV].Cells["IDDopyt"].Value);
 
-                string cVybranyZoznam = dGVRV.Columns[eColumnIndexRV].Name;
+                string cVybranyStlpec = dGVRV.Columns[eColumnIndexRV].Name;
 
 
-                string SQLDatum = "UPDATE `drarivel`.`tabvyroba` SET `" + cVybranyZoznam + "` = '" + editDateRV + "' WHERE  `IDVyroba`=" + IDVyroba.ToString() + ";";
+                string SQLDatum = "UPDATE `drarivel`.`tabvyroba` SET `" + cVybranyStlpec + "` = '" + editDateRV + "' WHERE  `IDVyroba`=" + IDVyroba.ToString() + ";";
                 classSQL.SQL(SQLDatum);
 
-                if (cVybranyZoznam == "DatumPrijatiaDoVyr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Zaradená do výroby' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
-                if (cVybranyZoznam == "DatumOdosNaKontr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Na lapovni' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
+                if (cVybranyStlpec == "DatumPrijatiaDoVyr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Zaradená do výroby' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
+                if (cVybranyStlpec == "DatumOdosNaKontr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Na lapovni' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
                 classSQL.SQL(SQLDatum);
 
                 monthcal.SelectDay -= new MonthCalendar.SelectDayEventHandler(monthcalSelectRemove);
