@@ -10,7 +10,7 @@ namespace Drarivel
 {
     partial class frmMain : Form
     {
-        #region checkboxy---------------------------------- OK
+        #region checkboxy
         // zmenena hodnota v zaskrtavatku --> obnov mat. --kontrola
         private void checkBox27_CheckedChanged(object sender, EventArgs e)
         {
@@ -30,7 +30,7 @@ namespace Drarivel
         }
         #endregion
 
-        #region kolecko, nahrate---------------------------------- OK
+        #region kolecko, nahrate
         // pri stlaceni klavesy sa pohybujem do dalsej strany
         private void dGVVydajMat_KeyDown(object sender, KeyEventArgs e)
         {
@@ -75,7 +75,7 @@ namespace Drarivel
         }
         #endregion
 
-        #region pohlad na vyrobu - 6.zalozka - ZOZNAM RV - 4-----------------------------------------OK
+        #region pohlad na vyrobu - 6.zalozka - ZOZNAM RV
         // tlacidlo - ukaz vykres
         private void button85_Click(object sender, EventArgs e)
         {
@@ -534,7 +534,7 @@ namespace Drarivel
         }
         #endregion
 
-        #region   ZOZNAM VYROBKOV/ZARIADENI----------------------------- 5
+        #region   ZOZNAM VYROBKOV/ZARIADENI
         private void btnZobrazVykres_Click(object sender, EventArgs e)
         {
             string zakaznik = dGVZoznamVyrobkov.Rows[dGVZoznamVyrobkov.CurrentRow.Index].Cells["Zakaznik"].Value.ToString();
