@@ -926,22 +926,22 @@ namespace Drarivel
             Form newFrmChat = new frmNewDopyt();
             newFrmChat.ShowDialog();
             newFrmChat.Dispose();
-            check();
+            refreshDopyty();
         }
 
         private void checkBox2_CheckedChanged(object sender, EventArgs e)
         {
-            check();
+            refreshDopyty();
         }
 
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
-            check();
+            refreshDopyty();
         }
 
         private void checkBox3_CheckedChanged(object sender, EventArgs e)
         {
-            check();
+            refreshDopyty();
         }
 
         #endregion GridDopyt

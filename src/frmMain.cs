@@ -21,7 +21,7 @@ namespace Drarivel
 {
 	public partial class frmMain : Form
 	{
-		private void check()
+		private void refreshDopyty()
 		{
 			int dataGridViewScrollBarHeight = 0;
 			if (dataGridView1.Controls.OfType<HScrollBar>().First().Visible)
@@ -305,7 +305,7 @@ namespace Drarivel
 
 		private void tabPage1_Enter(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void dataGridView4_Paint(object sender, PaintEventArgs e)
@@ -428,77 +428,77 @@ namespace Drarivel
 
 		private void checkBox47_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void checkBox46_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void checkBox45_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void checkBox44_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void checkBox43_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void checkBox42_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void checkBox41_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void checkBox40_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void checkBox50_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void checkBox49_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void checkBox48_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void checkBox51_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void radioButton9_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void radioButton8_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void textBox4_TextChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void textBox4_EnabledChanged(object sender, EventArgs e)
@@ -511,12 +511,12 @@ namespace Drarivel
 
 		private void numericUpDown1_ValueChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void textBox5_TextChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void panel8_Click(object sender, EventArgs e)
@@ -554,12 +554,12 @@ namespace Drarivel
 
 		private void checkBox16_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void checkBox15_CheckedChanged(object sender, EventArgs e)
 		{
-			check();
+			refreshDopyty();
 		}
 
 		private void btnZobrazenie_Click(object sender, EventArgs e)
@@ -610,7 +610,7 @@ namespace Drarivel
 				classSQL.SQL(xQuerry);
 			}
 
-			check();
+			refreshDopyty();
 			dataGridView1.Rows[classUser.IndexDopyt].Selected = true;
 		}
 
@@ -628,7 +628,7 @@ namespace Drarivel
 				Form frm = new frmEditDopyt(dataGridView1.SelectedRows[0].Cells["IDCPOBJ"].Value.ToString());
 				frm.ShowDialog();
 				frm.Dispose();
-				check();
+				refreshDopyty();
 			}
 			else
 			{
