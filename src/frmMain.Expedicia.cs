@@ -64,8 +64,8 @@ namespace Drarivel
                             dGVExpedicia.Rows[e.RowIndex].Cells["StatusDopytu"].Value.ToString() == "Zaradená do výroby" ||
                             dGVExpedicia.Rows[e.RowIndex].Cells["StatusDopytu"].Value.ToString() == "Vo výrobe")
                         {
-                            var input22 = MessageBox.Show("Objednávka má status: " + dGVExpedicia.Rows[e.RowIndex].Cells["StatusDopytu"].Value.ToString()+ ", Expedovať ?", "Upozornenie!", MessageBoxButtons.YesNo);
-                            if (input22 == DialogResult.Yes)
+                            var odpoved = MessageBox.Show("Objednávka má status: " + dGVExpedicia.Rows[e.RowIndex].Cells["StatusDopytu"].Value.ToString()+ ", Expedovať ?", "Upozornenie!", MessageBoxButtons.YesNo);
+                            if (odpoved == DialogResult.Yes)
                             {
                                 Int32 iNumKusDoVyroby = 0;
                                 string s_Pocet = "";
@@ -88,13 +88,13 @@ namespace Drarivel
                                     } while (int.TryParse(s_Pocet, out iNumKusDoVyroby) == false && !bol_cancel);
                                 if (!bol_cancel)
                                 {
-                                    String s_Insert_tabVyroba = @"UPDATE `drarivel`.`tabvyroba` SET `DatumPrijatiaDoVyr` = DATE(NOW()), 
+                                    String s_Update_tabVyroba = @"UPDATE `drarivel`.`tabvyroba` SET `DatumPrijatiaDoVyr` = DATE(NOW()), 
 																	`DatumVydMat` = DATE(NOW()),
 																	`DatumOdosNaKontr` = DATE(NOW()),
 																	`PocetVydKusov` =" + iNumKusDoVyroby.ToString()
                                                                                                    + " WHERE `IDDopyt`=" + iIDDopytu.ToString() + ";";
 
-                                    classSQL.SQL(s_Insert_tabVyroba);
+                                    classSQL.SQL(s_Update_tabVyroba);
 
                                     eRowIndex = e.RowIndex;
                                     bool_ZobrazVstupExp = true;
@@ -108,8 +108,8 @@ namespace Drarivel
                          && dGVExpedicia.Rows[e.RowIndex].Cells["Výdaj zo skladu"].Value.ToString() == "Vybavený"
                          && dGVExpedicia.Rows[e.RowIndex].Cells["StatusDopytu"].Value.ToString() == "Na lapovni")
                     {
-                        var input22 = MessageBox.Show("Výrobky pre tento Call Off boli vyskladnené!, Expedovať Call Off?", "Upozornenie!", MessageBoxButtons.YesNo);
-                        if (input22 == DialogResult.Yes)
+                        var odpoved = MessageBox.Show("Výrobky pre tento Call Off boli vyskladnené!, Expedovať Call Off?", "Upozornenie!", MessageBoxButtons.YesNo);
+                        if (odpoved == DialogResult.Yes)
                         {
                             string StatusKontraktu = "Odoslaný";
                             string sql = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`='"+ StatusKontraktu + "' WHERE  `IDCPOBJ`=" + dGVExpedicia.Rows[e.RowIndex].Cells["IDCPOBJ"].Value.ToString() + ";";
@@ -291,11 +291,8 @@ namespace Drarivel
         }
         private void SaveClosePanelExp(object sender, EventArgs e)
         {
-            Int32 iID = 0;
-            Int32 iIDDopyt = 0;
-
-            iID = Convert.ToInt32(dGVExpedicia.Rows[eRowIndex].Cells["IDVyrobok"].Value);
-            iIDDopyt = Convert.ToInt32(dGVExpedicia.Rows[eRowIndex].Cells["IDCPOBJ"].Value);
+            Int32 iID = Convert.ToInt32(dGVExpedicia.Rows[eRowIndex].Cells["IDVyrobok"].Value);
+            Int32 iIDDopyt = Convert.ToInt32(dGVExpedicia.Rows[eRowIndex].Cells["IDCPOBJ"].Value);
 
             var MaterialExp = dGVExpedicia.Rows[eRowIndex].Cells["Materiál"].Value.ToString();
             var UpravaMatExp = dGVExpedicia.Rows[eRowIndex].Cells["Úprava materiálu"].Value.ToString();
@@ -331,8 +328,8 @@ namespace Drarivel
                     EXPoperaciaOdosli = "'Výdaj'";
 
                 s_status_insert = "SELECT IFNULL ((SELECT IDOperacia FROM tabskladvyrobkov WHERE IDDopyt = " + iIDDopyt.ToString() + " AND IDVyr = " + iID.ToString() + "),0) AS IDOperacia;";
-                string VOUSIDskladvyrobkov;
-                classSQL.SQL(s_status_insert, out VOUSIDskladvyrobkov);
+                string IDskladvyrobkov;
+                classSQL.SQL(s_status_insert, out IDskladvyrobkov);
 
                 s_status_insert = @"INSERT INTO `drarivel`.`tabskladvyrobkov` (`SkladOperacia`, `StatusSkladOperacie`, `IDvyr`, `IDExpedicia`, `IDDopyt`, `MaterialSUpravouMat`, `Pocet`, `DatumVytvorenia`) VALUES ("
                     + EXPoperaciaOdosli + ", 'Nevybavený', "
@@ -344,7 +341,7 @@ namespace Drarivel
                     + dtpDatum.Value.ToString("yyyy-MM-dd") + "');";
                 if (EXPoperaciaOdosli == "'Príjem'" && lTextKusNaSklad.Text != "0")
                     classSQL.SQL(s_status_insert);
-                if (EXPoperaciaOdosli == "'Výdaj'" && lTextKusNaSklad.Text != "0" && VOUSIDskladvyrobkov == "0")
+                if (EXPoperaciaOdosli == "'Výdaj'" && lTextKusNaSklad.Text != "0" && IDskladvyrobkov == "0")
                     classSQL.SQL(s_status_insert);
             }
             else
@@ -369,15 +366,13 @@ namespace Drarivel
                 if (lTextBoxDobVyrKus.Text != lTextBoxOdoslKus.Text)
                 {
                     string eInputZoSkl = "";
-                    Int32 eInt = 0, eOdomiestnenie = 0;
-                    Int32 eIDvyr = 0;
-                    Int32 eIDdopyt = 0;
+                    Int32 eKusNaSklad = 0, eNaSklade = 0;
 
-                    Int32 textBoxN = Convert.ToInt32(lTextBoxDobVyrKus.Text);
-                    Int32 textBoxO = Convert.ToInt32(lTextBoxOdoslKus.Text);
+                    Int32 eDobVyrKus = Convert.ToInt32(lTextBoxDobVyrKus.Text);
+                    Int32 eOdoslKus = Convert.ToInt32(lTextBoxOdoslKus.Text);
 
-                    eIDvyr = Convert.ToInt32(dGVExpedicia.Rows[dGVExpedicia.SelectedRows[0].Index].Cells["IDVyrobok"].Value);
-                    eIDdopyt = Convert.ToInt32(dGVExpedicia.Rows[dGVExpedicia.SelectedRows[0].Index].Cells["IDCPOBJ"].Value);
+                    Int32 eIDvyr = Convert.ToInt32(dGVExpedicia.Rows[dGVExpedicia.SelectedRows[0].Index].Cells["IDVyrobok"].Value);
+                    Int32 eIDdopyt = Convert.ToInt32(dGVExpedicia.Rows[dGVExpedicia.SelectedRows[0].Index].Cells["IDCPOBJ"].Value);
                     var eMaterial = dGVExpedicia.Rows[dGVExpedicia.SelectedRows[0].Index].Cells["Materiál"].Value.ToString();
                     var eUpravaMat = dGVExpedicia.Rows[dGVExpedicia.SelectedRows[0].Index].Cells["Úprava materiálu"].Value.ToString();
                     var eMaterialExp = "";
@@ -405,26 +400,26 @@ namespace Drarivel
 								AS `TotalNaSklade`";
                     classSQL.SQL(eSQLrealNaSklade, out eInputZoSkl);
                     if (eInputZoSkl != "")
-                        eOdomiestnenie = Convert.ToInt32(eInputZoSkl);
+                        eNaSklade = Convert.ToInt32(eInputZoSkl);
                     else
-                        eOdomiestnenie = 0;
+                        eNaSklade = 0;
                     btnButtonExp.Enabled = false;
                     if (lTextKusNaSklad.Text != "")
-                        eInt = Convert.ToInt32(lTextKusNaSklad.Text);
+                        eKusNaSklad = Convert.ToInt32(lTextKusNaSklad.Text);
                     else
-                        eInt = 0;
+                        eKusNaSklad = 0;
 
-                    if (textBoxN > textBoxO)
+                    if (eDobVyrKus > eOdoslKus)
                     {
-                        lPocetKusNaSklad.Text = "Počet ks NA SKLAD:  (" + eOdomiestnenie + ")";
-                        if (textBoxN >= textBoxO + eInt && lTextKusNaSklad.Text != "")
+                        lPocetKusNaSklad.Text = "Počet ks NA SKLAD:  (" + eNaSklade + ")";
+                        if (eDobVyrKus >= eOdoslKus + eKusNaSklad && lTextKusNaSklad.Text != "")
                             btnButtonExp.Enabled = true;
                     }
-                    if (textBoxN < textBoxO)
+                    if (eDobVyrKus < eOdoslKus)
                     {
-                        lPocetKusNaSklad.Text = "Počet ks ZO SKLADU:  (" + eOdomiestnenie + ")";
-                        lTextKusNaSklad.Text = (textBoxO - textBoxN).ToString();
-                        if (eOdomiestnenie >= eInt && textBoxO == textBoxN + eInt)
+                        lPocetKusNaSklad.Text = "Počet ks ZO SKLADU:  (" + eNaSklade + ")";
+                        lTextKusNaSklad.Text = (eOdoslKus - eDobVyrKus).ToString();
+                        if (eNaSklade >= eKusNaSklad && eOdoslKus == eDobVyrKus + eKusNaSklad)
                             btnButtonExp.Enabled = true;
 
                     }

@@ -36,24 +36,24 @@ namespace Drarivel
             {
                 if (dGVExpedicia.SelectedRows.Count > 0) classUser.IndexExpedicia = dGVExpedicia.SelectedRows[0].Index;
                 else classUser.IndexExpedicia = 0;
-                string sqlDotaz1 = " AND(`StatusDopytu` = 'Prázdna hodnota'";
+                string sqlDotazStatus = " AND(`StatusDopytu` = 'Prázdna hodnota'";
                 foreach (CheckBox ch in groupBox23.Controls)
                 {
-                    if (ch.Checked) sqlDotaz1 = sqlDotaz1 + " OR `StatusDopytu` = '" + ch.Text + "'";
+                    if (ch.Checked) sqlDotazStatus = sqlDotazStatus + " OR `StatusDopytu` = '" + ch.Text + "'";
                 }
-                sqlDotaz1 += ")";
+                sqlDotazStatus += ")";
 
-                string sqlDotaz2 = " (`Typ Dopytu` = 'Prázdna hodnota'";
+                string sqlDotazTyp = " (`Typ Dopytu` = 'Prázdna hodnota'";
                 foreach (CheckBox chb in groupBox15.Controls)
                 {
-                    if (chb.Checked) sqlDotaz2 = sqlDotaz2 + " OR `Typ Dopytu` = '" + chb.Text + "'";
+                    if (chb.Checked) sqlDotazTyp = sqlDotazTyp + " OR `Typ Dopytu` = '" + chb.Text + "'";
                 }
-                sqlDotaz2 += ")";
+                sqlDotazTyp += ")";
 
-                string sqlDotaz4 = "";
-                if (!(EXPColorIndex < 0)) sqlDotaz4 = " AND INSTR(`" + dGVExpedicia.Columns[EXPColorIndex].Name + "`, '" + MySqlHelper.EscapeString(textBox13.Text) + "')>0 ";
+                string sqlDotazHladanie = "";
+                if (!(EXPColorIndex < 0)) sqlDotazHladanie = " AND INSTR(`" + dGVExpedicia.Columns[EXPColorIndex].Name + "`, '" + MySqlHelper.EscapeString(textBox13.Text) + "')>0 ";
 
-                string sql = "SELECT * FROM `pohladexpedicia` WHERE " + sqlDotaz2 + sqlDotaz1 + sqlDotaz4 + " ORDER BY `Potvrdený dátum`, `Zákazník`, `IDCPOBJ`;";
+                string sql = "SELECT * FROM `pohladexpedicia` WHERE " + sqlDotazTyp + sqlDotazStatus + sqlDotazHladanie + " ORDER BY `Potvrdený dátum`, `Zákazník`, `IDCPOBJ`;";
 
                 DataTable dtbl = new DataTable();
                 int positionSqlPage = Convert.ToInt32(numericUpDown10.Value) * classSQL.intPocetNaStranu - classSQL.intPocetNaStranu;
@@ -256,28 +256,28 @@ namespace Drarivel
             string sqlStore1 = "";
             string sqlStore2 = "";
             string sqlStore = "";
-            string out1 = "";
-            if (checkBox4.Checked) out1 = "Príjem";
-            string out2 = "";
-            if (checkBox5.Checked) out2 = "Inventárny príjem";
-            string out3 = "";
-            if (checkBox9.Checked) out3 = "Vybavený";
-            string out4 = "";
-            if (checkBox8.Checked) out4 = "Nevybaveny";
+            string operacia1 = "";
+            if (checkBox4.Checked) operacia1 = "Príjem";
+            string operacia2 = "";
+            if (checkBox5.Checked) operacia2 = "Inventárny príjem";
+            string status1 = "";
+            if (checkBox9.Checked) status1 = "Vybavený";
+            string status2 = "";
+            if (checkBox8.Checked) status2 = "Nevybaveny";
 
             if (textBox9.Text == "") sqlStore1 = "";
-            else sqlStore1 = " AND INSTR(`" + dGVSkladPrijem.Columns[Convert.ToInt32(numericUpDown6.Value)].Name.ToString() + "`, '" + MySqlHelper.EscapeString(textBox9.Text) + "')>0";
+            else sqlStore1 = " AND INSTR(`" + dGVSkladPrijem.Columns[Convert.ToInt32(numericUpDown6.Value)].Name + "`, '" + MySqlHelper.EscapeString(textBox9.Text) + "')>0";
 
             if (textBox8.Text == "") sqlStore2 = "";
-            else sqlStore2 = " AND INSTR(`" + dGVSkladPrijem.Columns[Convert.ToInt32(numericUpDown5.Value)].Name.ToString() + "`, '" + MySqlHelper.EscapeString(textBox8.Text) + "')>0";
+            else sqlStore2 = " AND INSTR(`" + dGVSkladPrijem.Columns[Convert.ToInt32(numericUpDown5.Value)].Name + "`, '" + MySqlHelper.EscapeString(textBox8.Text) + "')>0";
 
-            sqlStore = sqlStore1.ToString() + sqlStore2.ToString();
+            sqlStore = sqlStore1 + sqlStore2;
 
             string sql = "SELECT * FROM `pohladskladprijem` WHERE (`SkladOperacia` = '"
-                + out1 + "' OR `SkladOperacia` = '"
-                + out2 + "') AND (`StatusSkladOperacie` = '"
-                + out3 + "' OR `StatusSkladOperacie` = '"
-                + out4 + "')"
+                + operacia1 + "' OR `SkladOperacia` = '"
+                + operacia2 + "') AND (`StatusSkladOperacie` = '"
+                + status1 + "' OR `StatusSkladOperacie` = '"
+                + status2 + "')"
                 + sqlStore + " ORDER BY `DatumPotvrdeny` ;";
 
             DataTable dtbl = new DataTable();
@@ -293,28 +293,28 @@ namespace Drarivel
             string sqlStore1 = "";
             string sqlStore2 = "";
             string sqlStore = "";
-            string out1 = "";
-            if (checkBox7.Checked) out1 = "Výdaj";
-            string out2 = "";
-            if (checkBox6.Checked) out2 = "Inventárny výdaj";
-            string out3 = "";
-            if (checkBox11.Checked) out3 = "Vybavený";
-            string out4 = "";
-            if (checkBox10.Checked) out4 = "Nevybaveny";
+            string operacia1 = "";
+            if (checkBox7.Checked) operacia1 = "Výdaj";
+            string operacia2 = "";
+            if (checkBox6.Checked) operacia2 = "Inventárny výdaj";
+            string status1 = "";
+            if (checkBox11.Checked) status1 = "Vybavený";
+            string status2 = "";
+            if (checkBox10.Checked) status2 = "Nevybaveny";
 
             if (textBox11.Text == "") sqlStore1 = "";
-            else sqlStore1 = " AND INSTR(`" + dGVSkladVydaj.Columns[Convert.ToInt32(numericUpDown8.Value)].Name.ToString() + "`, '" + MySqlHelper.EscapeString(textBox11.Text) + "')>0";
+            else sqlStore1 = " AND INSTR(`" + dGVSkladVydaj.Columns[Convert.ToInt32(numericUpDown8.Value)].Name + "`, '" + MySqlHelper.EscapeString(textBox11.Text) + "')>0";
 
             if (textBox10.Text == "") sqlStore2 = "";
-            else sqlStore2 = " AND INSTR(`" + dGVSkladVydaj.Columns[Convert.ToInt32(numericUpDown7.Value)].Name.ToString() + "`, '" + MySqlHelper.EscapeString(textBox10.Text) + "')>0";
+            else sqlStore2 = " AND INSTR(`" + dGVSkladVydaj.Columns[Convert.ToInt32(numericUpDown7.Value)].Name + "`, '" + MySqlHelper.EscapeString(textBox10.Text) + "')>0";
 
-            sqlStore = sqlStore1.ToString() + sqlStore2.ToString();
+            sqlStore = sqlStore1 + sqlStore2;
 
             string sql = "SELECT * FROM `pohladskladvydaj` WHERE (`SkladOperacia` = '"
-                + out1 + "' OR `SkladOperacia` = '"
-                + out2 + "') AND (`StatusSkladOperacie` = '"
-                + out3 + "' OR `StatusSkladOperacie` = '"
-                + out4 + "')"
+                + operacia1 + "' OR `SkladOperacia` = '"
+                + operacia2 + "') AND (`StatusSkladOperacie` = '"
+                + status1 + "' OR `StatusSkladOperacie` = '"
+                + status2 + "')"
                 + sqlStore + " ORDER BY `DatumPotvrdeny`;";
 
             DataTable dtbl = new DataTable();
@@ -531,10 +531,8 @@ namespace Drarivel
             #region Upraviť Príjem/Inventárny príjem
             if (dGVSkladPrijem.Rows[e.RowIndex].Cells["StatusSkladOperacie"].Value.ToString() == "Nevybavený")
             {
-                int out1 = 0;
-
-                out1 = Convert.ToInt32(dGVSkladPrijem.Rows[e.RowIndex].Cells["IDOperacia"].Value);
-                Form f = new frmPrijemDoSkladu(out1);
+                int idOperacia = Convert.ToInt32(dGVSkladPrijem.Rows[e.RowIndex].Cells["IDOperacia"].Value);
+                Form f = new frmPrijemDoSkladu(idOperacia);
                 f.ShowDialog();
                 f.Dispose();
                 refreshSkladPrijem();
@@ -548,9 +546,8 @@ namespace Drarivel
             #region Upraviť Výdaj/Inventárny výdaj
             if (dGVSkladVydaj.Rows[e.RowIndex].Cells["StatusSkladOperacie"].Value.ToString() == "Nevybavený")
             {     
-                int out1 = 0;
-                out1 = Convert.ToInt32(dGVSkladVydaj.Rows[e.RowIndex].Cells["IDOperacia"].Value);
-                Form f = new frmVydajZoSkladu(out1);
+                int idOperacia = Convert.ToInt32(dGVSkladVydaj.Rows[e.RowIndex].Cells["IDOperacia"].Value);
+                Form f = new frmVydajZoSkladu(idOperacia);
                 f.ShowDialog();
                 f.Dispose();
                 refreshSkladVydaj();
@@ -688,9 +685,7 @@ namespace Drarivel
 
         private void button71_Click(object sender, EventArgs e)
         {
-            string machineName = "";
-
-            machineName = dGVStroje.Rows[dGVStroje.SelectedRows[0].Index].Cells["Vyrobca"].Value.ToString() + " - " + dGVStroje.Rows[dGVStroje.SelectedRows[0].Index].Cells["ModelStroja"].Value.ToString();
+            string machineName = dGVStroje.Rows[dGVStroje.SelectedRows[0].Index].Cells["Vyrobca"].Value.ToString() + " - " + dGVStroje.Rows[dGVStroje.SelectedRows[0].Index].Cells["ModelStroja"].Value.ToString();
 
             label38.Text = machineName;
 
@@ -829,20 +824,18 @@ namespace Drarivel
 
         private void button76_Click(object sender, EventArgs e)
         {
-            string sql = "";
+            string format = "yyyy-MM-dd";
 
-            string input = "yyyy-MM-dd";
-
-            sql = "INSERT INTO `drarivel`.`tabstroje` ( `Vyrobca`,\r\n" +
+            string sql = "INSERT INTO `drarivel`.`tabstroje` ( `Vyrobca`,\r\n" +
                                         "\t\t\t\t\t\t\t\t\t\t\t\t\t`ModelStroja`,\r\n\t\t\t\t\t\t\t\t\t\t\t\t\t`TypStroja`,\r\n" +
                                         "\t\t\t\t\t\t\t\t\t\t\t\t\t`DatumZaradenia`,\r\n\t\t\t\t\t\t\t\t\t\t\t\t\t`Dielna`,\r\n\t\t\t\t\t\t\t\t\t\t\t\t\t`Poznamka`,\r\n\t\t\t\t\t\t\t\t\t\t\t\t\t`INVCislo`) " +
                                         "VALUES ('" + MySqlHelper.EscapeString(textBox24.Text) +
                 "', '" + MySqlHelper.EscapeString(textBox25.Text) +
                 "', '" + MySqlHelper.EscapeString(comboBox2.Text) +
-                "', '" + dateTimePicker1.Value.ToString(input) +
-                "', '" + MySqlHelper.EscapeString(comboBox3.Text.ToString()) +
-                "', '" + MySqlHelper.EscapeString(textBox26.Text.ToString()) +
-                "', '" + MySqlHelper.EscapeString(textBox27.Text.ToString()) + "')";
+                "', '" + dateTimePicker1.Value.ToString(format) +
+                "', '" + MySqlHelper.EscapeString(comboBox3.Text) +
+                "', '" + MySqlHelper.EscapeString(textBox26.Text) +
+                "', '" + MySqlHelper.EscapeString(textBox27.Text) + "')";
 
             classSQL.SQL(sql);
             panelPridajStroj.Visible = false;
@@ -856,12 +849,12 @@ namespace Drarivel
             string strFiltr = "";
 
             if (textBox19.Text == "") strFiltr1 = "";
-            else strFiltr1 = " AND INSTR(`" + dGVStroje.Columns[Convert.ToInt32(numericUpDown16.Value)].Name.ToString() + "`, '" + MySqlHelper.EscapeString(textBox19.Text) + "')>0";
+            else strFiltr1 = " AND INSTR(`" + dGVStroje.Columns[Convert.ToInt32(numericUpDown16.Value)].Name + "`, '" + MySqlHelper.EscapeString(textBox19.Text) + "')>0";
 
             if (textBox18.Text == "") strFiltr2 = "";
-            else strFiltr2 = " AND INSTR(`" + dGVStroje.Columns[Convert.ToInt32(numericUpDown15.Value)].Name.ToString() + "`, '" + MySqlHelper.EscapeString(textBox18.Text) + "')>0";
+            else strFiltr2 = " AND INSTR(`" + dGVStroje.Columns[Convert.ToInt32(numericUpDown15.Value)].Name + "`, '" + MySqlHelper.EscapeString(textBox18.Text) + "')>0";
 
-            strFiltr = strFiltr1.ToString() + strFiltr2.ToString();
+            strFiltr = strFiltr1 + strFiltr2;
 
             string sql = "SELECT * FROM `drarivel`.`tabstroje` WHERE `Vyrobca` != ''" + strFiltr + ";";
 

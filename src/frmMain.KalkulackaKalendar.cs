@@ -925,22 +925,22 @@ namespace Drarivel
             Form newFrmDopyt = new frmNewDopyt();
             newFrmDopyt.ShowDialog();
             newFrmDopyt.Dispose();
-            check();
+            refreshDopyty();
         }
 
         private void checkBox2_CheckedChanged(object sender, EventArgs e)
         {
-            check();
+            refreshDopyty();
         }
 
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
-            check();
+            refreshDopyty();
         }
 
         private void checkBox3_CheckedChanged(object sender, EventArgs e)
         {
-            check();
+            refreshDopyty();
         }
 
         #endregion GridDopyt

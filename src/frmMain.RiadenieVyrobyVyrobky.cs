@@ -10,7 +10,7 @@ namespace Drarivel
 {
     partial class frmMain : Form
     {
-        #region checkboxy---------------------------------- OK
+        #region checkboxy
         // zmenena hodnota v zaskrtavatku --> obnov mat. --kontrola
         private void checkBox27_CheckedChanged(object sender, EventArgs e)
         {
@@ -30,7 +30,7 @@ namespace Drarivel
         }
         #endregion
 
-        #region kolecko, nahrate---------------------------------- OK
+        #region kolecko, nahrate
         // pri stlaceni klavesy sa pohybujem do dalsej strany
         private void dGVVydajMat_KeyDown(object sender, KeyEventArgs e)
         {
@@ -75,7 +75,7 @@ namespace Drarivel
         }
         #endregion
 
-        #region pohlad na vyrobu - 6.zalozka - ZOZNAM RV - 4-----------------------------------------OK
+        #region pohlad na vyrobu - 6.zalozka - ZOZNAM RV
         // tlacidlo - ukaz vykres
         private void button85_Click(object sender, EventArgs e)
         {
@@ -129,7 +129,7 @@ namespace Drarivel
                              "(`TypDopytu` = 'Objednávka' OR `TypDopytu` = 'Objednávka do kontraktu') " + strDop + Filter + order + ";";
 
                 DataTable dt = new DataTable();
-                int offset = (Convert.ToInt32(numericUpDown12.Value) * classSQL.intPocetNaStranu) - classSQL.intPocetNaStranu; ;
+                int offset = (Convert.ToInt32(numericUpDown12.Value) * classSQL.intPocetNaStranu) - classSQL.intPocetNaStranu;
                 classSQL.SQL(sql, offset, classSQL.intPocetNaStranu, out dt);
 
                 dGVRV.DataSource = dt;
@@ -188,18 +188,16 @@ namespace Drarivel
                 ((dGVRV.Columns[e.ColumnIndex].Name == "DatumPrijatiaDoVyr" && dGVRV.Rows[e.RowIndex].Cells["StatusDopytu"].Value.ToString() == "Prijatá") ||
                 (dGVRV.Columns[e.ColumnIndex].Name == "DatumOdosNaKontr" && dGVRV.Rows[e.RowIndex].Cells["StatusDopytu"].Value.ToString() == "Vo výrobe")))
             {
-                int IDVyroba = 0;
-                int IDDopyt = 0;
-                IDVyroba = Convert.ToInt32(dGVRV.Rows[e.RowIndex].Cells["IDVyroba"].Value);
-                IDDopyt = Convert.ToInt32(dGVRV.Rows[e.RowIndex].Cells["IDDopyt"].Value);
+                int IDVyroba = Convert.ToInt32(dGVRV.Rows[e.RowIndex].Cells["IDVyroba"].Value);
+                int IDDopyt = Convert.ToInt32(dGVRV.Rows[e.RowIndex].Cells["IDDopyt"].Value);
 
-                string cVybranyZoznam = dGVRV.Columns[e.ColumnIndex].Name.ToString();
+                string cVybranyStlpec = dGVRV.Columns[e.ColumnIndex].Name;
 
-                string SQLDatum = "UPDATE `drarivel`.`tabvyroba` SET `" + cVybranyZoznam + "` = DATE(NOW()) WHERE  `IDVyroba`=" + IDVyroba.ToString() + ";";
+                string SQLDatum = "UPDATE `drarivel`.`tabvyroba` SET `" + cVybranyStlpec + "` = DATE(NOW()) WHERE  `IDVyroba`=" + IDVyroba.ToString() + ";";
                 classSQL.SQL(SQLDatum);
 
-                if (cVybranyZoznam == "DatumPrijatiaDoVyr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Zaradená do výroby' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
-                if (cVybranyZoznam == "DatumOdosNaKontr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Na lapovni' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
+                if (cVybranyStlpec == "DatumPrijatiaDoVyr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Zaradená do výroby' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
+                if (cVybranyStlpec == "DatumOdosNaKontr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Na lapovni' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
                 classSQL.SQL(SQLDatum);
 
                 refreshRV();
@@ -278,19 +276,17 @@ namespace Drarivel
                 string formatter = "yyyy-MM-dd";
                 editDateRV = e.Date.ToString(formatter);
 
-                int IDVyroba = 0;
-                int IDDopyt = 0;
-                IDVyroba = Convert.ToInt32(dGVRV.Rows[eRowIndexRV].Cells["IDVyroba"].Value);
-                IDDopyt = Convert.ToInt32(dGVRV.Rows[eRowIndexRV].Cells["IDDopyt"].Value);
+                int IDVyroba = Convert.ToInt32(dGVRV.Rows[eRowIndexRV].Cells["IDVyroba"].Value);
+                int IDDopyt = Convert.ToInt32(dGVRV.Rows[eRowIndexRV].Cells["IDDopyt"].Value);
 
-                string cVybranyZoznam = dGVRV.Columns[eColumnIndexRV].Name.ToString();
+                string cVybranyStlpec = dGVRV.Columns[eColumnIndexRV].Name;
 
 
-                string SQLDatum = "UPDATE `drarivel`.`tabvyroba` SET `" + cVybranyZoznam + "` = '" + editDateRV + "' WHERE  `IDVyroba`=" + IDVyroba.ToString() + ";";
+                string SQLDatum = "UPDATE `drarivel`.`tabvyroba` SET `" + cVybranyStlpec + "` = '" + editDateRV + "' WHERE  `IDVyroba`=" + IDVyroba.ToString() + ";";
                 classSQL.SQL(SQLDatum);
 
-                if (cVybranyZoznam == "DatumPrijatiaDoVyr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Zaradená do výroby' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
-                if (cVybranyZoznam == "DatumOdosNaKontr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Na lapovni' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
+                if (cVybranyStlpec == "DatumPrijatiaDoVyr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Zaradená do výroby' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
+                if (cVybranyStlpec == "DatumOdosNaKontr") SQLDatum = "UPDATE `drarivel`.`tabdopyt` SET `StatusDopytu`= 'Na lapovni' WHERE  `IDCPOBJ`=" + IDDopyt.ToString() + ";";
                 classSQL.SQL(SQLDatum);
 
                 monthcal.SelectDay -= new MonthCalendar.SelectDayEventHandler(monthcalSelectRemove);
@@ -538,7 +534,7 @@ namespace Drarivel
         }
         #endregion
 
-        #region   ZOZNAM VYROBKOV/ZARIADENI----------------------------- 5
+        #region   ZOZNAM VYROBKOV/ZARIADENI
         private void btnZobrazVykres_Click(object sender, EventArgs e)
         {
             string zakaznik = dGVZoznamVyrobkov.Rows[dGVZoznamVyrobkov.CurrentRow.Index].Cells["Zakaznik"].Value.ToString();
@@ -570,12 +566,12 @@ namespace Drarivel
                 string str = "";
                 // filter podla vybraneho stlpca
                 if (textBox6.Text == "") str = "";
-                else str = " AND INSTR(`" + dGVZoznamVyrobkov.Columns[intIndexZV].Name.ToString() + "`, '" + MySqlHelper.EscapeString(textBox6.Text) + "')>0";
+                else str = " AND INSTR(`" + dGVZoznamVyrobkov.Columns[intIndexZV].Name + "`, '" + MySqlHelper.EscapeString(textBox6.Text) + "')>0";
 
                 string sql = "SELECT * FROM `drarivel`.`pohladvyrobok` WHERE `NazovVyrobku` != ''" + str + ";";
 
                 DataTable dt = new DataTable();
-                int offset = (Convert.ToInt32(numericUpDown4.Value) * classSQL.intPocetNaStranu) - classSQL.intPocetNaStranu; ;
+                int offset = (Convert.ToInt32(numericUpDown4.Value) * classSQL.intPocetNaStranu) - classSQL.intPocetNaStranu;
                 classSQL.SQL(sql, offset, classSQL.intPocetNaStranu, out dt);
 
                 dGVZoznamVyrobkov.DataSource = dt;
@@ -631,7 +627,7 @@ namespace Drarivel
         private void button50_Click(object sender, EventArgs e)
         {
             panelPridatVyrobok.Visible = false;
-            Form f2 = new frmPridatVyrobok(cBPridajvyrobok.Text.ToString());
+            Form f2 = new frmPridatVyrobok(cBPridajvyrobok.Text);
             cBPridajvyrobok.SelectedIndex = -1;
             f2.ShowDialog();
             f2.Dispose();

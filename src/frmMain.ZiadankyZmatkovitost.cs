@@ -283,9 +283,8 @@ namespace Drarivel
             {
                 string dateFormat = "yyyy-MM-dd";
                 editDateRV = e.Date.ToString(dateFormat);
-                int id = 0;
-                id = Convert.ToInt32(dataGridView16.Rows[eRowIndexRV].Cells["IDZiadanka"].Value);
-                string column = dataGridView16.Columns[eColumnIndexRV].Name.ToString();
+                int id = Convert.ToInt32(dataGridView16.Rows[eRowIndexRV].Cells["IDZiadanka"].Value);
+                string column = dataGridView16.Columns[eColumnIndexRV].Name;
                 string sql = "UPDATE `drarivel`.`tabziadanka` SET `" + column + "` = '" + editDateRV + "' WHERE  `IDZiadanka`=" + id.ToString() + ";";
                 classSQL.SQL(sql);
                 monthcal.SelectDay -= new MonthCalendar.SelectDayEventHandler(monthcalSelectRemove2);
@@ -586,8 +585,7 @@ namespace Drarivel
         private void tabPage8_Enter(object sender, EventArgs e)
         {
             // ------------------ Inicializácia - naplnenie dát do daných comboboxov a tabPage dataGridView atď. -----------------
-            string sql;
-            sql = "select * from `pohladzmetkovitost-export` order by `Percento` DESC";
+            string sql = "select * from `pohladzmetkovitost-export` order by `Percento` DESC";
             classSQL.SQL(sql, out tabZmatky);
 
             sql = "select distinct `Obdobie` from `pohladzmetkovitost-export` order by `Obdobie`;";
@@ -708,7 +706,7 @@ namespace Drarivel
                 foreach (DataRowView t in _DataView)
                     priemernyPriemer += Convert.ToDecimal(t["Percento"]);
 
-                if (_DataView.Count != 0) c = Convert.ToDecimal(priemernyPriemer / _DataView.Count);
+                if (_DataView.Count != 0) c = priemernyPriemer / _DataView.Count;
                 else c = 0;
             }
             else
@@ -719,7 +717,7 @@ namespace Drarivel
                     vyrobneKusy += Convert.ToDecimal(t["Počet vydaných kusov"]);
                     pocetZmatkov += Convert.ToDecimal(t["PocetZmatkov"]);
                 }
-                if (vyrobneKusy != 0) c = Convert.ToDecimal(pocetZmatkov / vyrobneKusy) * 100;
+                if (vyrobneKusy != 0) c = pocetZmatkov / vyrobneKusy * 100;
                 else c = 0;
             }
             return Math.Round(c, 3);
