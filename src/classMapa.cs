@@ -129,17 +129,17 @@ namespace Drarivel
                             {
 
                                 if (object2.types[0] == "street_number")
-                                    dr["Číslo"] = object2.long_name.ToString();
+                                    dr["Číslo"] = object2.long_name;
                                 if (object2.types[0] == "route")
-                                    dr["Ulica"] = object2.long_name.ToString();
+                                    dr["Ulica"] = object2.long_name;
                                 if (object2.types[0] == "locality")
-                                    dr["Názov"] = object2.long_name.ToString();
+                                    dr["Názov"] = object2.long_name;
                                 if (object2.types[0] == "country")
-                                    dr["Krajina"] = object2.long_name.ToString();
+                                    dr["Krajina"] = object2.long_name;
                                 if (object2.types[0] == "postal_code")
-                                    dr["PSČ"] = object2.long_name.ToString();
+                                    dr["PSČ"] = object2.long_name;
                                 if (object2.types[0] == "premise")
-                                    dr["Č.D."] = object2.long_name.ToString();
+                                    dr["Č.D."] = object2.long_name;
                             }
                             dr["Hľadaný názov"] = object1.formatted_address;
                             dr["Šírka"] = object1.geometry.location.lat;

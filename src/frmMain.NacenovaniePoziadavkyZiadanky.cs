@@ -149,7 +149,7 @@ namespace Drarivel
         private void button109_Click(object sender, EventArgs e)
         {
             string meno = "";
-            meno = classUser.Titul.ToString() + " " + classUser.Meno.ToString() + " " + classUser.Priezvisko.ToString();
+            meno = classUser.Titul + " " + classUser.Meno + " " + classUser.Priezvisko;
             string query1 = @"INSERT INTO `drarivel`.`tabpoziadavky` (`Poziadavka`, `StatusPoziadavky`, `DatumZadania`, `Uzivatel`) 
 						VALUES ('" + MySqlHelper.EscapeString(textBox36.Text) + "', 'Zadaná', DATE(NOW()), '"+MySqlHelper.EscapeString(meno)+"');";
             classSQL.SQL(query1);

@@ -348,7 +348,7 @@ namespace Drarivel
             {
                 ZiadankyColorIndex = e.ColumnIndex;
                 textBox38.Text = "";
-                label174.Text = dataGridView16.Columns[e.ColumnIndex].Name.ToString();
+                label174.Text = dataGridView16.Columns[e.ColumnIndex].Name;
                 textBox38.Enabled = true;
 
             }

@@ -432,7 +432,7 @@ namespace Drarivel
             lblCena.Text = "€/Ks";
             lblCena.TextAlign = ContentAlignment.MiddleLeft;
 
-            tabNoveZiadanky.Rows[Convert.ToInt32(pnlZiadanka.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(pnlZiadanka.Name) - 1].
                 SetField("Status", true);
 
             // prebarvim panel (vratim na defaultnu farbu a oznacim panel, ktory pridavam
@@ -528,21 +528,21 @@ namespace Drarivel
         private void cbJednotkaSelectedValueChanged(object sender, EventArgs e)
         {
             ComboBox cb = sender as ComboBox;
-            tabNoveZiadanky.Rows[Convert.ToInt32(cb.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(cb.Parent.Name) - 1].
                  SetField("Jednotka", cb.Text);
         }
 
         private void nudMnozstvoChanged(object sender, EventArgs e)
         {
             NumericUpDown nudMnozstvo = sender as NumericUpDown;
-            tabNoveZiadanky.Rows[Convert.ToInt32(nudMnozstvo.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(nudMnozstvo.Parent.Name) - 1].
                SetField("Množstvo", nudMnozstvo.Value);
         }
 
         private void nudPocetChanged(object sender, EventArgs e)
         {
             NumericUpDown nudPocet = sender as NumericUpDown;
-            tabNoveZiadanky.Rows[Convert.ToInt32(nudPocet.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(nudPocet.Parent.Name) - 1].
                   SetField("Počet kusov", nudPocet.Value);
 
         }
@@ -550,21 +550,21 @@ namespace Drarivel
         private void nudCenaChanged(object sender, EventArgs e)
         {
             NumericUpDown nudCena = sender as NumericUpDown;
-            tabNoveZiadanky.Rows[Convert.ToInt32(nudCena.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(nudCena.Parent.Name) - 1].
                   SetField("Cena", nudCena.Value);
         }
 
         private void dtpTerminChanged(object sender, EventArgs e)
         {
             DateTimePicker dtpTermin = sender as DateTimePicker;
-            tabNoveZiadanky.Rows[Convert.ToInt32(dtpTermin.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(dtpTermin.Parent.Name) - 1].
                 SetField("Termín", dtpTermin.Value);
         }
 
         private void tbPoznamkaChanged(object sender, EventArgs e)
         {
             TextBox tbPoznamka = sender as TextBox;
-            tabNoveZiadanky.Rows[Convert.ToInt32(tbPoznamka.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(tbPoznamka.Parent.Name) - 1].
                  SetField("Poznámka", tbPoznamka.Text);
         }
 
@@ -599,21 +599,21 @@ namespace Drarivel
             }
 
 
-            tabNoveZiadanky.Rows[Convert.ToInt32(tbNazov.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(tbNazov.Parent.Name) - 1].
                   SetField("Názov", tbNazov.Text);
         }// koniec tbNazovLeave
 
         private void tbTypChanged(object sender, EventArgs e)
         {
             TextBox tbTyp = sender as TextBox;
-            tabNoveZiadanky.Rows[Convert.ToInt32(tbTyp.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(tbTyp.Parent.Name) - 1].
                  SetField("Typ", tbTyp.Text);
         }// koniec tbTypLeave
 
         private void tbFirmaChanged(object sender, EventArgs e)
         {
             TextBox tbFirma = sender as TextBox;
-            tabNoveZiadanky.Rows[Convert.ToInt32(tbFirma.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(tbFirma.Parent.Name) - 1].
                  SetField("Firma", tbFirma.Text);
         }// koniec tbFirmaLeave
 
@@ -630,11 +630,11 @@ namespace Drarivel
 
             string tmpString = "False";
 
-            if (tabNoveZiadanky.Rows[Convert.ToInt32(pnl.Name.ToString()) - 1].
+            if (tabNoveZiadanky.Rows[Convert.ToInt32(pnl.Name) - 1].
                             ItemArray[tabNoveZiadanky.Columns["Status"].Ordinal].ToString() == null)
                 tmpString = "False";
             else
-                tmpString = tabNoveZiadanky.Rows[Convert.ToInt32(pnl.Name.ToString()) - 1].
+                tmpString = tabNoveZiadanky.Rows[Convert.ToInt32(pnl.Name) - 1].
                         ItemArray[tabNoveZiadanky.Columns["Status"].Ordinal].ToString();
 
             if (tmpString == "True")
@@ -657,7 +657,7 @@ namespace Drarivel
 
                 btn.Parent.BackColor = Color.LightCoral;
 
-                tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name.ToString()) - 1].
+                tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name) - 1].
                     SetField("Status", false);
             }
             else // hodnota je 'btnOK'
@@ -668,13 +668,13 @@ namespace Drarivel
 
                 btn.Parent.Controls.Find("btnAddPicture", true)[0].Enabled = true;
 
-                if (tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name.ToString()) - 1].
+                if (tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name) - 1].
                     ItemArray[tabNoveZiadanky.Columns["Súborove Dáta"].Ordinal].ToString() != "")
                     btn.Parent.Controls.Find("btnDeletePicture", true)[0].Enabled = true;
 
                 btn.Parent.BackColor = Color.Empty;
 
-                tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name.ToString()) - 1].
+                tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name) - 1].
                     SetField("Status", true);
             }
         }// koniec OKCancelClikc
@@ -688,7 +688,7 @@ namespace Drarivel
             FileStream fsLogo;
             Button btn = sender as Button;
 
-            if (tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name.ToString()) - 1].
+            if (tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name) - 1].
                 ItemArray[tabNoveZiadanky.Columns["Súborove Dáta"].Ordinal].ToString() == "")
             {
                 if (fd.ShowDialog() == DialogResult.OK)
@@ -701,7 +701,7 @@ namespace Drarivel
                     fsLogo.Read(NakresData, 0, iFileLength);
                     fsLogo.Close();
 
-                    tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name.ToString()) - 1].
+                    tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name) - 1].
                                         SetField("Súborove Dáta", NakresData);
 
                     btn.Parent.Controls.Find("btnDeletePicture", true)[0].Enabled = true;
@@ -711,7 +711,7 @@ namespace Drarivel
             }
             else
             {
-                NakresData = (byte[])tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name.ToString()) - 1].
+                NakresData = (byte[])tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name) - 1].
                 ItemArray[tabNoveZiadanky.Columns["Súborove Dáta"].Ordinal];
 
                 Form frm = new frmShowVykres(NakresData);
@@ -730,7 +730,7 @@ namespace Drarivel
 
             NakresData = null;
 
-            tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name) - 1].
                         SetField("Súborove Dáta", NakresData);
 
             btn.Enabled = false;
