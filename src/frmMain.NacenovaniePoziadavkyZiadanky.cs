@@ -148,8 +148,7 @@ namespace Drarivel
 
         private void button109_Click(object sender, EventArgs e)
         {
-            string meno = "";
-            meno = classUser.Titul + " " + classUser.Meno + " " + classUser.Priezvisko;
+            string meno = classUser.Titul + " " + classUser.Meno + " " + classUser.Priezvisko;
             string query1 = @"INSERT INTO `drarivel`.`tabpoziadavky` (`Poziadavka`, `StatusPoziadavky`, `DatumZadania`, `Uzivatel`) 
 						VALUES ('" + MySqlHelper.EscapeString(textBox36.Text) + "', 'Zadaná', DATE(NOW()), '"+MySqlHelper.EscapeString(meno)+"');";
             classSQL.SQL(query1);
@@ -729,8 +728,7 @@ namespace Drarivel
 
         private void dataGridView17_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridViewRow row = new DataGridViewRow();
-            row = dataGridView17.Rows[e.RowIndex];
+            DataGridViewRow row = dataGridView17.Rows[e.RowIndex];
 
             label66.Text = row.Cells["IDNástroj"].Value.ToString();
             label90.Text = Convert.ToDateTime(row.Cells["Dátum zaradenia"].Value).ToString("yyyy.MM.dd");

@@ -238,10 +238,9 @@ namespace Drarivel
 
         private void tabPage11_Enter_1(object sender, EventArgs e)
         {
-            string sql;
             DataTable tab = new DataTable();
 
-            sql = "select * from `pohladudrzby`;";
+            string sql = "select * from `pohladudrzby`;";
             classSQL.SQL(sql, out tab);
 
             dataGridView8.DataSource = tab;
@@ -262,9 +261,7 @@ namespace Drarivel
             comboBox14.DataSource = null;
             comboBox14.Items.Clear();
 
-            string sql;
-
-            sql = "SELECT CONCAT (`Vyrobca`, ' - ', `ModelStroja`) AS `Stroj`, `IDStroj` FROM `drarivel`.tabstroje WHERE `Dielna` = '" + MySqlHelper.EscapeString(comboBox11.Text) + "';";
+            string sql = "SELECT CONCAT (`Vyrobca`, ' - ', `ModelStroja`) AS `Stroj`, `IDStroj` FROM `drarivel`.tabstroje WHERE `Dielna` = '" + MySqlHelper.EscapeString(comboBox11.Text) + "';";
 
             DataTable tab = new DataTable();
 
@@ -363,9 +360,7 @@ namespace Drarivel
                 comboBox13.DataSource = null;
                 comboBox13.Items.Clear();
 
-                string sql;
-
-                sql = "select `popisPU`, `IDUdrzba` from `tabudrzba` where IDstroja =" + comboBox14.SelectedValue.ToString() + ";";
+                string sql = "select `popisPU`, `IDUdrzba` from `tabudrzba` where IDstroja =" + comboBox14.SelectedValue.ToString() + ";";
                 DataTable tab = new DataTable();
 
                 classSQL.SQL(sql, out tab);
@@ -494,12 +489,10 @@ namespace Drarivel
 
         private void strojeLoad(object sender, EventArgs e)
         {
-            ComboBox cb = new ComboBox();
-            cb = sender as ComboBox;
+            ComboBox cb = sender as ComboBox;
             DataTable tab = new DataTable();
             for (int index = flowLayoutPanel4.Controls.Count - 1; index >= 0; index--) if (flowLayoutPanel4.Controls[index] is FlowLayoutPanel) flowLayoutPanel4.Controls[index].Dispose();
-            string sql;
-            sql = "select * from `pohladudrzbyplanovanie` where `IDStroja` = " + cb.SelectedValue.ToString() + ";";
+            string sql = "select * from `pohladudrzbyplanovanie` where `IDStroja` = " + cb.SelectedValue.ToString() + ";";
             classSQL.SQL(sql, out tab);
             foreach (DataRow row in tab.Rows)
             {
@@ -607,8 +600,7 @@ namespace Drarivel
 
                 Padding p = new Padding(1, 1, 1, 1);
 
-                string sql;
-                sql = "select * from `pohladstroje-zaradenie` where `iduser` = " + classUser.ID.ToString() + ";";
+                string sql = "select * from `pohladstroje-zaradenie` where `iduser` = " + classUser.ID.ToString() + ";";
                 DataTable tab;
 
                 classSQL.SQL(sql, out tab);

@@ -182,10 +182,8 @@ namespace Drarivel
 
         private void button77_Click(object sender, EventArgs e)
         {
-            string StrSQL = "";
-            string IDStroj = "";
-            IDStroj = dGVStroje.Rows[dGVStroje.SelectedRows[0].Index].Cells["IDStroj"].Value.ToString();
-            StrSQL = "INSERT INTO `drarivel`.`tabudrzba` ( `IDstroja`, `PeriodaPU`, `MesiacPU`, `PopisPU`) VALUES (" + IDStroj + ", '" + MySqlHelper.EscapeString(comboBox9.Text) + "', '" + MySqlHelper.EscapeString(comboBox4.Text) + "', '" + MySqlHelper.EscapeString(textBox28.Text) + "')";
+            string IDStroj = dGVStroje.Rows[dGVStroje.SelectedRows[0].Index].Cells["IDStroj"].Value.ToString();
+            string StrSQL = "INSERT INTO `drarivel`.`tabudrzba` ( `IDstroja`, `PeriodaPU`, `MesiacPU`, `PopisPU`) VALUES (" + IDStroj + ", '" + MySqlHelper.EscapeString(comboBox9.Text) + "', '" + MySqlHelper.EscapeString(comboBox4.Text) + "', '" + MySqlHelper.EscapeString(textBox28.Text) + "')";
             classSQL.SQL(StrSQL);
             DataTable dt2 = new DataTable();
             classSQL.SQL("SELECT * FROM tabudrzba WHERE `IDStroja` = " + IDStroj + ";", out dt2);

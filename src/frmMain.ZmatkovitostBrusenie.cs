@@ -321,8 +321,7 @@ namespace Drarivel
 
             if (e.RowIndex == -1)
             {
-                int xx = NacenovanieColorIndex;
-				if (e.ColumnIndex == xx)
+				if (e.ColumnIndex == NacenovanieColorIndex)
                 {
                     using (Brush gridBrush = new SolidBrush(Color.YellowGreen))
                     {
@@ -539,9 +538,8 @@ namespace Drarivel
         private void refreshEvidenciuBruseni()
         {
             //nacitanie cez sql do datatable
-            string sqll = "";
             DataTable dt = new DataTable();
-            sqll = "select * from `drarivel`.`tab-evidenciabruseni`";
+            string sqll = "select * from `drarivel`.`tab-evidenciabruseni`";
             classSQL.SQL(sqll, out dt);
 
 
@@ -733,10 +731,9 @@ namespace Drarivel
         {
             if (panel70.Visible)
             {
-                string sqll = "";
                 //vybratie max cisla nastroja 
                 string typ = dataGridView20.SelectedRows[0].Cells["Typ"].Value.ToString();
-                sqll = "select ifnull(max(`Číslo nástroja`),0) as `Max` from `tab-evidenciabruseni` where `Typ` = '" + MySqlHelper.EscapeString(typ) + "';";
+                string sqll = "select ifnull(max(`Číslo nástroja`),0) as `Max` from `tab-evidenciabruseni` where `Typ` = '" + MySqlHelper.EscapeString(typ) + "';";
 
                 string x;
                 classSQL.SQL(sqll, out x);
