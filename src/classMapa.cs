@@ -100,7 +100,6 @@ namespace Drarivel
                 {
                     StreamReader reader = new StreamReader(stream, Encoding.UTF8);
                     string json = reader.ReadToEnd();
-                    rootObject = null;
                     rootObject = JsonConvert.DeserializeObject<RootObject>(json);
 
                     if (rootObject.status == "OK")

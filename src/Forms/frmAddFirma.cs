@@ -105,8 +105,7 @@ namespace Drarivel
             if (IDFirma != 0)
             {
                 DataTable Firma_DT;
-                string sqlz = "";
-                sqlz = "select * from `tabfirmy` where `IDFirma` = " + IDFirma.ToString() + ";";
+                string sqlz = "select * from `tabfirmy` where `IDFirma` = " + IDFirma.ToString() + ";";
                 classSQL.SQL(sqlz, out Firma_DT);
 
 

@@ -25,9 +25,7 @@ namespace Drarivel
 
             IDZ = _IDZiadanka;
 
-            string SQLquery;
-
-            SQLquery = "SELECT * FROM `pohlad-ziadanka` WHERE `IDZiadanka` = " + IDZ + ";";
+            string SQLquery = "SELECT * FROM `pohlad-ziadanka` WHERE `IDZiadanka` = " + IDZ + ";";
             classSQL.SQL(SQLquery, out tblPoziadavka);
 
             Text = "Požiadavka č.: " + IDZ + "    Status žiadanky: " + tblPoziadavka.Rows[0]["Status žiadanky"].ToString();
@@ -82,19 +80,16 @@ namespace Drarivel
         private void btnOK_Click(object sender, EventArgs e)
         {
             string SQLquery;
-            string FirmaMenoID = "";
+            string FirmaMenoID = tbFirma.Text;
             string FirmaMeno = "";
 
-            FirmaMenoID = tbFirma.Text;
             if (FirmaMenoID != "")
             {
                 FirmaMeno = FirmaMenoID.Substring(FirmaMenoID.LastIndexOf("(") + 1, FirmaMenoID.Length - FirmaMenoID.LastIndexOf("(") - 2);
                 if (!int.TryParse(FirmaMeno, out int _))
                 {
                     int firmaID = 0;
-                    string SQLquery1;
-
-                    SQLquery1 = "INSERT INTO `drarivel`.`tabfirmy` (`FirmaMeno`) VALUES ('" + MySqlHelper.EscapeString(FirmaMenoID) + "');";
+                    string SQLquery1 = "INSERT INTO `drarivel`.`tabfirmy` (`FirmaMeno`) VALUES ('" + MySqlHelper.EscapeString(FirmaMenoID) + "');";
                     classSQL.SQL(SQLquery1, out firmaID);
 
                     FirmaMeno = firmaID.ToString();
@@ -117,9 +112,7 @@ namespace Drarivel
         {
             if (MessageBox.Show("Naozaj vymazať žiadanku?", "Mazanie...", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                string SQLquery;
-
-                SQLquery = "UPDATE `drarivel`.`tabziadanka` SET `Status` = 'False' WHERE `IDZiadanka`=" + IDZ + ";";
+                string SQLquery = "UPDATE `drarivel`.`tabziadanka` SET `Status` = 'False' WHERE `IDZiadanka`=" + IDZ + ";";
                 classSQL.SQL(SQLquery);
                 Close();
             }

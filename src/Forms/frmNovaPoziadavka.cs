@@ -159,8 +159,7 @@ namespace Drarivel
             pnlZiadanka.Name = "pnlZiadanka";
             pnlZiadanka.Size = new Size(604, 87);
             pnlZiadanka.TabIndex = 1;
-            int p;
-            p = flowLayoutPanel1.Controls.Count + 1;
+            int p = flowLayoutPanel1.Controls.Count + 1;
             pnlZiadanka.Name = p.ToString();
             pnlZiadanka.Enter += pnlEnter;
             pnlZiadanka.Leave += pnlLeave;
@@ -577,9 +576,7 @@ namespace Drarivel
 
             TextBox tbNazov = sender as TextBox;
 
-            DataView tabZoznamZiadankyDataView = new DataView();
-
-            tabZoznamZiadankyDataView = tabZoznamZiadanky.DefaultView;
+            DataView tabZoznamZiadankyDataView = tabZoznamZiadanky.DefaultView;
             tabZoznamZiadankyDataView.RowFilter = "Názov LIKE " + "'%" + tbNazov.Text.Replace("'", "''") + "%'";
 
             if (tabZoznamZiadankyDataView.Count > 0 & tbNazov.Text != "")
@@ -777,8 +774,7 @@ namespace Drarivel
                     string IDfirma = "";
 
                     // KONTROLA A PRIPADNE DOPLNENIE NOVEJ FIRMY
-                string firma = "";
-                firma = dr.ItemArray[dr.Table.Columns["Firma"].Ordinal].ToString();
+                string firma = dr.ItemArray[dr.Table.Columns["Firma"].Ordinal].ToString();
                     if (firma != "")
                     {
                         // z krajneho textu orezem text medzi zatvorkami
@@ -789,8 +785,7 @@ namespace Drarivel
                         if (!isNumeric)
                         {
                             int newFirmID = 0;
-                            string newFirmaSQLstring = "";
-                            newFirmaSQLstring = "INSERT INTO `drarivel`.`tabfirmy` (`FirmaMeno`) VALUES ('" + MySqlHelper.EscapeString(firma) + "');";
+                            string newFirmaSQLstring = "INSERT INTO `drarivel`.`tabfirmy` (`FirmaMeno`) VALUES ('" + MySqlHelper.EscapeString(firma) + "');";
                             classSQL.SQL(newFirmaSQLstring, out newFirmID); // pridam novu firmu, do pomocneho udaja                        
                             IDfirma = newFirmID.ToString();
                             MessageBox.Show("Nová firma s názvom '" + firma + "' bola pridaná! \n" +
@@ -800,9 +795,7 @@ namespace Drarivel
                     // KONIEC - KONTROLA A PRIPADNE DOPLNENIE NOVEJ FIRMY
 
                     int newID = 0;
-                    string newSQLstring = "";
-
-                    newSQLstring = "INSERT INTO `drarivel`.`tabziadanka` " +
+                    string newSQLstring = "INSERT INTO `drarivel`.`tabziadanka` " +
                             "(`Dátum zadania`, `Status žiadanky`, `Status`, `Názov`, `Typ`, `Firma`, `Poznámka`, `Termín`, `Počet kusov`, " +
                             "`IDUser`, `Množstvo`, `Jednotka`, Cena) " +
                             "VALUES (DATE(NOW()), " +
