@@ -31,7 +31,7 @@ namespace Drarivel
         {
             int selectedRow = 0;
             if(dataGridView7.SelectedRows.Count > 0)
-            selectedRow =  Convert.ToInt32(dataGridView7.SelectedRows[0].Index);
+            selectedRow =  dataGridView7.SelectedRows[0].Index;
 
             #region automaticke zistenie poctu noznamov
             int posunuty = 0;
@@ -180,7 +180,7 @@ namespace Drarivel
                 vyskaHeaders = 34;
 
             if (dataGridView14.SelectedRows.Count > 0)
-                classUser.IndexPoziadavka = Convert.ToInt32(dataGridView14[dataGridView14.Columns["IDPoziadavka"].Index,dataGridView14.SelectedRows[0].Index].RowIndex);
+                classUser.IndexPoziadavka = dataGridView14[dataGridView14.Columns["IDPoziadavka"].Index,dataGridView14.SelectedRows[0].Index].RowIndex;
             else
                 classUser.IndexPoziadavka = 0;
 
@@ -521,7 +521,7 @@ namespace Drarivel
 
             int selectedRow = 0;
             if (dataGridView16.SelectedRows.Count > 0)
-                selectedRow = Convert.ToInt32(dataGridView16.SelectedRows[0].Index);
+                selectedRow = dataGridView16.SelectedRows[0].Index;
 
             string queryFilter = "";
             if (ZiadankyColorIndex > 0) queryFilter = " AND INSTR(`" + dataGridView16.Columns[ZiadankyColorIndex].Name + "`, '" + MySqlHelper.EscapeString(textBox38.Text) + "')>0 ";
