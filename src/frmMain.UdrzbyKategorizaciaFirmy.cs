@@ -463,11 +463,11 @@ namespace Drarivel
 
         void refreshZmatkovitost()
         {
-            int intPomocnaPremenna = 0;
-            if (dataGridView3.Controls.OfType<HScrollBar>().First().Visible == true) intPomocnaPremenna = dataGridView3.Controls.OfType<HScrollBar>().First().Height;
-            int intPomocnaPremenna2 = dataGridView3.ColumnHeadersHeight;
-            if (intPomocnaPremenna2 < 25) intPomocnaPremenna2 = 34;
-            classSQL.intPocetNaStranu = Math.Max(1, Convert.ToInt32(Math.Floor((double)((dataGridView3.Height - intPomocnaPremenna2 - intPomocnaPremenna - 2) / 22))));
+            int intScrollBarH = 0;
+            if (dataGridView3.Controls.OfType<HScrollBar>().First().Visible == true) intScrollBarH = dataGridView3.Controls.OfType<HScrollBar>().First().Height;
+            int intCHeaderHeight = dataGridView3.ColumnHeadersHeight;
+            if (intCHeaderHeight < 25) intCHeaderHeight = 34;
+            classSQL.intPocetNaStranu = Math.Max(1, Convert.ToInt32(Math.Floor((double)((dataGridView3.Height - intCHeaderHeight - intScrollBarH - 2) / 22))));
             if (dataGridView3.SelectedRows.Count > 0) classUser.IndexZmatkovitost = Convert.ToInt32(dataGridView3[dataGridView3.Columns["IDCPOBJ"].Index, dataGridView3.SelectedRows[0].Index].Value.ToString());
             else classUser.IndexZmatkovitost = 0;
             string strChangedColorColumn = "";
