@@ -251,9 +251,9 @@ namespace Drarivel
             comboBox6.DataSource = null;
             comboBox6.Items.Clear();
             string StrSQL = "SELECT CONCAT (`Vyrobca`, ' - ', `ModelStroja`) AS `Stroj`, `IDStroj` FROM `drarivel`.tabstroje WHERE `Dielna` = '" + MySqlHelper.EscapeString(comboBox8.Text) + "';";
-            DataTable dtZakazkyVstroji = new DataTable();
-            classSQL.SQL(StrSQL, out dtZakazkyVstroji);
-            comboBox6.DataSource = dtZakazkyVstroji;
+            DataTable dtStroje = new DataTable();
+            classSQL.SQL(StrSQL, out dtStroje);
+            comboBox6.DataSource = dtStroje;
             comboBox6.ValueMember = "IDStroj";
             comboBox6.DisplayMember = "Stroj";
             comboBox6.SelectedIndex = -1;
