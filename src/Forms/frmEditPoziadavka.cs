@@ -81,24 +81,24 @@ namespace Drarivel
         {
             string SQLquery;
             string FirmaMenoID = tbFirma.Text;
-            string FirmaMeno = "";
+            string IDfirma = "";
 
             if (FirmaMenoID != "")
             {
-                FirmaMeno = FirmaMenoID.Substring(FirmaMenoID.LastIndexOf("(") + 1, FirmaMenoID.Length - FirmaMenoID.LastIndexOf("(") - 2);
-                if (!int.TryParse(FirmaMeno, out int _))
+                IDfirma = FirmaMenoID.Substring(FirmaMenoID.LastIndexOf("(") + 1, FirmaMenoID.Length - FirmaMenoID.LastIndexOf("(") - 2);
+                if (!int.TryParse(IDfirma, out int _))
                 {
                     int firmaID = 0;
                     string SQLquery1 = "INSERT INTO `drarivel`.`tabfirmy` (`FirmaMeno`) VALUES ('" + MySqlHelper.EscapeString(FirmaMenoID) + "');";
                     classSQL.SQL(SQLquery1, out firmaID);
 
-                    FirmaMeno = firmaID.ToString();
+                    IDfirma = firmaID.ToString();
                     MessageBox.Show("Nová firma s názvom '" + FirmaMenoID + "' bola pridaná! \nPre doplnenie údajov o firme treba editovať firmu na karte 'Zoznam firiem'."); 
                 }
             }
 
             SQLquery = "UPDATE `drarivel`.`tabziadanka` SET \r\n                " +
-                "`Názov` = '" + MySqlHelper.EscapeString(tbNazov.Text) + "', `Firma` = '" + MySqlHelper.EscapeString(FirmaMeno) + "', `Typ` = '" + MySqlHelper.EscapeString(tbTyp.Text) + "'" +
+                "`Názov` = '" + MySqlHelper.EscapeString(tbNazov.Text) + "', `Firma` = '" + MySqlHelper.EscapeString(IDfirma) + "', `Typ` = '" + MySqlHelper.EscapeString(tbTyp.Text) + "'" +
                 ", `Poznámka` = '" + MySqlHelper.EscapeString(tbPoznamka.Text) + "', `Termín` = '" + dtpTermin.Value.ToString("yyyy-MM-dd") +
                 "', `Počet kusov` = " + nudPocet.Value + " WHERE `IDZiadanka`=" + IDZ + ";";
             classSQL.SQL(SQLquery);
