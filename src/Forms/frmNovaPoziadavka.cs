@@ -570,9 +570,9 @@ namespace Drarivel
         private void tbNazovChanged(object sender, EventArgs e)
         //prepisanie textboxu na 'Nový Kód' a 'Nové meno'
         {
-            string strFind = "";
-            string pTyp = "";
             string pFirma = "";
+            string pTyp = "";
+            string pPoznamka = "";
 
             TextBox tbNazov = sender as TextBox;
 
@@ -590,9 +590,9 @@ namespace Drarivel
             }
             else
             {
-                tbNazov.Parent.Controls.Find("tbFirma", true)[0].Text = strFind;
+                tbNazov.Parent.Controls.Find("tbFirma", true)[0].Text = pFirma;
                 tbNazov.Parent.Controls.Find("tbTyp", true)[0].Text = pTyp;
-                tbNazov.Parent.Controls.Find("tbPoznamka", true)[0].Text = pFirma;
+                tbNazov.Parent.Controls.Find("tbPoznamka", true)[0].Text = pPoznamka;
             }
 
 
