@@ -67,13 +67,13 @@ namespace Drarivel
             // Naplnim NAZOV a druhe udaje do ComboBoxov pre Nazov =========================================================================
 
             SQLstring = "SELECT Názov, Typ, Poznámka, Cena FROM tabziadanka";
-            DataTable Dodavatelia;
-            classSQL.SQL(SQLstring, out Dodavatelia);
-            foreach (DataRow Dodavatelia_row in Dodavatelia.Rows)
+            DataTable Ziadanky;
+            classSQL.SQL(SQLstring, out Ziadanky);
+            foreach (DataRow Ziadanky_row in Ziadanky.Rows)
             {
-                acscNazov.Add(Dodavatelia_row["Názov"].ToString());
-                acscTypy.Add(Dodavatelia_row["Typ"].ToString());
-                acscPoznamky.Add(Dodavatelia_row["Poznámka"].ToString());
+                acscNazov.Add(Ziadanky_row["Názov"].ToString());
+                acscTypy.Add(Ziadanky_row["Typ"].ToString());
+                acscPoznamky.Add(Ziadanky_row["Poznámka"].ToString());
             }
 
             // Naplnim FIRMA ==============================================================================================================
