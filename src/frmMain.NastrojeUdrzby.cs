@@ -665,18 +665,18 @@ namespace Drarivel
 
         private void button153_Click(object sender, EventArgs e)
         {
-            string s = panel57.Tag.ToString();
-            string ss = "";
+            string column = panel57.Tag.ToString();
+            string status = "";
 
-            if (s == "Potvrdený dátum")
-                ss = "Potvrdená";
-            if (s == "Dátum prijatia")
-                ss = "Tovar doručený";
+            if (column == "Potvrdený dátum")
+                status = "Potvrdená";
+            if (column == "Dátum prijatia")
+                status = "Tovar doručený";
 
             string dateFormat = "yyyy-MM-dd";
 
             string sql = "UPDATE `drarivel`.`tabziadanka` \r\n" +
-                            "\t\t\t\t\t\t\tSET `Status žiadanky` = '" + ss + "', `" + s + "` = '" + dateTimePicker6.Value.ToString(dateFormat) + "' " +
+                            "\t\t\t\t\t\t\tSET `Status žiadanky` = '" + status + "', `" + column + "` = '" + dateTimePicker6.Value.ToString(dateFormat) + "' " +
                             "WHERE `IDZiadanka` =" + dataGridView16.SelectedRows[0].Cells["IDZiadanka"].Value.ToString() + ";";
 
             classSQL.SQL(sql);
@@ -756,9 +756,9 @@ namespace Drarivel
 
         private void button159_Click(object sender, EventArgs e)
         {
-            string s = panel60.Tag.ToString();
+            string column = panel60.Tag.ToString();
 
-            string sql = "UPDATE `drarivel`.`tabziadanka` SET `" + s + "` = '" + MySqlHelper.EscapeString(textBox12.Text) + "' " +
+            string sql = "UPDATE `drarivel`.`tabziadanka` SET `" + column + "` = '" + MySqlHelper.EscapeString(textBox12.Text) + "' " +
                 "WHERE `IDZiadanka` =" + dataGridView16.SelectedRows[0].Cells["IDZiadanka"].Value.ToString() + ";";
 
             classSQL.SQL(sql);
