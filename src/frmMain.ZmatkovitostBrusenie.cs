@@ -39,11 +39,11 @@ namespace Drarivel
                 else limitText = "";
 
                 string sqll = "(select distinct `Obdobie` from `pohladzmetkovitost-export` where `Obdobie` >= '" + MySqlHelper.EscapeString(comboBox17.Text) + "' order by `Obdobie` " + limitText + ");";
-                DataTable dtt = new DataTable();
-                classSQL.SQL(sqll, out dtt);
+                DataTable dt = new DataTable();
+                classSQL.SQL(sqll, out dt);
                 comboBox18.Items.Clear();
                 comboBox18.Text = "";
-                foreach (DataRow dddr in dtt.Rows) comboBox18.Items.Add(dddr["Obdobie"].ToString());
+                foreach (DataRow dr in dt.Rows) comboBox18.Items.Add(dr["Obdobie"].ToString());
             }
             else
             {
@@ -470,9 +470,9 @@ namespace Drarivel
         private void converToBoolArray(string text)
         {
             
-            string sss = (ToBin(Convert.ToInt32(text), 20));
+            string binaryString = ToBin(Convert.ToInt32(text), 20);
 
-            bool[] arr = sss.Select(c => c == '1').ToArray();
+            bool[] arr = binaryString.Select(c => c == '1').ToArray();
 
             checkBox74.Checked = arr[19];
             checkBox75.Checked = arr[18];
