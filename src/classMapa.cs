@@ -118,35 +118,35 @@ namespace Drarivel
                         dt.Columns.Add("ViewSV-dížka", typeof(double));
                         dt.Columns.Add("ViewJZ-šírka", typeof(double));
                         dt.Columns.Add("ViewJZ-dížka", typeof(double));
-                        foreach (Result object1 in rootObject.results)
+                        foreach (Result result in rootObject.results)
                         {
 
                             DataRow dr = dt.NewRow();
-                            zemSirka = object1.geometry.location.lat;
-                            zemDlzka = object1.geometry.location.lng;
-                            foreach (AddressComponent object2 in object1.address_components)
+                            zemSirka = result.geometry.location.lat;
+                            zemDlzka = result.geometry.location.lng;
+                            foreach (AddressComponent component in result.address_components)
                             {
 
-                                if (object2.types[0] == "street_number")
-                                    dr["Číslo"] = object2.long_name;
-                                if (object2.types[0] == "route")
-                                    dr["Ulica"] = object2.long_name;
-                                if (object2.types[0] == "locality")
-                                    dr["Názov"] = object2.long_name;
-                                if (object2.types[0] == "country")
-                                    dr["Krajina"] = object2.long_name;
-                                if (object2.types[0] == "postal_code")
-                                    dr["PSČ"] = object2.long_name;
-                                if (object2.types[0] == "premise")
-                                    dr["Č.D."] = object2.long_name;
+                                if (component.types[0] == "street_number")
+                                    dr["Číslo"] = component.long_name;
+                                if (component.types[0] == "route")
+                                    dr["Ulica"] = component.long_name;
+                                if (component.types[0] == "locality")
+                                    dr["Názov"] = component.long_name;
+                                if (component.types[0] == "country")
+                                    dr["Krajina"] = component.long_name;
+                                if (component.types[0] == "postal_code")
+                                    dr["PSČ"] = component.long_name;
+                                if (component.types[0] == "premise")
+                                    dr["Č.D."] = component.long_name;
                             }
-                            dr["Hľadaný názov"] = object1.formatted_address;
-                            dr["Šírka"] = object1.geometry.location.lat;
-                            dr["Dĺžka"] = object1.geometry.location.lng;
-                            dr["ViewSV-šírka"] = object1.geometry.viewport.northeast.lat;
-                            dr["ViewSV-dížka"] = object1.geometry.viewport.northeast.lng;
-                            dr["ViewJZ-šírka"] = object1.geometry.viewport.southwest.lat;
-                            dr["ViewJZ-dížka"] = object1.geometry.viewport.southwest.lng;
+                            dr["Hľadaný názov"] = result.formatted_address;
+                            dr["Šírka"] = result.geometry.location.lat;
+                            dr["Dĺžka"] = result.geometry.location.lng;
+                            dr["ViewSV-šírka"] = result.geometry.viewport.northeast.lat;
+                            dr["ViewSV-dížka"] = result.geometry.viewport.northeast.lng;
+                            dr["ViewJZ-šírka"] = result.geometry.viewport.southwest.lat;
+                            dr["ViewJZ-dížka"] = result.geometry.viewport.southwest.lng;
                             dt.Rows.Add(dr);
                             dt.AcceptChanges();
                         }
