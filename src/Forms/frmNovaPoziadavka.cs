@@ -446,7 +446,6 @@ namespace Drarivel
         private void btnJednotkaClick(object sender, EventArgs e)
         {
             Button btnJednotka = sender as Button;
-            ComboBox cb = new ComboBox();
 
             Form frm = new frmAddPomUdaje();
             frm.Text = "Pridať jednotku";
@@ -454,7 +453,7 @@ namespace Drarivel
             frm.Dispose();
             if (dr == DialogResult.OK)
             {
-                cb = btnJednotka.Parent.Controls.Find("cbJednotka", true)[0] as ComboBox;
+                ComboBox cb = btnJednotka.Parent.Controls.Find("cbJednotka", true)[0] as ComboBox;
                 classGlobal.FillCB(cb, "tabpomocnychudajov", "Hodnota", "Kategoria", "Pridať jednotku");
                 cb.Text = classGlobal.strNovyPomocnyUdaj;
             }
@@ -722,7 +721,6 @@ namespace Drarivel
             byte[] NakresData;
             // vymaze obrazok 
             Button btn = sender as Button;
-            Button btnAdd = sender as Button;
 
 
             NakresData = null;
@@ -732,7 +730,7 @@ namespace Drarivel
 
             btn.Enabled = false;
 
-            btnAdd = btn.Parent.Controls.Find("btnAddPicture", true)[0] as Button;
+            Button btnAdd = btn.Parent.Controls.Find("btnAddPicture", true)[0] as Button;
             btnAdd.Image = Resources.image_add_icon;
         }
 
