@@ -31,7 +31,7 @@ namespace Drarivel
         {
             int selectedRow = 0;
             if(dataGridView7.SelectedRows.Count > 0)
-            selectedRow =  Convert.ToInt32(dataGridView7.SelectedRows[0].Index);
+            selectedRow =  dataGridView7.SelectedRows[0].Index;
 
             #region automaticke zistenie poctu noznamov
             int posunuty = 0;
@@ -148,8 +148,7 @@ namespace Drarivel
 
         private void button109_Click(object sender, EventArgs e)
         {
-            string meno = "";
-            meno = classUser.Titul.ToString() + " " + classUser.Meno.ToString() + " " + classUser.Priezvisko.ToString();
+            string meno = classUser.Titul + " " + classUser.Meno + " " + classUser.Priezvisko;
             string query1 = @"INSERT INTO `drarivel`.`tabpoziadavky` (`Poziadavka`, `StatusPoziadavky`, `DatumZadania`, `Uzivatel`) 
 						VALUES ('" + MySqlHelper.EscapeString(textBox36.Text) + "', 'Zadaná', DATE(NOW()), '"+MySqlHelper.EscapeString(meno)+"');";
             classSQL.SQL(query1);
@@ -181,7 +180,7 @@ namespace Drarivel
                 vyskaHeaders = 34;
 
             if (dataGridView14.SelectedRows.Count > 0)
-                classUser.IndexPoziadavka = Convert.ToInt32(dataGridView14[dataGridView14.Columns["IDPoziadavka"].Index,dataGridView14.SelectedRows[0].Index].RowIndex);
+                classUser.IndexPoziadavka = dataGridView14[dataGridView14.Columns["IDPoziadavka"].Index,dataGridView14.SelectedRows[0].Index].RowIndex;
             else
                 classUser.IndexPoziadavka = 0;
 
@@ -522,7 +521,7 @@ namespace Drarivel
 
             int selectedRow = 0;
             if (dataGridView16.SelectedRows.Count > 0)
-                selectedRow = Convert.ToInt32(dataGridView16.SelectedRows[0].Index);
+                selectedRow = dataGridView16.SelectedRows[0].Index;
 
             string queryFilter = "";
             if (ZiadankyColorIndex > 0) queryFilter = " AND INSTR(`" + dataGridView16.Columns[ZiadankyColorIndex].Name + "`, '" + MySqlHelper.EscapeString(textBox38.Text) + "')>0 ";
@@ -729,8 +728,7 @@ namespace Drarivel
 
         private void dataGridView17_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridViewRow row = new DataGridViewRow();
-            row = dataGridView17.Rows[e.RowIndex];
+            DataGridViewRow row = dataGridView17.Rows[e.RowIndex];
 
             label66.Text = row.Cells["IDNástroj"].Value.ToString();
             label90.Text = Convert.ToDateTime(row.Cells["Dátum zaradenia"].Value).ToString("yyyy.MM.dd");

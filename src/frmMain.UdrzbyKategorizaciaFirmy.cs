@@ -182,10 +182,8 @@ namespace Drarivel
 
         private void button77_Click(object sender, EventArgs e)
         {
-            string StrSQL = "";
-            string IDStroj = "";
-            IDStroj = dGVStroje.Rows[dGVStroje.SelectedRows[0].Index].Cells["IDStroj"].Value.ToString();
-            StrSQL = "INSERT INTO `drarivel`.`tabudrzba` ( `IDstroja`, `PeriodaPU`, `MesiacPU`, `PopisPU`) VALUES (" + IDStroj + ", '" + MySqlHelper.EscapeString(comboBox9.Text) + "', '" + MySqlHelper.EscapeString(comboBox4.Text) + "', '" + MySqlHelper.EscapeString(textBox28.Text) + "')";
+            string IDStroj = dGVStroje.Rows[dGVStroje.SelectedRows[0].Index].Cells["IDStroj"].Value.ToString();
+            string StrSQL = "INSERT INTO `drarivel`.`tabudrzba` ( `IDstroja`, `PeriodaPU`, `MesiacPU`, `PopisPU`) VALUES (" + IDStroj + ", '" + MySqlHelper.EscapeString(comboBox9.Text) + "', '" + MySqlHelper.EscapeString(comboBox4.Text) + "', '" + MySqlHelper.EscapeString(textBox28.Text) + "')";
             classSQL.SQL(StrSQL);
             DataTable dt2 = new DataTable();
             classSQL.SQL("SELECT * FROM tabudrzba WHERE `IDStroja` = " + IDStroj + ";", out dt2);
@@ -253,9 +251,9 @@ namespace Drarivel
             comboBox6.DataSource = null;
             comboBox6.Items.Clear();
             string StrSQL = "SELECT CONCAT (`Vyrobca`, ' - ', `ModelStroja`) AS `Stroj`, `IDStroj` FROM `drarivel`.tabstroje WHERE `Dielna` = '" + MySqlHelper.EscapeString(comboBox8.Text) + "';";
-            DataTable dtZakazkyVstroji = new DataTable();
-            classSQL.SQL(StrSQL, out dtZakazkyVstroji);
-            comboBox6.DataSource = dtZakazkyVstroji;
+            DataTable dtStroje = new DataTable();
+            classSQL.SQL(StrSQL, out dtStroje);
+            comboBox6.DataSource = dtStroje;
             comboBox6.ValueMember = "IDStroj";
             comboBox6.DisplayMember = "Stroj";
             comboBox6.SelectedIndex = -1;
@@ -465,11 +463,11 @@ namespace Drarivel
 
         void refreshZmatkovitost()
         {
-            int intPomocnaPremenna = 0;
-            if (dataGridView3.Controls.OfType<HScrollBar>().First().Visible == true) intPomocnaPremenna = dataGridView3.Controls.OfType<HScrollBar>().First().Height;
-            int intPomocnaPremenna2 = dataGridView3.ColumnHeadersHeight;
-            if (intPomocnaPremenna2 < 25) intPomocnaPremenna2 = 34;
-            classSQL.intPocetNaStranu = Math.Max(1, Convert.ToInt32(Math.Floor((double)((dataGridView3.Height - intPomocnaPremenna2 - intPomocnaPremenna - 2) / 22))));
+            int intScrollBarH = 0;
+            if (dataGridView3.Controls.OfType<HScrollBar>().First().Visible == true) intScrollBarH = dataGridView3.Controls.OfType<HScrollBar>().First().Height;
+            int intCHeaderHeight = dataGridView3.ColumnHeadersHeight;
+            if (intCHeaderHeight < 25) intCHeaderHeight = 34;
+            classSQL.intPocetNaStranu = Math.Max(1, Convert.ToInt32(Math.Floor((double)((dataGridView3.Height - intCHeaderHeight - intScrollBarH - 2) / 22))));
             if (dataGridView3.SelectedRows.Count > 0) classUser.IndexZmatkovitost = Convert.ToInt32(dataGridView3[dataGridView3.Columns["IDCPOBJ"].Index, dataGridView3.SelectedRows[0].Index].Value.ToString());
             else classUser.IndexZmatkovitost = 0;
             string strChangedColorColumn = "";

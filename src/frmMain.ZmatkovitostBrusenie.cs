@@ -39,11 +39,11 @@ namespace Drarivel
                 else limitText = "";
 
                 string sqll = "(select distinct `Obdobie` from `pohladzmetkovitost-export` where `Obdobie` >= '" + MySqlHelper.EscapeString(comboBox17.Text) + "' order by `Obdobie` " + limitText + ");";
-                DataTable dtt = new DataTable();
-                classSQL.SQL(sqll, out dtt);
+                DataTable dt = new DataTable();
+                classSQL.SQL(sqll, out dt);
                 comboBox18.Items.Clear();
                 comboBox18.Text = "";
-                foreach (DataRow dddr in dtt.Rows) comboBox18.Items.Add(dddr["Obdobie"].ToString());
+                foreach (DataRow dr in dt.Rows) comboBox18.Items.Add(dr["Obdobie"].ToString());
             }
             else
             {
@@ -321,8 +321,7 @@ namespace Drarivel
 
             if (e.RowIndex == -1)
             {
-                int xx = NacenovanieColorIndex;
-				if (e.ColumnIndex == xx)
+				if (e.ColumnIndex == NacenovanieColorIndex)
                 {
                     using (Brush gridBrush = new SolidBrush(Color.YellowGreen))
                     {
@@ -348,7 +347,7 @@ namespace Drarivel
             {
                 ZiadankyColorIndex = e.ColumnIndex;
                 textBox38.Text = "";
-                label174.Text = dataGridView16.Columns[e.ColumnIndex].Name.ToString();
+                label174.Text = dataGridView16.Columns[e.ColumnIndex].Name;
                 textBox38.Enabled = true;
 
             }
@@ -471,9 +470,9 @@ namespace Drarivel
         private void converToBoolArray(string text)
         {
             
-            string sss = (ToBin(Convert.ToInt32(text), 20));
+            string binaryString = ToBin(Convert.ToInt32(text), 20);
 
-            bool[] arr = sss.Select(c => c == '1').ToArray();
+            bool[] arr = binaryString.Select(c => c == '1').ToArray();
 
             checkBox74.Checked = arr[19];
             checkBox75.Checked = arr[18];
@@ -539,9 +538,8 @@ namespace Drarivel
         private void refreshEvidenciuBruseni()
         {
             //nacitanie cez sql do datatable
-            string sqll = "";
             DataTable dt = new DataTable();
-            sqll = "select * from `drarivel`.`tab-evidenciabruseni`";
+            string sqll = "select * from `drarivel`.`tab-evidenciabruseni`";
             classSQL.SQL(sqll, out dt);
 
 
@@ -733,10 +731,9 @@ namespace Drarivel
         {
             if (panel70.Visible)
             {
-                string sqll = "";
                 //vybratie max cisla nastroja 
                 string typ = dataGridView20.SelectedRows[0].Cells["Typ"].Value.ToString();
-                sqll = "select ifnull(max(`Číslo nástroja`),0) as `Max` from `tab-evidenciabruseni` where `Typ` = '" + MySqlHelper.EscapeString(typ) + "';";
+                string sqll = "select ifnull(max(`Číslo nástroja`),0) as `Max` from `tab-evidenciabruseni` where `Typ` = '" + MySqlHelper.EscapeString(typ) + "';";
 
                 string x;
                 classSQL.SQL(sqll, out x);

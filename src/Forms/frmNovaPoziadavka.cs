@@ -67,13 +67,13 @@ namespace Drarivel
             // Naplnim NAZOV a druhe udaje do ComboBoxov pre Nazov =========================================================================
 
             SQLstring = "SELECT Názov, Typ, Poznámka, Cena FROM tabziadanka";
-            DataTable Dodavatelia;
-            classSQL.SQL(SQLstring, out Dodavatelia);
-            foreach (DataRow Dodavatelia_row in Dodavatelia.Rows)
+            DataTable Ziadanky;
+            classSQL.SQL(SQLstring, out Ziadanky);
+            foreach (DataRow Ziadanky_row in Ziadanky.Rows)
             {
-                acscNazov.Add(Dodavatelia_row["Názov"].ToString());
-                acscTypy.Add(Dodavatelia_row["Typ"].ToString());
-                acscPoznamky.Add(Dodavatelia_row["Poznámka"].ToString());
+                acscNazov.Add(Ziadanky_row["Názov"].ToString());
+                acscTypy.Add(Ziadanky_row["Typ"].ToString());
+                acscPoznamky.Add(Ziadanky_row["Poznámka"].ToString());
             }
 
             // Naplnim FIRMA ==============================================================================================================
@@ -159,8 +159,7 @@ namespace Drarivel
             pnlZiadanka.Name = "pnlZiadanka";
             pnlZiadanka.Size = new Size(604, 87);
             pnlZiadanka.TabIndex = 1;
-            int p;
-            p = flowLayoutPanel1.Controls.Count + 1;
+            int p = flowLayoutPanel1.Controls.Count + 1;
             pnlZiadanka.Name = p.ToString();
             pnlZiadanka.Enter += pnlEnter;
             pnlZiadanka.Leave += pnlLeave;
@@ -432,7 +431,7 @@ namespace Drarivel
             lblCena.Text = "€/Ks";
             lblCena.TextAlign = ContentAlignment.MiddleLeft;
 
-            tabNoveZiadanky.Rows[Convert.ToInt32(pnlZiadanka.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(pnlZiadanka.Name) - 1].
                 SetField("Status", true);
 
             // prebarvim panel (vratim na defaultnu farbu a oznacim panel, ktory pridavam
@@ -447,7 +446,6 @@ namespace Drarivel
         private void btnJednotkaClick(object sender, EventArgs e)
         {
             Button btnJednotka = sender as Button;
-            ComboBox cb = new ComboBox();
 
             Form frm = new frmAddPomUdaje();
             frm.Text = "Pridať jednotku";
@@ -455,7 +453,7 @@ namespace Drarivel
             frm.Dispose();
             if (dr == DialogResult.OK)
             {
-                cb = btnJednotka.Parent.Controls.Find("cbJednotka", true)[0] as ComboBox;
+                ComboBox cb = btnJednotka.Parent.Controls.Find("cbJednotka", true)[0] as ComboBox;
                 classGlobal.FillCB(cb, "tabpomocnychudajov", "Hodnota", "Kategoria", "Pridať jednotku");
                 cb.Text = classGlobal.strNovyPomocnyUdaj;
             }
@@ -528,21 +526,21 @@ namespace Drarivel
         private void cbJednotkaSelectedValueChanged(object sender, EventArgs e)
         {
             ComboBox cb = sender as ComboBox;
-            tabNoveZiadanky.Rows[Convert.ToInt32(cb.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(cb.Parent.Name) - 1].
                  SetField("Jednotka", cb.Text);
         }
 
         private void nudMnozstvoChanged(object sender, EventArgs e)
         {
             NumericUpDown nudMnozstvo = sender as NumericUpDown;
-            tabNoveZiadanky.Rows[Convert.ToInt32(nudMnozstvo.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(nudMnozstvo.Parent.Name) - 1].
                SetField("Množstvo", nudMnozstvo.Value);
         }
 
         private void nudPocetChanged(object sender, EventArgs e)
         {
             NumericUpDown nudPocet = sender as NumericUpDown;
-            tabNoveZiadanky.Rows[Convert.ToInt32(nudPocet.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(nudPocet.Parent.Name) - 1].
                   SetField("Počet kusov", nudPocet.Value);
 
         }
@@ -550,36 +548,34 @@ namespace Drarivel
         private void nudCenaChanged(object sender, EventArgs e)
         {
             NumericUpDown nudCena = sender as NumericUpDown;
-            tabNoveZiadanky.Rows[Convert.ToInt32(nudCena.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(nudCena.Parent.Name) - 1].
                   SetField("Cena", nudCena.Value);
         }
 
         private void dtpTerminChanged(object sender, EventArgs e)
         {
             DateTimePicker dtpTermin = sender as DateTimePicker;
-            tabNoveZiadanky.Rows[Convert.ToInt32(dtpTermin.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(dtpTermin.Parent.Name) - 1].
                 SetField("Termín", dtpTermin.Value);
         }
 
         private void tbPoznamkaChanged(object sender, EventArgs e)
         {
             TextBox tbPoznamka = sender as TextBox;
-            tabNoveZiadanky.Rows[Convert.ToInt32(tbPoznamka.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(tbPoznamka.Parent.Name) - 1].
                  SetField("Poznámka", tbPoznamka.Text);
         }
 
         private void tbNazovChanged(object sender, EventArgs e)
         //prepisanie textboxu na 'Nový Kód' a 'Nové meno'
         {
-            string strFind = "";
-            string pTyp = "";
             string pFirma = "";
+            string pTyp = "";
+            string pPoznamka = "";
 
             TextBox tbNazov = sender as TextBox;
 
-            DataView tabZoznamZiadankyDataView = new DataView();
-
-            tabZoznamZiadankyDataView = tabZoznamZiadanky.DefaultView;
+            DataView tabZoznamZiadankyDataView = tabZoznamZiadanky.DefaultView;
             tabZoznamZiadankyDataView.RowFilter = "Názov LIKE " + "'%" + tbNazov.Text.Replace("'", "''") + "%'";
 
             if (tabZoznamZiadankyDataView.Count > 0 & tbNazov.Text != "")
@@ -593,27 +589,27 @@ namespace Drarivel
             }
             else
             {
-                tbNazov.Parent.Controls.Find("tbFirma", true)[0].Text = strFind;
+                tbNazov.Parent.Controls.Find("tbFirma", true)[0].Text = pFirma;
                 tbNazov.Parent.Controls.Find("tbTyp", true)[0].Text = pTyp;
-                tbNazov.Parent.Controls.Find("tbPoznamka", true)[0].Text = pFirma;
+                tbNazov.Parent.Controls.Find("tbPoznamka", true)[0].Text = pPoznamka;
             }
 
 
-            tabNoveZiadanky.Rows[Convert.ToInt32(tbNazov.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(tbNazov.Parent.Name) - 1].
                   SetField("Názov", tbNazov.Text);
         }// koniec tbNazovLeave
 
         private void tbTypChanged(object sender, EventArgs e)
         {
             TextBox tbTyp = sender as TextBox;
-            tabNoveZiadanky.Rows[Convert.ToInt32(tbTyp.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(tbTyp.Parent.Name) - 1].
                  SetField("Typ", tbTyp.Text);
         }// koniec tbTypLeave
 
         private void tbFirmaChanged(object sender, EventArgs e)
         {
             TextBox tbFirma = sender as TextBox;
-            tabNoveZiadanky.Rows[Convert.ToInt32(tbFirma.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(tbFirma.Parent.Name) - 1].
                  SetField("Firma", tbFirma.Text);
         }// koniec tbFirmaLeave
 
@@ -630,11 +626,11 @@ namespace Drarivel
 
             string tmpString = "False";
 
-            if (tabNoveZiadanky.Rows[Convert.ToInt32(pnl.Name.ToString()) - 1].
+            if (tabNoveZiadanky.Rows[Convert.ToInt32(pnl.Name) - 1].
                             ItemArray[tabNoveZiadanky.Columns["Status"].Ordinal].ToString() == null)
                 tmpString = "False";
             else
-                tmpString = tabNoveZiadanky.Rows[Convert.ToInt32(pnl.Name.ToString()) - 1].
+                tmpString = tabNoveZiadanky.Rows[Convert.ToInt32(pnl.Name) - 1].
                         ItemArray[tabNoveZiadanky.Columns["Status"].Ordinal].ToString();
 
             if (tmpString == "True")
@@ -657,7 +653,7 @@ namespace Drarivel
 
                 btn.Parent.BackColor = Color.LightCoral;
 
-                tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name.ToString()) - 1].
+                tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name) - 1].
                     SetField("Status", false);
             }
             else // hodnota je 'btnOK'
@@ -668,13 +664,13 @@ namespace Drarivel
 
                 btn.Parent.Controls.Find("btnAddPicture", true)[0].Enabled = true;
 
-                if (tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name.ToString()) - 1].
+                if (tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name) - 1].
                     ItemArray[tabNoveZiadanky.Columns["Súborove Dáta"].Ordinal].ToString() != "")
                     btn.Parent.Controls.Find("btnDeletePicture", true)[0].Enabled = true;
 
                 btn.Parent.BackColor = Color.Empty;
 
-                tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name.ToString()) - 1].
+                tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name) - 1].
                     SetField("Status", true);
             }
         }// koniec OKCancelClikc
@@ -688,7 +684,7 @@ namespace Drarivel
             FileStream fsLogo;
             Button btn = sender as Button;
 
-            if (tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name.ToString()) - 1].
+            if (tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name) - 1].
                 ItemArray[tabNoveZiadanky.Columns["Súborove Dáta"].Ordinal].ToString() == "")
             {
                 if (fd.ShowDialog() == DialogResult.OK)
@@ -701,7 +697,7 @@ namespace Drarivel
                     fsLogo.Read(NakresData, 0, iFileLength);
                     fsLogo.Close();
 
-                    tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name.ToString()) - 1].
+                    tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name) - 1].
                                         SetField("Súborove Dáta", NakresData);
 
                     btn.Parent.Controls.Find("btnDeletePicture", true)[0].Enabled = true;
@@ -711,7 +707,7 @@ namespace Drarivel
             }
             else
             {
-                NakresData = (byte[])tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name.ToString()) - 1].
+                NakresData = (byte[])tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name) - 1].
                 ItemArray[tabNoveZiadanky.Columns["Súborove Dáta"].Ordinal];
 
                 Form frm = new frmShowVykres(NakresData);
@@ -725,17 +721,16 @@ namespace Drarivel
             byte[] NakresData;
             // vymaze obrazok 
             Button btn = sender as Button;
-            Button btnAdd = sender as Button;
 
 
             NakresData = null;
 
-            tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name.ToString()) - 1].
+            tabNoveZiadanky.Rows[Convert.ToInt32(btn.Parent.Name) - 1].
                         SetField("Súborove Dáta", NakresData);
 
             btn.Enabled = false;
 
-            btnAdd = btn.Parent.Controls.Find("btnAddPicture", true)[0] as Button;
+            Button btnAdd = btn.Parent.Controls.Find("btnAddPicture", true)[0] as Button;
             btnAdd.Image = Resources.image_add_icon;
         }
 
@@ -777,8 +772,7 @@ namespace Drarivel
                     string IDfirma = "";
 
                     // KONTROLA A PRIPADNE DOPLNENIE NOVEJ FIRMY
-                string firma = "";
-                firma = dr.ItemArray[dr.Table.Columns["Firma"].Ordinal].ToString();
+                string firma = dr.ItemArray[dr.Table.Columns["Firma"].Ordinal].ToString();
                     if (firma != "")
                     {
                         // z krajneho textu orezem text medzi zatvorkami
@@ -789,8 +783,7 @@ namespace Drarivel
                         if (!isNumeric)
                         {
                             int newFirmID = 0;
-                            string newFirmaSQLstring = "";
-                            newFirmaSQLstring = "INSERT INTO `drarivel`.`tabfirmy` (`FirmaMeno`) VALUES ('" + MySqlHelper.EscapeString(firma) + "');";
+                            string newFirmaSQLstring = "INSERT INTO `drarivel`.`tabfirmy` (`FirmaMeno`) VALUES ('" + MySqlHelper.EscapeString(firma) + "');";
                             classSQL.SQL(newFirmaSQLstring, out newFirmID); // pridam novu firmu, do pomocneho udaja                        
                             IDfirma = newFirmID.ToString();
                             MessageBox.Show("Nová firma s názvom '" + firma + "' bola pridaná! \n" +
@@ -800,9 +793,7 @@ namespace Drarivel
                     // KONIEC - KONTROLA A PRIPADNE DOPLNENIE NOVEJ FIRMY
 
                     int newID = 0;
-                    string newSQLstring = "";
-
-                    newSQLstring = "INSERT INTO `drarivel`.`tabziadanka` " +
+                    string newSQLstring = "INSERT INTO `drarivel`.`tabziadanka` " +
                             "(`Dátum zadania`, `Status žiadanky`, `Status`, `Názov`, `Typ`, `Firma`, `Poznámka`, `Termín`, `Počet kusov`, " +
                             "`IDUser`, `Množstvo`, `Jednotka`, Cena) " +
                             "VALUES (DATE(NOW()), " +
